@@ -1,0 +1,521 @@
+namespace VideoConVerterApp
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using System.Threading;
+    using System.Windows.Forms;
+    using VideoConVerterApp.CustContrls;
+    using VideoConVerterApp.Public;
+
+    public class VideoPlay
+    {
+        private string AppPath = string.Empty;
+        private bool FIsPlaying = false;
+        private PlayListItem FSelPlayItem = null;
+        private string VBGPic1;
+        private string VBGPic2;
+        private string SavePicPath;
+        private object SelVideoObj;
+        private int VWidth;
+        private int VHeigh;
+        private IntPtr VParentHand;
+        private bool LockInitPlay;
+        private IntPtr hPreviewWindow;
+        private bool FPlayShowed;
+        private bool FISChangeVideo;
+
+        public PlayListItem SelPlayItem
+        {
+            get
+            {
+                return this.FSelPlayItem;
+            }
+            set
+            {
+                this.FSelPlayItem = value;
+            }
+        }
+
+        /// <summary>
+        /// A null panel returns at once, leaving paths and handles unset. An empty SnapShotDir
+        /// falls back to the PicFiles folder under the application data path.
+        /// </summary>
+        public VideoPlay(Panel ParentPanel)
+        {
+            if (ParentPanel == null)
+            {
+                return;
+            }
+            this.AppPath = SysSetInfo.SysUserSetInfo.AppDataPathStr;
+            this.VBGPic1 = this.AppPath + @"bj.bmp";
+            if (SysSetInfo.SysUserSetInfo.Options.SnapShotDir == "")
+            {
+                this.SavePicPath = this.AppPath + @"PicFiles";
+            }
+            else
+            {
+                this.SavePicPath = SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
+            }
+            int num1 = UFun_Dll.SetPlayerHandle(UFun_Dll.GetParent(ParentPanel.Handle));
+            this.SelVideoObj = null;
+        }
+
+        public bool IsPlaying
+        {
+            get
+            {
+                return this.FIsPlaying;
+            }
+            set
+            {
+                this.FIsPlaying = value;
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the native preview inside the panel. Any current playback is stopped and the
+        /// engine closed first, so a second call never leaves two previews open. The method always
+        /// returns true; it sets IsPlaying to false and hides the preview until StartPlay shows it.
+        /// </summary>
+        public bool InitPlay(Panel PanertPanel, int PlayTag)
+        {
+            Point point1 = new Point(0, 0);
+            this.LockInitPlay = true;
+            try
+            {
+                if (this.IsPlaying)
+                {
+                    UFun_Dll.StopPlay(1);
+                }
+                UFun_Dll.CloseStd();
+                if (this.LockInitPlay)
+                {
+                    this.VWidth = PanertPanel.Width;
+                }
+                this.VHeigh = PanertPanel.Height;
+                this.VParentHand = PanertPanel.Handle;
+                UFun_Dll.SetEditWindow(PlayTag);
+                point1.X = PanertPanel.Left;
+                point1.Y = PanertPanel.Top;
+                // PointToScreen is given the panel's Left and Top, and the same values are
+                // subtracted again below. The engine therefore gets screen coordinates for the
+                // panel, sized to the panel's width and height.
+                point1 = PanertPanel.PointToScreen(point1);
+                UFun_Dll.InitPlayOption(this.VBGPic1, this.VBGPic1, point1.X - PanertPanel.Left, point1.Y - PanertPanel.Top, this.VWidth, this.VHeigh);
+                // Finds the first top-level window with the SDL class name. If none exists, the
+                // Win32 restyling below is skipped and the preview stays wherever the engine
+                // placed it.
+                this.hPreviewWindow = UFun_Dll.FindWindow("SDL_app", null);
+                this.PlayShowed = false;
+                if (this.hPreviewWindow != IntPtr.Zero)
+                {
+                    int num1 = UFun_Dll.GetWindowLong(this.hPreviewWindow, -16);
+                    // The value read back is replaced, not combined, so the window's style becomes
+                    // only WS_CHILD (GWL_STYLE is -16). This drops its caption and border so it
+                    // can live inside the panel.
+                    num1 = 0x40000000;
+                    UFun_Dll.SetWindowLong(this.hPreviewWindow, -16, num1);
+                    // A one-pixel size with flag 1 (SWP_NOSIZE) keeps the current size and only
+                    // raises the window to the top of the z-order before it is re-parented.
+                    UFun_Dll.SetWindowPos(this.hPreviewWindow, UFun_Dll.HWND_TOP, 0, 0, 1, 1, 1);
+                    UFun_Dll.SetParent(this.hPreviewWindow, PanertPanel.Handle);
+                    UFun_Dll.ShowWindow(this.hPreviewWindow, 5);
+                }
+                this.IsPlaying = false;
+            }
+            finally
+            {
+                this.LockInitPlay = false;
+            }
+            return true;
+        }
+
+        public bool ChangeVideo
+        {
+            get
+            {
+                return this.FISChangeVideo;
+            }
+            set
+            {
+                this.FISChangeVideo = value;
+            }
+        }
+
+        /// <summary>
+        /// Setting this shows (5) or hides (0) both the preview window and the host panel together.
+        /// It is called before hPreviewWindow is known, so it may target a zero handle.
+        /// </summary>
+        public bool PlayShowed
+        {
+            get
+            {
+                return this.FPlayShowed;
+            }
+            set
+            {
+                this.FPlayShowed = value;
+                if (this.FPlayShowed)
+                {
+                    UFun_Dll.ShowWindow(this.hPreviewWindow, 5);
+                    UFun_Dll.ShowWindow(this.VParentHand, 5);
+                }
+                else
+                {
+                    UFun_Dll.ShowWindow(this.hPreviewWindow, 0);
+                    UFun_Dll.ShowWindow(this.VParentHand, 0);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the selected item in the native engine and starts playback at StartTime. A group
+        /// that is not a clip plays all items whose NodeParent is the group, in ItemList order.
+        /// Anything else plays as a one-entry list. Any exception returns false and leaves
+        /// IsPlaying and PlayShowed unchanged.
+        /// </summary>
+        public bool StartPlay(int StartTime)
+        {
+            try
+            {
+                this.FISChangeVideo = false;
+                PlayListView view1 = (PlayListView)this.SelPlayItem.Parent;
+                // Only direct children are gathered. A group with no children passes an empty
+                // array and a count of zero.
+                if (this.SelPlayItem.IsItemGroup && !this.SelPlayItem.ClipItem)
+                {
+                    List<PlayListItem> list1 = new List<PlayListItem>();
+                    foreach (PlayListItem item1 in view1.ItemList)
+                    {
+                        if (item1.NodeParent == this.SelPlayItem)
+                        {
+                            list1.Add(item1);
+                        }
+                    }
+                    UPubRecord.PlayFileInfo[] infoArray1 = new UPubRecord.PlayFileInfo[list1.Count];
+                    for (int num1 = 0; num1 < list1.Count; num1++)
+                    {
+                        // FileInforP must point to a native InputFileInfo. Only its filename is
+                        // used; the start and end times come from the list item, so trimming
+                        // applies per clip.
+                        UPubRecord.InputFileInfo info1 = (UPubRecord.InputFileInfo)Marshal.PtrToStructure(list1[num1].FileInforP, typeof(UPubRecord.InputFileInfo));
+                        UPubRecord.PlayFileInfo info2 = new UPubRecord.PlayFileInfo();
+                        info2.fileName = info1.filename;
+                        info2.startTime = list1[num1].StartTime;
+                        info2.endTime = list1[num1].EndTime;
+                        infoArray1[num1] = info2;
+                    }
+                    UFun_Dll.OpenMultiFile(infoArray1, list1.Count);
+                }
+                else
+                {
+                    UPubRecord.InputFileInfo info3 = (UPubRecord.InputFileInfo)Marshal.PtrToStructure(this.SelPlayItem.FileInforP, typeof(UPubRecord.InputFileInfo));
+                    UPubRecord.PlayFileInfo info4 = new UPubRecord.PlayFileInfo();
+                    info4.fileName = info3.filename;
+                    info4.startTime = this.SelPlayItem.StartTime;
+                    info4.endTime = this.SelPlayItem.EndTime;
+                    UPubRecord.PlayFileInfo[] infoArray2 = new UPubRecord.PlayFileInfo[1];
+                    infoArray2[0] = info4;
+                    UFun_Dll.OpenMultiFile(infoArray2, 1);
+                }
+                int num2 = UFun_Dll.StartPlay(StartTime);
+                int num3 = 0;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            // The window is shown only after the engine has accepted the files, so a failed start
+            // does not reveal an empty preview.
+            if (!this.FPlayShowed)
+            {
+                this.PlayShowed = true;
+            }
+            this.IsPlaying = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Pauses only while playing, and IsPlaying is cleared only when the native call does not
+        /// throw. Calling it when already paused returns true without doing anything.
+        /// </summary>
+        public bool PausePlay()
+        {
+            if (this.IsPlaying)
+            {
+                try
+                {
+                    UFun_Dll.PausePlay();
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+                this.IsPlaying = false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// IsRefresh is passed straight to the engine. IsPlaying is cleared only when the call does
+        /// not throw.
+        /// </summary>
+        public bool StopPlay(int IsRefresh)
+        {
+            try
+            {
+                UFun_Dll.StopPlay(IsRefresh);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            this.IsPlaying = false;
+            return true;
+        }
+
+        /// <summary>
+        /// Saves the current frame only while playing. Names are five-digit sequence numbers in the
+        /// configured format. With 00003.bmp present, the next file is 00004.bmp; with no numbered
+        /// files of that extension, it is 00000.
+        /// </summary>
+        public bool CapPic()
+        {
+            if (!this.IsPlaying)
+            {
+                return false;
+            }
+            else
+            {
+                string text1;
+                if (!Directory.Exists(this.SavePicPath))
+                {
+                    Directory.CreateDirectory(this.SavePicPath);
+                }
+                DirectoryInfo info1 = new DirectoryInfo(this.SavePicPath);
+                FileInfo[] infoArray1 = info1.GetFiles();
+                ArrayList list1 = new ArrayList();
+                foreach (FileInfo info2 in infoArray1)
+                {
+                    string text2 = Path.GetFileNameWithoutExtension(info2.Name);
+                    // Files of other extensions, or with non-digit names, are ignored. Snapshots
+                    // in one picture format never advance the numbering of another.
+                    if (!(this.panduanStrIsNum(Path.GetFileNameWithoutExtension(info2.Name)) && (Path.GetExtension(info2.Name).ToLower() == ("." + SysSetInfo.SysUserSetInfo.Options.PicFormat.ToLower()))))
+                    {
+                        continue;
+                    }
+                    list1.Add(Path.GetFileNameWithoutExtension(info2.Name));
+                }
+                // This is a string sort. It ranks numbers correctly only because every name the
+                // method writes is zero-padded to five digits.
+                list1.Sort();
+                if (list1.Count > 0)
+                {
+                    int num1 = Convert.ToInt32(list1[list1.Count - 1]);
+                    string text3 = "00000" + Convert.ToString((int) (num1 + 1));
+                    // Keeps the last five characters. After 00041 this gives 00042, and 99999 + 1
+                    // becomes 00000.
+                    text3 = text3.Substring(text3.Length - 5, 5);
+                    text1 = this.SavePicPath + @"\" + text3 + "." + SysSetInfo.SysUserSetInfo.Options.PicFormat;
+                }
+                else
+                {
+                    text1 = this.SavePicPath + @"\00000." + SysSetInfo.SysUserSetInfo.Options.PicFormat;
+                }
+                int num2 = UFun_Dll.CapPic(text1);
+                // A native return of 0 means success. Any other value reports failure.
+                if (num2 == 0)
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns true when every character is an ASCII digit from 0 to 9. An empty string also
+        /// returns true, because the loop never runs.
+        /// </summary>
+        private bool panduanStrIsNum(string s)
+        {
+            int num1 = 0;
+            while (num1 < s.Length)
+            {
+                char ch1 = Convert.ToChar(s.Substring(num1, 1));
+                if (((ch1 < '0') || (ch1 > '9')))
+                {
+                    break;
+                }
+                num1++;
+            }
+            if (num1 == s.Length)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The struct is copied into unmanaged memory that this class never frees. The native side
+        /// receives a pointer to it, not the handle itself.
+        /// </summary>
+        internal void SetPlayerHandle(IntPtr intPtr)
+        {
+            UPubRecord.PlayerHandler handler1;
+            handler1 = new UPubRecord.PlayerHandler();
+            handler1.FrmHandle = intPtr;
+            IntPtr ptr1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UPubRecord.PlayerHandler)));
+            Marshal.StructureToPtr(handler1, ptr1, false);
+            int num1 = UFun_Dll.SetPlayerHandle(ptr1);
+        }
+
+        /// <summary>
+        /// Positions below 1 are clamped to 1. When nothing is playing, the engine is started at 0
+        /// and given 50 ms before the seek. IsPlaying is not set here.
+        /// </summary>
+        public void FindTimePlay(int start_time)
+        {
+            if (start_time < 1)
+            {
+                start_time = 1;
+            }
+            if (!IsPlaying)
+            {
+                UFun_Dll.StartPlay(0);
+                Thread.Sleep(50);
+            }
+            UFun_Dll.FindTimePlay(start_time);
+        }
+
+        internal void CropFlim()
+        {
+            UFun_Dll.CropFlim();
+        }
+
+        /// <summary>
+        /// When the video has changed, playback restarts from 0 with the new selection. Otherwise
+        /// this toggles between pause and play. Pause then play calls StartPlay(0) again, which
+        /// reopens the files rather than resuming.
+        /// </summary>
+        internal void PlayAction()
+        {
+            if (this.FISChangeVideo)
+            {
+                if (IsPlaying)
+                {
+                    this.StopPlay(1);
+                }
+                this.StartPlay(0);
+            }
+            else
+            {
+                if (IsPlaying)
+                {
+                    this.PausePlay();
+                }
+                else
+                {
+                    this.StartPlay(0);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The crop handle is passed the same way as the player handle: as a pointer to a newly
+        /// allocated, unfreed copy of the struct.
+        /// </summary>
+        internal void SetCropHandle(IntPtr Handle)
+        {
+            UPubRecord.TCropHandle handle1 = new UPubRecord.TCropHandle();
+            handle1.CropHandle = Handle;
+            IntPtr ptr1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UPubRecord.TCropHandle)));
+            Marshal.StructureToPtr(handle1, ptr1, false);
+            UFun_Dll.SetCropHandle(ptr1);
+        }
+
+        internal void LeftCropFlim(int p)
+        {
+            UFun_Dll.LeftCropFlim(p);
+        }
+
+        internal void UpCropFlim(int p)
+        {
+            UFun_Dll.UpCropFlim(p);
+        }
+
+        internal void RightCropFlim(int p)
+        {
+            UFun_Dll.RightCropFlim(p);
+        }
+
+        internal void BottomCropFlim(int p)
+        {
+            UFun_Dll.BottomCropFlim(p);
+        }
+
+        internal void SetPlayAspectRatio(string AspectRatio)
+        {
+            UFun_Dll.SetPlayAspectRatio(AspectRatio);
+        }
+
+        internal void NoEffectFlim()
+        {
+            UFun_Dll.NoEffectFlim();
+        }
+
+        internal void GrayFlim()
+        {
+            UFun_Dll.GrayFlim();
+        }
+
+        internal void EmbossFlim()
+        {
+            UFun_Dll.EmbossFlim();
+        }
+
+        internal void OldFlim()
+        {
+            UFun_Dll.OldFlim();
+        }
+
+        internal void HoriFlipFlim()
+        {
+            UFun_Dll.HoriFlipFlim();
+        }
+
+        internal void VertFlipFlim()
+        {
+            UFun_Dll.VertFlipFlim();
+        }
+
+        internal void NoFlipFlim()
+        {
+            UFun_Dll.NoFlipFlim();
+        }
+
+        internal void SetBrightness(int p)
+        {
+            UFun_Dll.SetBrightness(p);
+        }
+
+        internal void SetContrast(int p)
+        {
+            UFun_Dll.SetContrast(p);
+        }
+
+        internal void SetSaturation(int p)
+        {
+            UFun_Dll.SetSaturation(p);
+        }
+    }
+}
