@@ -195,7 +195,9 @@ namespace VideoConVerterApp
                 // cut from an empty slot.
                 if (File.Exists(PicPathStr[ix]))
                 {
-                    PicArray[ix] = new Bitmap(PicPathStr[ix]);
+                    // GDI+ cannot open a backslash path under Mono: read a stream, keep a copy.
+                    using (FileStream fs = new FileStream(PicPathStr[ix], FileMode.Open, FileAccess.Read))
+                        PicArray[ix] = new Bitmap(Image.FromStream(fs));
                 }
             }
 

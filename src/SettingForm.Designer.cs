@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System;
-using VideoConVerterApp.Public.SysSetInfo;
+using static VideoConVerterApp.Public.SysSetInfo;
 using VideoConVerterApp.Public.TreadFun;
 
 

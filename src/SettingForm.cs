@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ProFile.Controls.ProfilesForm;
-using VideoConVerterApp.Public.SysSetInfo;
+using static VideoConVerterApp.Public.SysSetInfo;
 using VideoConVerterApp.Public.TreadFun;
 #endregion
 

@@ -40,9 +40,24 @@ namespace VideoConVerterApp.Public
         }
 
         //读取数据
+        // Strings are fixed-length UTF-16 fields, so the record has one size and holds the text
+        // itself; a string longer than its field less one is cut.
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct SetUpStruct 
         {
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public String OutPath;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+            public String SkinStr;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+            public String LangStr;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+            public String SnapShotDir;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+            public String PicFormat;
+            public int VideTypeId;
+            [MarshalAs(UnmanagedType.Bool)]
+            public bool SetApptyToAll;
         }
         public static SetUpStruct SetupStructR = new SetUpStruct();
 
