@@ -48,9 +48,9 @@ namespace VideoConVerterApp
             this.LeftLab = new System.Windows.Forms.Label();
             this.CropResetBtn = new VideoConVerterApp.XuImageButton();
             this.TabEffectPanel = new System.Windows.Forms.Panel();
-            this.EffectSaturation_Track = new VideoConVerterApp.CustContrls.PlayProgressBar();
-            this.EffectContrast_Track = new VideoConVerterApp.CustContrls.PlayProgressBar();
-            this.EffectBright_Track = new VideoConVerterApp.CustContrls.PlayProgressBar();
+            this.EffectSaturation_Track = new VideoConVerterApp.PlayProgressBar();
+            this.EffectContrast_Track = new VideoConVerterApp.PlayProgressBar();
+            this.EffectBright_Track = new VideoConVerterApp.PlayProgressBar();
             this.EffectBox = new System.Windows.Forms.ComboBox();
             this.EffectLab = new System.Windows.Forms.Label();
             this.SaturationLab = new System.Windows.Forms.Label();
@@ -59,8 +59,8 @@ namespace VideoConVerterApp
             this.EffectResetBtn = new VideoConVerterApp.XuImageButton();
             this.TotalTim_Lab = new System.Windows.Forms.Label();
             this.CurrTim_Lab = new System.Windows.Forms.Label();
-            this.VideoTrack_TBar = new VideoConVerterApp.CustContrls.PlayProgressBar();
-            this.AdjusVoice_Track = new VideoConVerterApp.CustContrls.PlayProgressBar();
+            this.VideoTrack_TBar = new VideoConVerterApp.PlayProgressBar();
+            this.AdjusVoice_Track = new VideoConVerterApp.PlayProgressBar();
             this.TabEffectBtn = new VideoConVerterApp.XuImageButton();
             this.TabCropBtn = new VideoConVerterApp.XuImageButton();
             this.TurnVoiceBtn = new VideoConVerterApp.XuImageButton();
@@ -313,7 +313,7 @@ namespace VideoConVerterApp
             this.EffectSaturation_Track.Size = new System.Drawing.Size(100, 14);
             this.EffectSaturation_Track.TabIndex = 180;
             this.EffectSaturation_Track.VideoDuration = 400;
-            this.EffectSaturation_Track.ValueChang += new VideoConVerterApp.CustContrls.PlayProgressBar.ValueChangDel(this.EffectSaturation_Track_ValueChang);
+            this.EffectSaturation_Track.ValueChang += new VideoConVerterApp.PlayProgressBar.ValueChangDel(this.EffectSaturation_Track_ValueChang);
             // 
             // EffectContrast_Track
             // 
@@ -331,7 +331,7 @@ namespace VideoConVerterApp
             this.EffectContrast_Track.Size = new System.Drawing.Size(100, 14);
             this.EffectContrast_Track.TabIndex = 179;
             this.EffectContrast_Track.VideoDuration = 400;
-            this.EffectContrast_Track.ValueChang += new VideoConVerterApp.CustContrls.PlayProgressBar.ValueChangDel(this.EffectContrast_Track_ValueChang);
+            this.EffectContrast_Track.ValueChang += new VideoConVerterApp.PlayProgressBar.ValueChangDel(this.EffectContrast_Track_ValueChang);
             // 
             // EffectBright_Track
             // 
@@ -349,7 +349,7 @@ namespace VideoConVerterApp
             this.EffectBright_Track.Size = new System.Drawing.Size(90, 14);
             this.EffectBright_Track.TabIndex = 178;
             this.EffectBright_Track.VideoDuration = 400;
-            this.EffectBright_Track.ValueChang += new VideoConVerterApp.CustContrls.PlayProgressBar.ValueChangDel(this.EffectBright_Track_ValueChang);
+            this.EffectBright_Track.ValueChang += new VideoConVerterApp.PlayProgressBar.ValueChangDel(this.EffectBright_Track_ValueChang);
             // 
             // EffectBox
             // 
@@ -459,7 +459,7 @@ namespace VideoConVerterApp
             this.VideoTrack_TBar.Size = new System.Drawing.Size(100, 14);
             this.VideoTrack_TBar.TabIndex = 166;
             this.VideoTrack_TBar.VideoDuration = 100;
-            this.VideoTrack_TBar.ValueChang += new VideoConVerterApp.CustContrls.PlayProgressBar.ValueChangDel(this.VideoTrack_TBar_ValueChang);
+            this.VideoTrack_TBar.ValueChang += new VideoConVerterApp.PlayProgressBar.ValueChangDel(this.VideoTrack_TBar_ValueChang);
             this.VideoTrack_TBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.VideoTrack_TBar_MouseDown);
             this.VideoTrack_TBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.VideoTrack_TBar_MouseUp);
             // 
@@ -479,7 +479,7 @@ namespace VideoConVerterApp
             this.AdjusVoice_Track.Size = new System.Drawing.Size(100, 14);
             this.AdjusVoice_Track.TabIndex = 165;
             this.AdjusVoice_Track.VideoDuration = 600;
-            this.AdjusVoice_Track.ValueChang += new VideoConVerterApp.CustContrls.PlayProgressBar.ValueChangDel(this.AdjusVoice_Track_ValueChang);
+            this.AdjusVoice_Track.ValueChang += new VideoConVerterApp.PlayProgressBar.ValueChangDel(this.AdjusVoice_Track_ValueChang);
             // 
             // TabEffectBtn
             // 

@@ -1,5 +1,5 @@
 using VideoConVerterApp.Public;
-using UPubRecord;
+using static UPubRecord;
 using VideoConVerterApp.CustContrls;
 using System.Windows.Forms;
 

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using VideoConVerterApp.CustContrls;
 using VideoConVerterApp.Public;
-using UPubRecord;
+using static UPubRecord;
 
 namespace VideoConVerterApp
 {

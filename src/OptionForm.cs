@@ -195,8 +195,7 @@ namespace VideoConVerterApp
             //默认选择
             Skin_Com.SelectedIndex = Skin_Com.Items.IndexOf(Public.SysSetInfo.SysUserSetInfo.Options.SkinStr);
 
-            int iIndex = 0;
-            int index = Public.SysSetInfo.SysUserSetInfo.LangArr[iIndex].IndexOf(Public.SysSetInfo.SysUserSetInfo.Options.LangStr);
+            int index = Array.IndexOf(Public.SysSetInfo.SysUserSetInfo.LangArr, Public.SysSetInfo.SysUserSetInfo.Options.LangStr);
 
             Lang_Com.SelectedIndex = index;
             //==========

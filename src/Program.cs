@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using ShowMessage;
+using static VideoConVerterApp.ShowMessage;
 using RegistInfo;
 using VideoConVerterApp.Public;
 namespace VideoConVerterApp

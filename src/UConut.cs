@@ -24,6 +24,8 @@ namespace VideoConVerterApp
         //发送消息
         [DllImport("user32.dll")]
         public static extern IntPtr SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
+        [DllImport("user32.dll")]
+        public static extern IntPtr SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, IntPtr lParam);
 
         //启动外部程序
         [DllImport("shell32.dll")]
