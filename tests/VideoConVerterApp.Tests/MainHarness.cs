@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace VideoConVerterApp.Tests
+{
+    /// <summary>
+    /// Starts the program through Program.Main, as a person would, on a thread of its own, and
+    /// runs the test's body in its message loop once the main form is up; the main form is then
+    /// closed, which ends Main.
+    /// </summary>
+    static class MainHarness
+    {
+        public static void Run(Action<MainForm> body, bool freshSettings = true)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(() =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    MainForm main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as MainForm : null;
+                    if (main == null || !main.Visible)
+                        return;
+                    timer.Stop();
+                    try { body(main); }
+                    catch (Exception ex) { failure = ex; }
+                    if (!main.IsDisposed)
+                        main.Close();
+                };
+                timer.Start();
+                if (freshSettings && File.Exists(SettingsFile))
+                    File.Delete(SettingsFile);
+                try { typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null); }
+                catch (TargetInvocationException ex) { failure = ex.InnerException; }
+                timer.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the program did not end");
+            if (failure != null)
+                throw new Exception("in the main form", failure);
+        }
+
+        /// <summary>The settings file that Program.cs reads at start and MainForm writes on exit.</summary>
+        public static string SettingsFile
+        {
+            get
+            {
+                return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/" + ReleaseInfo.GetSysInfor(ReleaseInfo.TSysInfor.Company_Name)
+                    + "/" + ReleaseInfo.GetSysInfor(ReleaseInfo.TSysInfor.Product_Name) + "/VideoSetting.bat";
+            }
+        }
+
+        /// <summary>Pumps the main thread's messages until done() holds or the time is up.</summary>
+        public static bool WaitFor(Func<bool> done, int seconds = 20)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (watch.Elapsed.TotalSeconds > seconds)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Runs act on the next form of type T once it shows, for a dialog that the test is about
+        /// to open with ShowDialog; act is what the person does there, such as a click that closes it.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible)
+                    {
+                        timer.Dispose();
+                        act((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>A private field of a form, such as one of its buttons.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>Clicks a button of a form as the mouse would.</summary>
+        public static void Click(object owner, string button)
+        {
+            TestUtil.Raise(Field<Control>(owner, button), "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>A clip made with ffmpeg's test source, with sound.</summary>
+        public static string MakeClip(string dir, string name, int seconds, string size = "320x240")
+        {
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-y -v error -f lavfi -i testsrc=duration=" + seconds + ":size=" + size
+                + ":rate=25 -f lavfi -i sine=duration=" + seconds + " -shortest \"" + path + "\"") { UseShellExecute = false });
+            p.WaitForExit();
+            return path;
+        }
+    }
+}
