@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using ProFile.Controls.ProfilesForm;
+using VideoConVerterApp.Public;
+using Xunit;
+using static VideoConVerterApp.ShowMessage;
+
+namespace VideoConVerterApp.Tests
+{
+    public class FormTests : IClassFixture<AppFixture>
+    {
+        private readonly AppFixture app;
+
+        public FormTests(AppFixture app)
+        {
+            this.app = app;
+            app.Reset();
+        }
+
+        [Theory]
+        [InlineData(MessageBoxButtons.OKCancel, "YesBtn", DialogResult.OK)]
+        [InlineData(MessageBoxButtons.OKCancel, "NoBtn", DialogResult.No)]
+        [InlineData(MessageBoxButtons.OK, "CancelBtn", DialogResult.Cancel)]
+        [InlineData(MessageBoxButtons.OK, "ExitBtn", DialogResult.No)]
+        public void MessageBoxReturnsTheClickedButtonsResult(MessageBoxButtons buttons, string button, DialogResult expected)
+        {
+            List<string> shown = new List<string>();
+            Dialogs.Answer<ShowMessage>(f =>
+            {
+                foreach (string name in new[] { "YesBtn", "NoBtn", "CancelBtn" })
+                    if (f.Controls.Find(name, true)[0].Visible) shown.Add(name);
+                shown.Add(f.Controls.Find("textBoxMessage", true)[0].Text);
+                PlayListTests.Press(f, button);
+            });
+            Assert.Equal(expected, MsgBox.Show("Title", "Body", PicType.question, buttons));
+            Assert.Equal(buttons == MessageBoxButtons.OK ? new[] { "CancelBtn", "Body" } : new[] { "YesBtn", "NoBtn", "Body" }, shown);
+            Assert.Empty(Dialogs.Stray);
+        }
+
+        [Fact]
+        public void SkinAndLanguageAreAppliedToAForm()
+        {
+            SysSetInfo.SysUserSetInfo.Options.LangStr = "fr_fr";
+            List<TagConfigItem> config = new List<TagConfigItem>();
+            for (int i = 0; i < 8; i++)
+                config.Add(new TagConfigItem { defaultValue = "", ListItems = new List<VideoConVerterApp.Public.TreadFun.TListItem>() });
+            using (SettingForm f = new SettingForm(config, 0))
+            {
+                Assert.Equal("Paramètres", f.Text);
+                Assert.Equal("Résolution :", f.Controls.Find("Lab1", true)[0].Text);
+                Assert.Equal("Appliquer à tous les fichiers", f.Controls.Find("ApptyToA_Check", true)[0].Text);
+                XuImageButton ok = (XuImageButton)f.Controls.Find("SetOk_Btn", true)[0];
+                Assert.Equal("Défaut", ((XuImageButton)f.Controls.Find("Default_Btn", true)[0]).Caption);
+                // Default/SettingForm.xml places the button and cuts its four states from sheet 3.
+                Assert.Equal(new Rectangle(534, 440, 94, 31), ok.Bounds);
+                Assert.Equal(new Size(96, 32), ok.MouNormal.Size);
+                Assert.NotNull(ok.MouDisabled);
+                PictureBox back = (PictureBox)f.Controls.Find("MainImage", true)[0];
+                Assert.Equal(new Size(754, 493), back.Image.Size);
+            }
+            Assert.Equal(new[] { "en_us", "fr_fr" }, SysSetInfo.SysUserSetInfo.LangArr);
+            Assert.Equal("Français", SysSetInfo.SysUserSetInfo.LangArrCaption[1]);
+            Assert.Equal(new[] { "Default" }, SysSetInfo.SysUserSetInfo.SinkArr);
+        }
+
+        [Fact]
+        public void SettingsFileKeepsTheUsersSettings()
+        {
+            SysSetInfo.TUserSetInfo saved = SysSetInfo.SysUserSetInfo;
+            saved.OutPutPath = app.Dir + "/Vidéos";
+            saved.VideTypeId = 5000;
+            saved.SetApptyToAll = true;
+            saved.Options = new SysSetInfo.TOptions { SkinStr = "Default", LangStr = "fr_fr", SnapShotDir = app.Dir + "/Снимки", PicFormat = "Png" };
+            SysSetInfo.SysUserSetInfo = saved;
+            SysSetInfo.SaveSteup();
+
+            app.Reset();
+            SysSetInfo.LoadSteup();
+            SysSetInfo.TUserSetInfo read = SysSetInfo.SysUserSetInfo;
+            Assert.Equal(saved.OutPutPath, read.OutPutPath);
+            Assert.Equal(5000, read.VideTypeId);
+            Assert.True(read.SetApptyToAll);
+            Assert.Equal(saved.Options, read.Options);
+        }
+    }
+}
