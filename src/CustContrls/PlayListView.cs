@@ -2293,7 +2293,8 @@ namespace VideoConVerterApp.CustContrls
         /// </summary>
         public void DelItem()
         {
-            if (SelItem == null) return;
+            // A deleted or cleared row stays SelItem, and is not deleted twice.
+            if (SelItem == null || !ItemList.Contains(SelItem)) return;
             PlayListItem DelItem = SelItem;
             int Cuindex = ItemList.IndexOf(DelItem);
             if (!DelItem.IsItemGroup)

@@ -81,6 +81,7 @@ namespace VideoConVerterApp.Tests
 
                 Click(c, 300, 60);
                 host.List.DelItem();
+                host.List.DelItem();
                 Assert.Equal(new[] { b, a }, host.List.ItemList);
                 Assert.Equal(new[] { 8, 91 }, Tops(host.List));
                 Click(b, 520, 7);
