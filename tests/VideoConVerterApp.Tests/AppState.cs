@@ -15,19 +15,11 @@ namespace VideoConVerterApp.Tests
     /// </summary>
     public class AppFixture : IDisposable
     {
-        [DllImport("__Internal")]
-        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
-
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "vcv-" + Guid.NewGuid().ToString("N"));
         private readonly Dictionary<string, string> clips = new Dictionary<string, string>();
 
         public AppFixture()
         {
-            // Under dotnet test the process is the SDK's test host, so StartupPath is not the output
-            // folder; the program reads its data beside its own executable, so point argv[0] there.
-            string bin = Path.GetDirectoryName(typeof(AppFixture).Assembly.Location);
-            if (Application.StartupPath != bin)
-                mono_runtime_set_main_args(1, new[] { Path.Combine(bin, "VideoConVerterApp.exe") });
             Directory.CreateDirectory(Dir);
         }
 
@@ -58,9 +50,7 @@ namespace VideoConVerterApp.Tests
             string path;
             if (clips.TryGetValue(name, out path))
                 return path;
-            path = Path.Combine(Dir, name + ".mp4");
-            Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-nostdin -v error -y -f lavfi -i testsrc=duration=5:size=320x240:rate=25 -f lavfi -i sine=duration=5 -shortest \"" + path + "\"") { UseShellExecute = false });
-            p.WaitForExit();
+            path = MainHarness.MakeClip(Dir, name + ".mp4", 5);
             clips[name] = path;
             return path;
         }

@@ -19,7 +19,7 @@ namespace VideoConVerterApp.Tests
             app.Reset();
         }
 
-        [Theory]
+        [Theory(DisableDiscoveryEnumeration = true)]
         [InlineData(MessageBoxButtons.OKCancel, "YesBtn", DialogResult.OK)]
         [InlineData(MessageBoxButtons.OKCancel, "NoBtn", DialogResult.No)]
         [InlineData(MessageBoxButtons.OK, "CancelBtn", DialogResult.Cancel)]

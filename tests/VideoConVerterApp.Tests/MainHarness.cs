@@ -109,7 +109,7 @@ namespace VideoConVerterApp.Tests
         {
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, name);
-            Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-y -v error -f lavfi -i testsrc=duration=" + seconds + ":size=" + size
+            Process p = Process.Start(new ProcessStartInfo("ffmpeg", "-nostdin -y -v error -f lavfi -i testsrc=duration=" + seconds + ":size=" + size
                 + ":rate=25 -f lavfi -i sine=duration=" + seconds + " -shortest \"" + path + "\"") { UseShellExecute = false });
             p.WaitForExit();
             return path;
