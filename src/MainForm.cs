@@ -464,7 +464,9 @@ namespace VideoConVerterApp
 
 		private void ExitBtn_Click(object sender, System.EventArgs e)
 		{
-			Application.Exit();
+			// Closing the main form ends the program and raises FormClosed, which saves the
+			// settings; Mono's Application.Exit does not raise it.
+			Close();
 		}
 		private void MinBtn_Click(object sender, EventArgs e)
 		{
@@ -520,7 +522,7 @@ namespace VideoConVerterApp
 
         private void exitToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            Close();
         }
 
         private void OptionBtn_Click(object sender, EventArgs e)
@@ -661,6 +663,8 @@ namespace VideoConVerterApp
                             ConvertWorkThread = new Thread(entryPoint);
                             ConvertWorkThread.Start();
                         }
+                        else
+                            StartConverterBtn.BtnState = false;
                     }
 
 
