@@ -1450,6 +1450,15 @@ namespace VideoConVerterApp.CustContrls
             }
             Invalidate();
         }
+        // Mono's Control.WndProc raises the mouse events without handing these messages to
+        // DefWndProc, as Windows does, so the drag below would never start.
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+        protected override void WndProc(ref System.Windows.Forms.Message m)
+        {
+            if (IsMono && (m.Msg == WM_MOUSEMOVE || m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONUP))
+                DefWndProc(ref m);
+            base.WndProc(ref m);
+        }
         /// <summary>
         /// Handles left-button and move messages at the default-procedure stage to drive dragging.
         /// These three messages are consumed here and never reach base.DefWndProc; every other
