@@ -18,7 +18,16 @@ static fn_p m_image_loaded, m_class_from_name, m_method, m_invoke, m_unbox, m_at
 static void *sendmsg, *fromhandle, *invokereq, *invoke;
 static uint32_t noop_handle; /* GC handle of the do-nothing MethodInvoker */
 
-static void noop(void) {}
+/* One cross-thread send at a time: its arguments, run on the window's thread by the invoked delegate. */
+static pthread_mutex_t send_mu = PTHREAD_MUTEX_INITIALIZER;
+static intptr_t s_hwnd, s_wp, s_lp, s_res;
+static int s_msg;
+static void noop(void)
+{
+    void *args[4] = { &s_hwnd, &s_msg, &s_wp, &s_lp }, *exc = NULL, *r;
+    r = m_invoke(sendmsg, NULL, args, &exc);
+    s_res = r && !exc ? *(intptr_t *)m_unbox(r) : 0;
+}
 
 static void find_mono(void)
 {
@@ -68,14 +77,17 @@ intptr_t SendMessage(intptr_t hWnd, int Msg, intptr_t wParam, intptr_t lParam)
     /* Attaches a native thread; a managed one comes from a P/Invoke and is switched back into managed mode. */
     dom = m_attach(m_root(), &cookie);
     pthread_once(&once2, find_forms);
-    if (sendmsg && (r = m_invoke(sendmsg, NULL, args, &exc)) && !exc) {
-        res = *(intptr_t *)m_unbox(r);
-        /* Another thread's window only got it queued: wait until that thread has run its queue up to here. */
+    if (sendmsg) {
         ctl = m_invoke(fromhandle, NULL, args, &exc);
         if (!exc && ctl && (r = m_invoke(invokereq, ctl, NULL, &exc)) && !exc && *(char *)m_unbox(r)) {
+            pthread_mutex_lock(&send_mu);
+            s_hwnd = hWnd; s_msg = Msg; s_wp = wParam; s_lp = lParam; s_res = 0;
             args[0] = m_gc_get((void *)(intptr_t)noop_handle);
             m_invoke(invoke, ctl, args, &exc);
-        }
+            res = s_res;
+            pthread_mutex_unlock(&send_mu);
+        } else if ((exc = NULL, r = m_invoke(sendmsg, NULL, args, &exc)) && !exc)
+            res = *(intptr_t *)m_unbox(r);
     }
     m_detach(dom, &cookie);
     return res;
