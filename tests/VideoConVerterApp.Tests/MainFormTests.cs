@@ -534,7 +534,7 @@ namespace VideoConVerterApp.Tests
             });
         }
 
-        [Fact(Skip = "src/MainForm.cs ExitBtn_Click: Mono's Application.Exit disposes the form without raising FormClosed, so MainForm_FormClosed never saves the settings")]
+        [Fact]
         public void ExitSavesTheSettingsForTheNextStart()
         {
             MainHarness.Run(main =>
@@ -557,17 +557,13 @@ namespace VideoConVerterApp.Tests
 
         #region 规则
 
-        /// <summary>
-        /// Drags a row onto the middle of another, which merges them. The row reads the mouse in
-        /// its DefWndProc, where Windows' default processing hands the messages on; Mono's
-        /// Control.WndProc does not, so the messages are handed to it here.
-        /// </summary>
+        /// <summary>Drags a row with the mouse onto the middle of another, which merges them.</summary>
         private static void Drag(PlayListItem row, PlayListItem onto)
         {
             int y = onto.Top - row.Top + onto.Height / 2;
-            MethodInfo def = typeof(PlayListItem).GetMethod("DefWndProc", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (int[] m in new[] { new[] { 0x201, 10 }, new[] { 0x200, y }, new[] { 0x202, y } })
-                def.Invoke(row, new object[] { Message.Create(row.Handle, m[0], IntPtr.Zero, (IntPtr)((m[1] << 16) | 12)) });
+            PlayListTests.Send(row, 0x201, 12, 10);
+            PlayListTests.Send(row, 0x200, 12, y);
+            PlayListTests.Send(row, 0x202, 12, y);
         }
 
         [Fact]
@@ -589,7 +585,7 @@ namespace VideoConVerterApp.Tests
             });
         }
 
-        [Fact(Skip = "stubs/win32.c: SendMessage from the converter thread returns while MainForm's UM_FINALREPORT handler still shows its error box, so the converter goes on and frees the record the handler then reads (an exception, at times a hang)")]
+        [Fact]
         public void AnEngineErrorIsShownAndHoldsTheSessionUntilDismissed()
         {
             string broken = MainHarness.MakeClip(dir, "broken.avi", 2), clip = MainHarness.MakeClip(dir, "clip.avi", 2);
@@ -620,7 +616,7 @@ namespace VideoConVerterApp.Tests
             });
         }
 
-        [Fact(Skip = "src/MainForm.cs StartConverterBtn_Click: a cancelled Regist dialog leaves the toggle pressed, so the next press takes the stop branch and sets G_NConvertTaskStopSign, which stops the first row of the next session")]
+        [Fact]
         public void AfterTheLicenceDialogIsCancelledConvertAsksAgain()
         {
             string clip = MainHarness.MakeClip(dir, "clip.avi", 2);

@@ -44,9 +44,26 @@ namespace VideoConVerterApp.Tests
             Application.DoEvents();
         }
 
+        // The same drag with the real mouse, through the X server, as a person does it.
+        private static void MouseDrag(PlayListItem row, int dy)
+        {
+            System.Drawing.Point p = row.PointToScreen(new System.Drawing.Point(100, 37));
+            foreach (string step in new[] { "mousemove " + p.X + " " + p.Y, "mousedown 1", "mousemove " + p.X + " " + (p.Y + dy / 2),
+                "mousemove " + p.X + " " + (p.Y + dy), "mouseup 1" })
+            {
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", step) { UseShellExecute = false }).WaitForExit();
+                for (int i = 0; i < 10; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+        }
+
         private static int[] Tops(PlayListView list)
         {
-            return list.ItemList.ConvertAll(r => r.Visible ? r.Top : -1).ToArray();
+            // In the list's content, whatever it is scrolled to.
+            return list.ItemList.ConvertAll(r => r.Visible ? r.Top - list.AutoScrollPosition.Y : -1).ToArray();
         }
 
         [Fact]
@@ -101,7 +118,7 @@ namespace VideoConVerterApp.Tests
             using (ListHost host = new ListHost())
             {
                 PlayListItem a = host.Add(app.Clip("a")), b = host.Add(app.Clip("b")), c = host.Add(app.Clip("c"));
-                Drag(b, -83);
+                MouseDrag(b, -83);
                 PlayListItem g = host.List.ItemList[0];
                 Assert.Equal(new[] { g, a, b, c }, host.List.ItemList);
                 Assert.True(g.IsItemGroup && g.IsGroupOpen);
@@ -109,7 +126,7 @@ namespace VideoConVerterApp.Tests
                 Assert.Same(g, b.NodeParent);
                 Assert.Null(c.NodeParent);
                 Assert.Equal(new[] { 8, 91, 174, 257 }, Tops(host.List));
-                Assert.Equal(new[] { 6, 44, 44, 6 }, host.List.ItemList.ConvertAll(r => r.Left));
+                Assert.Equal(new[] { 6, 44, 44, 6 }, host.List.ItemList.ConvertAll(r => r.Left - host.List.AutoScrollPosition.X));
 
                 // The arrow at the group row's left closes the group, and opens it again.
                 TestUtil.Mouse(g, "OnMouseDown", 10, 35);
