@@ -1,7 +1,8 @@
 /* Stands in for Windows' user32.dll, shell32.dll and winmm.dll under Mono.
  * SendMessage hands the message to Mono's own window system (XplatUI.SendMessage) through
- * Mono's embedding API, found in the running mono process; from another thread it then waits
- * until the window's thread has run it, as Windows does. The rest answers as Windows does for
+ * Mono's embedding API, found in the running mono process; from another thread it is run on the
+ * window's thread through Control.Invoke, so it returns once the window procedure has, as Windows
+ * does. The rest answers as Windows does for
  * a window that is not there, or accepts the call. */
 #include <dlfcn.h>
 #include <pthread.h>
@@ -16,13 +17,13 @@ typedef void *(*fn_p)();
 static fn_p m_image_loaded, m_class_from_name, m_method, m_invoke, m_unbox, m_attach, m_detach, m_root,
     m_corlib, m_class_type, m_type_object, m_gc_new, m_gc_get;
 static void *sendmsg, *fromhandle, *invokereq, *invoke;
-static uint32_t noop_handle; /* GC handle of the do-nothing MethodInvoker */
+static uint32_t send_handle; /* GC handle of the MethodInvoker that sends on the window's thread */
 
 /* One cross-thread send at a time: its arguments, run on the window's thread by the invoked delegate. */
 static pthread_mutex_t send_mu = PTHREAD_MUTEX_INITIALIZER;
 static intptr_t s_hwnd, s_wp, s_lp, s_res;
 static int s_msg;
-static void noop(void)
+static void send_here(void)
 {
     void *args[4] = { &s_hwnd, &s_msg, &s_wp, &s_lp }, *exc = NULL, *r;
     r = m_invoke(sendmsg, NULL, args, &exc);
@@ -50,19 +51,19 @@ static void find_mono(void)
 static void find_forms(void)
 {
     void *img, *ctl, *marshal, *mi, *args[2], *exc = NULL;
-    intptr_t fp = (intptr_t)noop;
+    intptr_t fp = (intptr_t)send_here;
     if (!(img = m_image_loaded("System.Windows.Forms")))
         return;
     ctl = m_class_from_name(img, "System.Windows.Forms", "Control");
     fromhandle = m_method(ctl, "FromHandle", 1);
     invokereq = m_method(ctl, "get_InvokeRequired", 0);
     invoke = m_method(ctl, "Invoke", 1);
-    /* Marshal.GetDelegateForFunctionPointer(noop, typeof(MethodInvoker)) */
+    /* Marshal.GetDelegateForFunctionPointer(send_here, typeof(MethodInvoker)) */
     marshal = m_class_from_name(m_corlib(), "System.Runtime.InteropServices", "Marshal");
     mi = m_class_from_name(img, "System.Windows.Forms", "MethodInvoker");
     args[0] = &fp;
     args[1] = m_type_object(m_root(), m_class_type(mi));
-    noop_handle = (uint32_t)(intptr_t)m_gc_new(m_invoke(m_method(marshal, "GetDelegateForFunctionPointer", 2), NULL, args, &exc), 0);
+    send_handle = (uint32_t)(intptr_t)m_gc_new(m_invoke(m_method(marshal, "GetDelegateForFunctionPointer", 2), NULL, args, &exc), 0);
     sendmsg = m_method(m_class_from_name(img, "System.Windows.Forms", "XplatUI"), "SendMessage", 4);
 }
 
@@ -82,7 +83,7 @@ intptr_t SendMessage(intptr_t hWnd, int Msg, intptr_t wParam, intptr_t lParam)
         if (!exc && ctl && (r = m_invoke(invokereq, ctl, NULL, &exc)) && !exc && *(char *)m_unbox(r)) {
             pthread_mutex_lock(&send_mu);
             s_hwnd = hWnd; s_msg = Msg; s_wp = wParam; s_lp = lParam; s_res = 0;
-            args[0] = m_gc_get((void *)(intptr_t)noop_handle);
+            args[0] = m_gc_get((void *)(intptr_t)send_handle);
             m_invoke(invoke, ctl, args, &exc);
             res = s_res;
             pthread_mutex_unlock(&send_mu);
