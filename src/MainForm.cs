@@ -1002,7 +1002,7 @@ namespace VideoConVerterApp
 
         private void play_Bar_MouseUp(object sender, MouseEventArgs e)
         {
-            // Only the press position is used; moving before release does not change NowTime.
+            // The press position, or where a drag of the knob left it (ValueChang), is sought.
             // Clearing ISTrackDown lets position reports update the bar again.
             SetVideoPlay.FindTimePlay(NowTime);
 
@@ -1011,7 +1011,7 @@ namespace VideoConVerterApp
 
         private void play_Bar_ValueChang(int e)
         {
-           
+            NowTime = e;
         }
 
 
