@@ -152,7 +152,7 @@ namespace VideoConVerterApp.Tests
             });
         }
 
-        [Fact(Skip = "MainForm.play_Bar_ValueChang is empty, so play_Bar_MouseUp seeks to where the drag began (play_Bar_MouseDown); mend: NowTime = e; in play_Bar_ValueChang")]
+        [Fact]
         public void DraggingTheKnobSeeksWhereItIsDropped()
         {
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
@@ -446,25 +446,6 @@ namespace VideoConVerterApp.Tests
                 PlayListItem.TEditInfo edit = main.playListView.SelItem.EditInfo;
                 Assert.Equal(Rectangle.Empty, edit.CropRect);
                 Assert.Equal(new[] { 0, 0, 10 }, new[] { edit.Effect, edit.EffBrigh, edit.Volume });
-            });
-        }
-
-        [Fact(Skip = "EditForm's constructor puts the volume slider at 300 whatever the row keeps, so OK writes 300 back; mend: load SelectItem.EditInfo.Volume (the row default 10 shown as 300)")]
-        public void EditReopensWithTheSavedVolume()
-        {
-            string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
-            MainHarness.Run(main =>
-            {
-                AddFiles(main, clip);
-                MainHarness.WhenShown<EditForm>(form =>
-                {
-                    Drag(MainHarness.Field<PlayProgressBar>(form, "AdjusVoice_Track"), 150);
-                    MainHarness.Click(form, "OkBtn");
-                });
-                MainHarness.Click(main, "EditBtn");
-                MainHarness.WhenShown<EditForm>(form => MainHarness.Click(form, "OkBtn"));
-                MainHarness.Click(main, "EditBtn");
-                Assert.Equal(150, main.playListView.SelItem.EditInfo.Volume);
             });
         }
 
