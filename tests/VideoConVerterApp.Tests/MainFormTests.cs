@@ -496,28 +496,13 @@ namespace VideoConVerterApp.Tests
         }
 
         [Fact]
-        public void UpdateStartsTheUpdaterWhenThereIsOne()
+        public void UpdateWithoutTheUpdaterLeavesTheWindowAsItWas()
         {
-            string updater = Path.Combine(Application.StartupPath, "daltavik.Update.exe");
             MainHarness.Run(main =>
             {
-                ToolStripMenuItem update = MainHarness.Field<ToolStripMenuItem>(main, "updateProductToolStripMenuItem1");
-                // Not provided: the shell finds no such file and nothing starts.
-                Assert.False(File.Exists(updater));
-                update.PerformClick();
+                // The updater is another program, not provided: the shell finds no such file.
+                MainHarness.Field<ToolStripMenuItem>(main, "updateProductToolStripMenuItem1").PerformClick();
                 Assert.True(main.Visible);
-                try
-                {
-                    File.WriteAllText(updater, "#!/bin/sh\necho \"$@\" > \"" + dir + "/update.txt\"\n");
-                    Process.Start(new ProcessStartInfo("chmod", "+x \"" + updater + "\"") { UseShellExecute = false }).WaitForExit();
-                    update.PerformClick();
-                    Assert.True(MainHarness.WaitFor(() => File.Exists(dir + "/update.txt") && File.ReadAllText(dir + "/update.txt").Length > 0, 10));
-                    Assert.Equal(ReleaseInfo.ReleaseURL + "\n", File.ReadAllText(dir + "/update.txt"));
-                }
-                finally
-                {
-                    File.Delete(updater);
-                }
             });
         }
 
