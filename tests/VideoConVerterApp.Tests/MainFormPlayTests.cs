@@ -37,7 +37,7 @@ namespace VideoConVerterApp.Tests
             string b = MainHarness.MakeClip(dir, "second.avi", 5, "176x144");
             MainHarness.Run(main =>
             {
-                AddFiles(main, a, b);
+                MainHarness.AddFiles(main, a, b);
                 PlayListView list = main.playListView;
                 Assert.Equal(2, list.ItemList.Count);
                 Assert.Equal(new[] { "first", "second" }, new[] { list.ItemList[0].VideoName, list.ItemList[1].VideoName });
@@ -60,11 +60,11 @@ namespace VideoConVerterApp.Tests
             MainHarness.Run(main =>
             {
                 FolderBrowserDialog dialog = MainHarness.Field<FolderBrowserDialog>(main, "SelectPathDialog");
-                WhenOpen(dialog, form =>
+                MainHarness.WhenOpen(dialog, form =>
                 {
                     // What picking the folder in the tree sets.
                     dialog.SelectedPath = dir;
-                    Private<Button>(dialog, typeof(FolderBrowserDialog), "okButton").PerformClick();
+                    MainHarness.Private<Button>(dialog, typeof(FolderBrowserDialog), "okButton").PerformClick();
                 });
                 MainHarness.Field<ToolStripMenuItem>(main, "laodFouldToolStripMenuItem").PerformClick();
                 PlayListView list = main.playListView;
@@ -80,7 +80,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 3);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 XuImageButton play = MainHarness.Field<XuImageButton>(main, "PlayBtn");
                 PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
                 MainHarness.Click(main, "PlayBtn");
@@ -99,7 +99,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
                 MainHarness.Click(main, "PlayBtn");
                 Assert.True(MainHarness.WaitFor(() => bar.NowTime >= 2, 5));
@@ -117,7 +117,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
                 MainHarness.Click(main, "PlayBtn");
                 Assert.True(MainHarness.WaitFor(() => bar.NowTime >= 3, 5));
@@ -135,7 +135,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
                 MainHarness.Click(main, "PlayBtn");
                 Assert.True(MainHarness.WaitFor(() => bar.NowTime == 2, 5));
@@ -158,7 +158,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
                 MainHarness.Click(main, "PlayBtn");
                 Assert.True(MainHarness.WaitFor(() => bar.NowTime == 2, 5));
@@ -174,7 +174,7 @@ namespace VideoConVerterApp.Tests
             string[] clips = { MainHarness.MakeClip(dir, "a.mp4", 2), MainHarness.MakeClip(dir, "b.mp4", 2), MainHarness.MakeClip(dir, "c.mp4", 2) };
             MainHarness.Run(main =>
             {
-                AddFiles(main, clips);
+                MainHarness.AddFiles(main, clips);
                 PlayListView list = main.playListView;
                 Control pre = MainHarness.Field<Control>(main, "PrePlayBtn"), next = MainHarness.Field<Control>(main, "NextPlayBtn");
                 TestUtil.Mouse(list.ItemList[0], "OnMouseDown", 100, 10);
@@ -199,7 +199,7 @@ namespace VideoConVerterApp.Tests
             UseSnapshotFolder(shots);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
                 MainHarness.Click(main, "PlayBtn");
                 Assert.True(MainHarness.WaitFor(() => bar.NowTime >= 2, 5));
@@ -227,7 +227,7 @@ namespace VideoConVerterApp.Tests
             UseSnapshotFolder(shots);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.Click(main, "CaptureBtn");
                 Assert.Equal(3, Directory.GetFiles(shots).Length);
                 PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
@@ -245,7 +245,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 8);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<ClipForm>(form =>
                 {
                     MarkAt(form, "ClipStartBtn", 2);
@@ -264,7 +264,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 8);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<ClipForm>(form =>
                 {
                     AddSegment(form);
@@ -292,7 +292,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 8);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<ClipForm>(form =>
                 {
                     PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(form, "play_Bar");
@@ -325,7 +325,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 8);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<ClipForm>(form =>
                 {
                     MarkAt(form, "ClipStartBtn", 2);
@@ -352,7 +352,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 8);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<ClipForm>(form =>
                 {
                     MarkAt(form, "ClipStartBtn", 2);
@@ -371,7 +371,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<EditForm>(form =>
                 {
                     // The player answers the aspect ratio with the crop that gives it: 320x240 to 16:9 cuts 30 above and below.
@@ -397,7 +397,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<EditForm>(form =>
                 {
                     string[] crop = { "LeftNum", "RightNum", "TopNum", "BottomNum" };
@@ -434,7 +434,7 @@ namespace VideoConVerterApp.Tests
             string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
             MainHarness.Run(main =>
             {
-                AddFiles(main, clip);
+                MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<EditForm>(form =>
                 {
                     MainHarness.Field<NumericUpDown>(form, "LeftNum").Value = 10;
@@ -515,44 +515,6 @@ namespace VideoConVerterApp.Tests
         {
             int track = bar.Width - bar.PlanBtnNol.Width;
             return (time * track + bar.VideoDuration - 1) / bar.VideoDuration;
-        }
-
-        /// <summary>Adds files as a person does: the file dialog with the names typed in, then Open.</summary>
-        static void AddFiles(MainForm main, params string[] files)
-        {
-            OpenFileDialog dialog = MainHarness.Field<OpenFileDialog>(main, "OpenVideoDialog");
-            WhenOpen(dialog, form =>
-            {
-                ComboBox name = Private<ComboBox>(dialog, typeof(FileDialog), "fileNameComboBox");
-                Button open = Private<Button>(dialog, typeof(FileDialog), "openSaveButton");
-                // First into the files' folder: the folder the dialog starts in (the last one used,
-                // kept in ~/.mono) may be gone, and Open then stops at a message box.
-                name.Text = Path.GetDirectoryName(files[0]);
-                open.PerformClick();
-                name.Text = "\"" + string.Join("\" \"", files) + "\"";
-                open.PerformClick();
-            });
-            MainHarness.Click(main, "AddFileBtn");
-        }
-
-        /// <summary>Runs act on a common dialog's form once it shows (it is a managed form under Mono).</summary>
-        static void WhenOpen(CommonDialog dialog, Action<Form> act)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Private<Form>(dialog, typeof(CommonDialog), "form");
-                if (form == null || !form.Visible)
-                    return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
-
-        static T Private<T>(object owner, Type declaring, string name)
-        {
-            return (T)declaring.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
     }
 }

@@ -63,28 +63,6 @@ namespace VideoConVerterApp.Tests
             return File.ReadAllLines(OpenedLog);
         }
 
-        /// <summary>
-        /// Acts on the next of Mono's own dialogs (file and folder browsers), which are forms of
-        /// no type of the program's.
-        /// </summary>
-        private static void WhenDialog(Action<Form> act)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Visible && form.GetType().Assembly == typeof(Form).Assembly)
-                    {
-                        timer.Dispose();
-                        act(form);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
         private static T Find<T>(Control c, Func<T, bool> match) where T : Control
         {
             foreach (Control child in c.Controls)
@@ -98,22 +76,9 @@ namespace VideoConVerterApp.Tests
             return null;
         }
 
-        /// <summary>
-        /// In the open dialog, types the file's folder and presses Open, which goes there (the
-        /// folder the dialog remembers may be gone), then the file's name and Open.
-        /// </summary>
         private static PlayListItem AddFile(MainForm main, string file)
         {
-            WhenDialog(dialog =>
-            {
-                ComboBox name = Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown);
-                Button open = Find<Button>(dialog, b => b.Text == "Open");
-                name.Text = Path.GetDirectoryName(file);
-                open.PerformClick();
-                name.Text = Path.GetFileName(file);
-                open.PerformClick();
-            });
-            MainHarness.Click(main, "AddFileBtn");
+            MainHarness.AddFiles(main, file);
             return main.playListView.ItemList[main.playListView.ItemList.Count - 1];
         }
 
@@ -271,7 +236,7 @@ namespace VideoConVerterApp.Tests
         {
             MainHarness.Run(main =>
             {
-                WhenDialog(dialog => ChooseFolder(dialog, dir));
+                MainHarness.WhenOpen(MainHarness.Field<FolderBrowserDialog>(main, "SelectPathDialog"), dialog => ChooseFolder(dialog, dir));
                 MainHarness.Click(main, "SelPahtBtn");
                 Assert.Equal(dir, MainHarness.Field<Label>(main, "OutPahtTextLab").Text);
                 Assert.Equal(dir, SysSetInfo.SysUserSetInfo.OutPutPath);

@@ -104,6 +104,45 @@ namespace VideoConVerterApp.Tests
             TestUtil.Raise(Field<Control>(owner, button), "OnClick", EventArgs.Empty);
         }
 
+        /// <summary>Adds files as a person does: the file dialog with the names typed in, then Open.</summary>
+        public static void AddFiles(MainForm main, params string[] files)
+        {
+            OpenFileDialog dialog = Field<OpenFileDialog>(main, "OpenVideoDialog");
+            WhenOpen(dialog, form =>
+            {
+                ComboBox name = Private<ComboBox>(dialog, typeof(FileDialog), "fileNameComboBox");
+                Button open = Private<Button>(dialog, typeof(FileDialog), "openSaveButton");
+                // First into the files' folder: the folder the dialog starts in (the last one used,
+                // kept in ~/.mono) may be gone, and Open then stops at a message box.
+                name.Text = Path.GetDirectoryName(files[0]);
+                open.PerformClick();
+                name.Text = "\"" + string.Join("\" \"", files) + "\"";
+                open.PerformClick();
+            });
+            Click(main, "AddFileBtn");
+        }
+
+        /// <summary>Runs act on a common dialog's form once it shows (it is a managed form under Mono).</summary>
+        public static void WhenOpen(CommonDialog dialog, Action<Form> act)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Private<Form>(dialog, typeof(CommonDialog), "form");
+                if (form == null || !form.Visible)
+                    return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>A private field of a library class, such as the form behind a common dialog.</summary>
+        public static T Private<T>(object owner, Type declaring, string name)
+        {
+            return (T)declaring.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
         /// <summary>A clip made with ffmpeg's test source, with sound.</summary>
         public static string MakeClip(string dir, string name, int seconds, string size = "320x240")
         {
