@@ -15,6 +15,13 @@ namespace VideoConVerterApp.Tests
     /// </summary>
     static class MainHarness
     {
+        // The program keeps its settings under the user's application data: the tests' own go to
+        // a folder of theirs, not the user's.
+        static MainHarness()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "vcv-test-config"));
+        }
+
         public static void Run(Action<MainForm> body, bool freshSettings = true)
         {
             Exception failure = null;
