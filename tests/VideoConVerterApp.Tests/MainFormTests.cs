@@ -461,14 +461,37 @@ namespace VideoConVerterApp.Tests
         }
 
         [Fact]
-        public void UpdateWithoutTheUpdaterLeavesTheWindowAsItWas()
+        public void UpdateStartsTheUpdaterWithTheReleaseAddress()
         {
-            MainHarness.Run(main =>
+            // The updater stand-in that the build puts beside the program runs, moved aside, behind
+            // a wrapper in its place that keeps what it prints.
+            string updater = Path.Combine(Application.StartupPath, "daltavik.Update.exe");
+            File.Move(updater, updater + ".stand-in");
+            try
             {
-                // The updater is another program, not provided: the shell finds no such file.
-                MainHarness.Field<ToolStripMenuItem>(main, "updateProductToolStripMenuItem1").PerformClick();
-                Assert.True(main.Visible);
-            });
+                File.WriteAllText(updater, "#!/bin/sh\n\"$0.stand-in\" \"$@\" >> \"" + OpenedLog + "\"\n");
+                Process.Start(new ProcessStartInfo("chmod", "+x \"" + updater + "\"") { UseShellExecute = false }).WaitForExit();
+                MainHarness.Run(main =>
+                {
+                    ToolStripMenuItem update = MainHarness.Field<ToolStripMenuItem>(main, "updateProductToolStripMenuItem1");
+                    Assert.Equal(new[] { "daltavik.Update.exe: " + ReleaseInfo.ReleaseURL }, Opened(() => update.PerformClick()));
+                    // With a LinkID the address says where the user came from.
+                    ReleaseInfo.LinkID = "42";
+                    try
+                    {
+                        Assert.Equal(new[] { "daltavik.Update.exe: " + ReleaseInfo.ReleaseURL + "#from=42" }, Opened(() => update.PerformClick()));
+                    }
+                    finally
+                    {
+                        ReleaseInfo.LinkID = "";
+                    }
+                });
+            }
+            finally
+            {
+                File.Delete(updater);
+                File.Move(updater + ".stand-in", updater);
+            }
         }
 
         [Fact]
