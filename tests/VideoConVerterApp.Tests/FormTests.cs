@@ -62,7 +62,7 @@ namespace VideoConVerterApp.Tests
             }
             Assert.Equal(new[] { "en_us", "fr_fr" }, SysSetInfo.SysUserSetInfo.LangArr);
             Assert.Equal("Français", SysSetInfo.SysUserSetInfo.LangArrCaption[1]);
-            Assert.Equal(new[] { "Default" }, SysSetInfo.SysUserSetInfo.SinkArr);
+            Assert.Equal(new[] { "Default", "Warm" }, SysSetInfo.SysUserSetInfo.SinkArr);
         }
 
         [Fact]

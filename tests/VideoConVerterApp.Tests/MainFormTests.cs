@@ -194,6 +194,16 @@ namespace VideoConVerterApp.Tests
             return main.playListView.proFiles1.TempPorFileSubRList.ConvertAll(p => p.Id).ToArray();
         }
 
+        /// <summary>The background colours of the Default and Warm skins' Back.png sheets.</summary>
+        private static readonly Color DefaultBack = Color.FromArgb(236, 240, 245), WarmBack = Color.FromArgb(245, 232, 214);
+
+        /// <summary>The colour of the main window's background picture, cut from the skin's Back.png.</summary>
+        private static Color Back(MainForm main)
+        {
+            Color c = ((Bitmap)MainHarness.Field<PictureBox>(main, "MainImage").Image).GetPixel(5, 5);
+            return Color.FromArgb(c.R, c.G, c.B);
+        }
+
         private static string Settings()
         {
             return Encoding.Unicode.GetString(File.ReadAllBytes(MainHarness.SettingsFile));
@@ -204,27 +214,34 @@ namespace VideoConVerterApp.Tests
         #region 选项, 输出目录, 属性, 自定义
 
         [Fact]
-        public void OptionsSaveTheLanguageSnapshotFolderAndFormat()
+        public void OptionsSaveTheSkinLanguageSnapshotFolderAndFormat()
         {
             MainHarness.Run(main =>
             {
+                Assert.Equal(DefaultBack, Back(main));
                 MainHarness.WhenShown<OptionForm>(options =>
                 {
+                    MainHarness.Field<ComboBox>(options, "Skin_Com").SelectedItem = "Warm";
                     MainHarness.Field<ComboBox>(options, "Lang_Com").SelectedItem = "Français";
                     MainHarness.Field<TextBox>(options, "PicPathTextBox").Text = dir;
                     MainHarness.Field<ComboBox>(options, "Format_Com").SelectedItem = "Png";
                     MainHarness.Click(options, "OkBtn");
                 });
                 MainHarness.Click(main, "OptionBtn");
+                // Skin and language both changed, so the main window is skinned again at once.
+                Assert.Equal(WarmBack, Back(main));
+                Assert.Contains(@"skins\Warm\", MainHarness.Field<string[]>(UConut.ElementObject, "PicPathStr")[0]);
+                Assert.Equal("Warm", SysSetInfo.SysUserSetInfo.Options.SkinStr);
                 Assert.Equal("fr_fr", SysSetInfo.SysUserSetInfo.Options.LangStr);
                 Assert.Equal(dir, SysSetInfo.SysUserSetInfo.Options.SnapShotDir);
                 Assert.Equal("Png", SysSetInfo.SysUserSetInfo.Options.PicFormat);
                 Assert.Contains("fr_fr", Settings());
                 Assert.Contains(dir, Settings());
             });
-            // The main window is in French from the next start.
+            // The main window is in the new skin and in French from the next start.
             MainHarness.Run(main =>
             {
+                Assert.Equal(WarmBack, Back(main));
                 Assert.Equal("fr_fr", SysSetInfo.SysUserSetInfo.Options.LangStr);
                 Assert.Equal("Dossier de sortie :", MainHarness.Field<Label>(main, "OutPathLab").Text);
                 Assert.Equal("Convertir", MainHarness.Field<XuImageButton>(main, "StartConverterBtn").Caption);
