@@ -17,13 +17,6 @@ namespace VideoConVerterApp.Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "playtests-" + Guid.NewGuid().ToString("N"));
 
-        static MainFormPlayTests()
-        {
-            // explorer.exe is the stand-in script in stubs/.
-            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
-            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-        }
-
         public void Dispose()
         {
             if (Directory.Exists(dir))
@@ -212,7 +205,7 @@ namespace VideoConVerterApp.Tests
                     using (FileStream f = File.OpenRead(shot))
                     using (Image picture = Image.FromStream(f))
                         Assert.Equal(new Size(320, 240), picture.Size);
-                Assert.Equal(shots, Opened(() => MainHarness.Click(main, "OpenPicBtn")));
+                Assert.Equal(new[] { "explorer.exe: " + shots }, MainHarness.Opened(() => MainHarness.Click(main, "OpenPicBtn")));
             }, false);
         }
 
@@ -477,23 +470,6 @@ namespace VideoConVerterApp.Tests
             TestUtil.Mouse(bar, "OnMouseMove", to, y);
             TestUtil.Mouse(bar, "OnMouseUp", to, y);
             Assert.Equal(time, bar.NowTime);
-        }
-
-        /// <summary>
-        /// What the program asks explorer.exe to open during act: a recording explorer.exe goes
-        /// ahead of the stand-in on PATH meanwhile.
-        /// </summary>
-        string Opened(Action act)
-        {
-            string bin = Path.Combine(dir, "bin"), record = Path.Combine(dir, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
-            Directory.CreateDirectory(bin);
-            File.WriteAllText(Path.Combine(bin, "explorer.exe"), "#!/bin/sh\nprintf %s \"$*\" > \"" + record + "\"\n");
-            System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(bin, "explorer.exe") + "\"").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", bin + Path.PathSeparator + path);
-            try { act(); }
-            finally { Environment.SetEnvironmentVariable("PATH", path); }
-            Assert.True(MainHarness.WaitFor(() => File.Exists(record), 5), "explorer.exe was not started");
-            return File.ReadAllText(record);
         }
 
         /// <summary>Saves settings whose snapshot folder is the given one, for the next start.</summary>

@@ -34,35 +34,6 @@ namespace VideoConVerterApp.Tests
 
         #region 辅助
 
-        /// <summary>
-        /// The explorer and browser stand-ins of stubs/ run through wrappers on PATH that keep what
-        /// they print in this file.
-        /// </summary>
-        private static readonly string OpenedLog = StandIns();
-
-        private static string StandIns()
-        {
-            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
-            string wrappers = Path.Combine(Path.GetTempPath(), "vcv-standins");
-            Directory.CreateDirectory(wrappers);
-            foreach (string name in new[] { "Iexplore.exe", "explorer.exe" })
-            {
-                File.WriteAllText(Path.Combine(wrappers, name), "#!/bin/sh\n\"" + stubs + "/" + name + "\" \"$@\" >> \"" + wrappers + "/opened.log\"\n");
-                Process.Start(new ProcessStartInfo("chmod", "+x \"" + Path.Combine(wrappers, name) + "\"") { UseShellExecute = false }).WaitForExit();
-            }
-            Environment.SetEnvironmentVariable("PATH", wrappers + ":" + stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
-            return Path.Combine(wrappers, "opened.log");
-        }
-
-        /// <summary>The lines the stand-ins printed while act ran, once count of them are in.</summary>
-        private static string[] Opened(Action act, int count = 1)
-        {
-            File.WriteAllText(OpenedLog, "");
-            act();
-            MainHarness.WaitFor(() => File.ReadAllLines(OpenedLog).Length >= count, 10);
-            return File.ReadAllLines(OpenedLog);
-        }
-
         private static T Find<T>(Control c, Func<T, bool> match) where T : Control
         {
             foreach (Control child in c.Controls)
@@ -258,7 +229,7 @@ namespace VideoConVerterApp.Tests
                 Assert.Equal(dir, MainHarness.Field<Label>(main, "OutPahtTextLab").Text);
                 Assert.Equal(dir, SysSetInfo.SysUserSetInfo.OutPutPath);
 
-                string[] opened = Opened(() => MainHarness.Click(main, "OpenOutPathBtn"));
+                string[] opened = MainHarness.Opened(() => MainHarness.Click(main, "OpenOutPathBtn"));
                 Assert.Equal(new[] { "explorer.exe: " + dir }, opened);
             });
         }
@@ -452,11 +423,11 @@ namespace VideoConVerterApp.Tests
                 string[] fromRegist = null;
                 MainHarness.WhenShown<Regist>(regist =>
                 {
-                    fromRegist = Opened(() => MainHarness.Click(regist, "BuyNowBtn"));
+                    fromRegist = MainHarness.Opened(() => MainHarness.Click(regist, "BuyNowBtn"));
                     MainHarness.Click(regist, "CancelBtn");
                 });
                 MainHarness.Click(main, "Regist_Btn");
-                string[] fromMenu = Opened(() => main.toolStripMenuItem8.PerformClick());
+                string[] fromMenu = MainHarness.Opened(() => main.toolStripMenuItem8.PerformClick());
                 Assert.StartsWith(cart, Assert.Single(fromRegist));
                 Assert.StartsWith(cart, Assert.Single(fromMenu));
             });
@@ -470,10 +441,10 @@ namespace VideoConVerterApp.Tests
                 foreach (string[] item in new[] { new[] { "helpToolStripMenuItem1", ReleaseInfo.ProductHelp },
                     new[] { "supportToolStripMenuItem1", ReleaseInfo.SupportURL }, new[] { "homepageToolStripMenuItem", ReleaseInfo.ProductPage } })
                 {
-                    string[] opened = Opened(() => MainHarness.Field<ToolStripMenuItem>(main, item[0]).PerformClick());
+                    string[] opened = MainHarness.Opened(() => MainHarness.Field<ToolStripMenuItem>(main, item[0]).PerformClick());
                     Assert.Equal(new[] { "Iexplore.exe: " + item[1] }, opened);
                 }
-                Assert.Equal(new[] { "Iexplore.exe: " + ReleaseInfo.ProductHelp }, Opened(() => MainHarness.Click(main, "Help_Btn")));
+                Assert.Equal(new[] { "Iexplore.exe: " + ReleaseInfo.ProductHelp }, MainHarness.Opened(() => MainHarness.Click(main, "Help_Btn")));
             });
         }
 
@@ -486,17 +457,16 @@ namespace VideoConVerterApp.Tests
             File.Move(updater, updater + ".stand-in");
             try
             {
-                File.WriteAllText(updater, "#!/bin/sh\n\"$0.stand-in\" \"$@\" >> \"" + OpenedLog + "\"\n");
-                Process.Start(new ProcessStartInfo("chmod", "+x \"" + updater + "\"") { UseShellExecute = false }).WaitForExit();
+                MainHarness.Recording(updater, updater + ".stand-in");
                 MainHarness.Run(main =>
                 {
                     ToolStripMenuItem update = MainHarness.Field<ToolStripMenuItem>(main, "updateProductToolStripMenuItem1");
-                    Assert.Equal(new[] { "daltavik.Update.exe: " + ReleaseInfo.ReleaseURL }, Opened(() => update.PerformClick()));
+                    Assert.Equal(new[] { "daltavik.Update.exe: " + ReleaseInfo.ReleaseURL }, MainHarness.Opened(() => update.PerformClick()));
                     // With a LinkID the address says where the user came from.
                     ReleaseInfo.LinkID = "42";
                     try
                     {
-                        Assert.Equal(new[] { "daltavik.Update.exe: " + ReleaseInfo.ReleaseURL + "#from=42" }, Opened(() => update.PerformClick()));
+                        Assert.Equal(new[] { "daltavik.Update.exe: " + ReleaseInfo.ReleaseURL + "#from=42" }, MainHarness.Opened(() => update.PerformClick()));
                     }
                     finally
                     {

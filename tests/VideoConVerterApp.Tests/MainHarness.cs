@@ -15,11 +15,39 @@ namespace VideoConVerterApp.Tests
     /// </summary>
     static class MainHarness
     {
+        /// <summary>
+        /// The explorer and browser stand-ins of stubs/ run through wrappers on PATH that keep what
+        /// they print in this file.
+        /// </summary>
+        public static readonly string OpenedLog = Path.Combine(Path.GetTempPath(), "vcv-standins", "opened.log");
+
         // The program keeps its settings under the user's application data: the tests' own go to
         // a folder of theirs, not the user's.
         static MainHarness()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "vcv-test-config"));
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs"));
+            string wrappers = Path.GetDirectoryName(OpenedLog);
+            Directory.CreateDirectory(wrappers);
+            foreach (string name in new[] { "Iexplore.exe", "explorer.exe" })
+                Recording(Path.Combine(wrappers, name), stubs + "/" + name);
+            Environment.SetEnvironmentVariable("PATH", wrappers + ":" + stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+
+        /// <summary>Writes at path a script that runs the stand-in and adds what it prints to OpenedLog.</summary>
+        public static void Recording(string path, string standIn)
+        {
+            File.WriteAllText(path, "#!/bin/sh\n\"" + standIn + "\" \"$@\" >> \"" + OpenedLog + "\"\n");
+            Process.Start(new ProcessStartInfo("chmod", "+x \"" + path + "\"") { UseShellExecute = false }).WaitForExit();
+        }
+
+        /// <summary>The lines the stand-ins printed while act ran, once count of them are in.</summary>
+        public static string[] Opened(Action act, int count = 1)
+        {
+            File.WriteAllText(OpenedLog, "");
+            act();
+            WaitFor(() => File.ReadAllLines(OpenedLog).Length >= count, 10);
+            return File.ReadAllLines(OpenedLog);
         }
 
         public static void Run(Action<MainForm> body, bool freshSettings = true)
