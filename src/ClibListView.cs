@@ -131,12 +131,15 @@ namespace VideoConVerterApp
                 }
                 else
                 {
-                    // Relies on the previous name having an integer after its first '_'. For
-                    // example, "Segment_4" becomes "Segment_5".
+                    // Continues the integer after the previous name's first '_'. For example,
+                    // "Segment_4" becomes "Segment_5". A name without one, such as a renamed
+                    // "Intro", continues from the number of rows before this one.
                     string temvidoename = Panellist[Panellist.Count - 2].SegmentNameLab.Text;
                     string[] str = temvidoename.Split('_');
-                    newvideoname = str[1].ToString();
-                    int videonumber = Convert.ToInt32(newvideoname) + 1;
+                    int videonumber;
+                    if (str.Length < 2 || !int.TryParse(str[1], out videonumber))
+                        videonumber = itemcount;
+                    videonumber++;
                     newvideoname = "Segment_" + videonumber.ToString();
                 }
                 _cilp.SegmentNameLab.Text = newvideoname;

@@ -305,6 +305,7 @@ namespace VideoConVerterApp.CustContrls
 
             tempgrap.DrawImage(tempsideimage, rightsiderect, pParent.BackImage.Width - BackSideWidth, 0, BackSideWidth, listItem.Height, GraphicsUnit.Pixel);
 
+            centerbrush.Dispose();
             tempsidegrap.Dispose();
             tempsideimage.Dispose();
             tempcentergrap.Dispose();
@@ -324,8 +325,9 @@ namespace VideoConVerterApp.CustContrls
                 Graphics g = e.Graphics;
                 // The parent's BackImage must be set before items paint. With it null,
                 // DrawBackImage returns null, DrawImage throws, and nothing past this line is
-                // drawn.
-                g.DrawImage(DrawBackImage(this), 0, 0);
+                // drawn. The background is made anew for each paint and released after it.
+                using (Image back = DrawBackImage(this))
+                    g.DrawImage(back, 0, 0);
                 SolidBrush brush = new SolidBrush(Color.Black);
                 switch (this.itemstate)
                 {
@@ -406,8 +408,14 @@ namespace VideoConVerterApp.CustContrls
                                 TextureBrush probrush = new TextureBrush(tempprobar);
                                 // When the caps touch or overlap there is no middle. This return
                                 // leaves the whole Paint handler, so the thumbnail and buttons are
-                                // not drawn either.
-                                if (ProgressMidRect.Width <= 0) return;
+                                // not drawn either. What was made for the bar is released first.
+                                if (ProgressMidRect.Width <= 0)
+                                {
+                                    probrush.Dispose();
+                                    tempprobargrap.Dispose();
+                                    tempprobar.Dispose();
+                                    return;
+                                }
                                 Bitmap tempprobarmid = new Bitmap(ProgressMidRect.Width, ProgressMidRect.Height);
                                 Graphics tempprobarmidgrap = Graphics.FromImage(tempprobarmid);
                                 tempprobarmidgrap.FillRectangle(probrush, 0, 0, tempprobarmid.Width, tempprobarmid.Height);
@@ -423,6 +431,7 @@ namespace VideoConVerterApp.CustContrls
                                         ProgressLeftRect.Width + 1, 0, 1, ProgressRightRect.Height, GraphicsUnit.Pixel);	            //截取灰色条
                                     // The column has just been redrawn from the upper strip, so a
                                     // new brush is built from it for the filled part.
+                                    probrush.Dispose();
                                     probrush = new TextureBrush(tempprobar);
                                     try
                                     {
@@ -437,6 +446,8 @@ namespace VideoConVerterApp.CustContrls
                                             int pwidth = (ProgressMidRect.Width * proValue) / maxTime;
                                             if (pwidth > 0)
                                             {
+                                                tempprobarmidgrap.Dispose();
+                                                tempprobarmid.Dispose();
                                                 tempprobarmid = new Bitmap(pwidth, ProgressMidRect.Height);
                                                 tempprobarmidgrap = Graphics.FromImage(tempprobarmid);
                                                 tempprobarmidgrap.FillRectangle(probrush, 0, 0, tempprobarmid.Width, tempprobarmid.Height);
@@ -463,6 +474,7 @@ namespace VideoConVerterApp.CustContrls
                                 else																								//如果没完成的话	
                                     g.DrawImage(pParent.ProgressBarImg, ProgressRightRect, new Rectangle(pParent.ProgressBarImg.Width - ProgressRightRect.Width, pParent.ProgressBarImg.Height / 2, ProgressRightRect.Width, ProgressRightRect.Height), GraphicsUnit.Pixel);
                                 //绘制灰色进度条--结束区域
+                                probrush.Dispose();
                                 tempprobarmidgrap.Dispose();
                                 tempprobarmid.Dispose();
                                 tempprobargrap.Dispose();
@@ -480,7 +492,7 @@ namespace VideoConVerterApp.CustContrls
                         g.DrawImage((System.Drawing.Image)(resourceManage.GetObject("MainForm_63")), RectVideoNameIconC, 0, 0, RectVideoNameIconC.Width, RectVideoNameIconC.Height, GraphicsUnit.Pixel);	//绘制视频图标
                         g.DrawString(this.VideoName, this.Font, brush, new Point(RectVideoNameC.X, RectVideoNameC.Y));							//输出视频名称
                         NameText.Location = new Point(RectVideoNameC.X, RectVideoNameC.Y);
-                        NameText.Size = new Size(RectVideoName.Width, RectVideoNameC.Height);
+                        NameText.Size = new Size(RectVideoNameC.Width, RectVideoNameC.Height);
                         break;
                     #endregion
                 }
@@ -1493,7 +1505,9 @@ namespace VideoConVerterApp.CustContrls
                         _mouDown(this, P1);
                     // The snapshot is taken after MouDown has run, so any change its handler makes
                     // to this item shows in the dragged image. A new bitmap is made on every
-                    // press.
+                    // press, and the last press's one is released.
+                    if (BackImg != null)
+                        BackImg.Dispose();
                     BackImg = new Bitmap(this.Width, this.Height);
                     this.DrawToBitmap(BackImg, new Rectangle(0, 0, this.Width, this.Height));
                     break;
@@ -1524,14 +1538,14 @@ namespace VideoConVerterApp.CustContrls
         }
         /// <summary>
         /// Recovers the x coordinate from the low word of an lParam. Values above 3000 are taken as
-        /// a position left of the control and pulled below zero by subtracting 0xFFFF, so 0xFFF0
-        /// (65520) gives -15. An x over 3000 can therefore never come back positive.
+        /// a position left of the control and pulled below zero by subtracting 0x10000, so 0xFFF0
+        /// (65520) gives -16. An x over 3000 can therefore never come back positive.
         /// </summary>
         private int LoWord(int number)
         {
             if ((number & 0x0000ffff) <= 0x0000ffff && ((number & 0x0000ffff) > 3000))
             {
-                return ((number & 0x0000ffff) - 0x0000ffff);
+                return ((number & 0x0000ffff) - 0x00010000);
             }
             else
                 return (number & 0x0000ffff);

@@ -2191,8 +2191,8 @@ namespace VideoConVerterApp.CustContrls
         internal void ClearClipItem(PlayListItem clipitemparent)
         {
             // Removes every clip row, turns the parent back into a plain row, and lifts following
-            // rows by the removed count. IsNull(true) is raised here whatever the remaining row
-            // count.
+            // rows by the removed count. IsNull(true) is raised only when no row is left, as in
+            // DelItem.
             List<PlayListItem> TempPlayListBJItem = new List<PlayListItem>();
             foreach (PlayListItem pt in ItemList)
             {
@@ -2214,7 +2214,10 @@ namespace VideoConVerterApp.CustContrls
             }
             ChangAllItemWidth();
             TempPlayListBJItem.Clear();
-            if (IsNull != null) IsNull(true);
+            if (ItemList.Count == 0)
+            {
+                if (IsNull != null) IsNull(true);
+            }
         }
 
         /// <summary>

@@ -89,6 +89,10 @@ namespace VideoConVerterApp.Tests
             list.AddItem("", 0, 5, 100);
             Assert.Equal("Segment_1", list.Panellist[0].SegmentNameLab.Text);
             Assert.Equal(new[] { 1, 2, 1, 0, 1 }, counts);
+            // A segment the user renamed has no number to follow: the next one counts the rows.
+            list.AddItem("Intro", 5, 9, 100, false);
+            list.AddItem("", 9, 12, 100);
+            Assert.Equal("Segment_3", list.Panellist[2].SegmentNameLab.Text);
         }
 
         [Fact]
