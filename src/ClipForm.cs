@@ -304,6 +304,9 @@ namespace VideoConVerterApp
 
         private void clibListView_SelItem(int StartTime, int EndTime)
         {
+            // The selected segment's times are the ones previewed and added next.
+            PlayStartTime = StartTime;
+            PlayEndTime = EndTime;
             MoveStartTimeBtn.Left = StartTime * TotalWidth / TrackWdithI + StartLeft;
             MoveEndTimeBtn.Left = EndTime * TotalWidth / TrackWdithI + (StartLeft + MoveEndTimeBtn.Width);
         }

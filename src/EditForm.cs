@@ -87,7 +87,7 @@ namespace VideoConVerterApp
             EffectBright_Track.SampleTime = SelectItem.EditInfo.EffBrigh + 200;
             EffectContrast_Track.SampleTime = SelectItem.EditInfo.EffCont + 200;
             EffectSaturation_Track.SampleTime = SelectItem.EditInfo.EffSatur + 200;
-            AdjusVoice_Track.SampleTime = 300;
+            AdjusVoice_Track.SampleTime = SelectItem.EditInfo.Volume;
             PlayBtn.BtnState = true;
         }
         private void MainImage_MouseDown(object sender, MouseEventArgs e)
@@ -108,7 +108,7 @@ namespace VideoConVerterApp
         {
             // Swaps the two buttons' images so the clicked tab takes the other's look. It is then
             // disabled so it cannot be clicked again while active.
-            Image EditCropImg = new Bitmap(TabEffectBtn.MouNormal);
+            Image EditCropImg = TabEffectBtn.MouNormal;
             TabEffectBtn.MouNormal = TabCropBtn.MouNormal;
             TabEffectBtn.MouMouseOn = TabCropBtn.MouNormal;
             TabEffectBtn.MouMouseDown = TabCropBtn.MouNormal;
@@ -124,7 +124,7 @@ namespace VideoConVerterApp
         }
         private void TabEffectBtn_Click(object sender, EventArgs e)
         {
-            Image EditCropImg = new Bitmap(TabCropBtn.MouNormal);
+            Image EditCropImg = TabCropBtn.MouNormal;
             TabCropBtn.MouNormal = TabEffectBtn.MouNormal;
             TabCropBtn.MouMouseOn = TabEffectBtn.MouNormal;
             TabCropBtn.MouMouseDown = TabEffectBtn.MouNormal;
@@ -422,27 +422,34 @@ namespace VideoConVerterApp
             // vertical one.
             if (Convert.ToInt32(TagBtn.Tag) == 1)
             {
+                // Turning a flip off clears both, then sends the other one back if it is on.
                 if (SelectItem.EditInfo.useHorizontalFlip)
                 {
                     SelectItem.EditInfo.useHorizontalFlip = false;
+                    mf.SetVideoPlay.NoFlipFlim();
+                    if (SelectItem.EditInfo.useVerticalFlip)
+                        mf.SetVideoPlay.VertFlipFlim();
                 }
                 else
                 {
                     SelectItem.EditInfo.useHorizontalFlip = true;
+                    mf.SetVideoPlay.HoriFlipFlim();
                 }
-                mf.SetVideoPlay.HoriFlipFlim();
             }
             else
             {
                 if (SelectItem.EditInfo.useVerticalFlip)
                 {
                     SelectItem.EditInfo.useVerticalFlip = false;
+                    mf.SetVideoPlay.NoFlipFlim();
+                    if (SelectItem.EditInfo.useHorizontalFlip)
+                        mf.SetVideoPlay.HoriFlipFlim();
                 }
                 else
                 {
                     SelectItem.EditInfo.useVerticalFlip = true;
+                    mf.SetVideoPlay.VertFlipFlim();
                 }
-                mf.SetVideoPlay.VertFlipFlim();
             }
         }
         /// <summary>
@@ -559,7 +566,8 @@ namespace VideoConVerterApp
             if (!IsGetCropReport)
             {
                 SetVideoEditInfo();
-                BottomNum.Maximum = TempHeight - TopNum.Value - 5;
+                // Kept at 0 or more, so the opposite crop is never made negative.
+                BottomNum.Maximum = Math.Max(TempHeight - TopNum.Value - 5, 0);
             }
         }
         private void BottomNum_ValueChanged(object sender, EventArgs e)
@@ -571,7 +579,8 @@ namespace VideoConVerterApp
                     BottomNum.Value -= 10;
                 }
                 SetVideoEditInfo();
-                TopNum.Maximum = TempHeight - BottomNum.Value - 5;
+                // Kept at 0 or more, so the opposite crop is never made negative.
+                TopNum.Maximum = Math.Max(TempHeight - BottomNum.Value - 5, 0);
             }
         }
         /// <summary>
@@ -622,13 +631,15 @@ namespace VideoConVerterApp
         }
         private void AdjusVoice_Track_ValueChang(int e)
         {
-            int TempV = e * 8421412;
-            UFun_Dll.waveOutSetVolume(0, (uint)TempV);
+            // The slider's range maps onto 0 to 0xFFFF, the same for the left (low) and right
+            // (high) word.
+            uint TempV = (uint)(e * 0xFFFF / AdjusVoice_Track.VideoDuration);
+            UFun_Dll.waveOutSetVolume(0, TempV << 16 | TempV);
         }
 
         private void VideoTrack_TBar_ValueChang(int e)
         {
-
+            NowTime = e;
         }
 
         private void MinBtn_Click(object sender, EventArgs e)

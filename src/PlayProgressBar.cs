@@ -171,6 +171,7 @@ namespace VideoConVerterApp
             {
                 Bitmap MidOnImg = new Bitmap(BtnRect.Left - _PlanLeft.Width+2, _PlanMidOn.Height);
                 Graphics MidOnGraphc = Graphics.FromImage(MidOnImg);
+                MidTextBrush.Dispose();
                 MidTextBrush = new TextureBrush(_PlanMidOn);
                 MidOnGraphc.FillRectangle(MidTextBrush, new Rectangle(0, 0, MidOnImg.Width, MidOnImg.Height));
                 MidRect = new Rectangle(_PlanLeft.Width, 3, MidOnImg.Width, MidOnImg.Height);
@@ -178,6 +179,7 @@ namespace VideoConVerterApp
                 MidOnGraphc.Dispose();
                 MidOnImg.Dispose();
             }
+            MidTextBrush.Dispose();
             switch (BtnStrar)
             {
                 case 0:

@@ -106,7 +106,7 @@ public class UPubRecord
     /// an empty one, "0" or "Default" leaves the choice to the engine. The edit fields are the
     /// item's EditInfo: crop in pixels of the first piece's frame, effect 0 none, 1 gray,
     /// 2 emboss, 3 old film, levels -200 to 200 with 0 unchanged, flips 0 or 1, and volume from
-    /// the edit slider, 0 to 600 with 300 unchanged (the untouched default 10 is unchanged too).
+    /// the edit slider, 0 to 600 with 300 (a row's default) unchanged.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public struct ConvertFileInfo

@@ -175,8 +175,8 @@ namespace VideoConVerterApp
         /// <summary>
         /// Opens the selected item in the native engine and starts playback at StartTime. A group
         /// that is not a clip plays all items whose NodeParent is the group, in ItemList order.
-        /// Anything else plays as a one-entry list. Any exception returns false and leaves
-        /// IsPlaying and PlayShowed unchanged.
+        /// Anything else plays as a one-entry list. Any exception, or an engine that does not
+        /// start, returns false and leaves IsPlaying and PlayShowed unchanged.
         /// </summary>
         public bool StartPlay(int StartTime)
         {
@@ -224,6 +224,11 @@ namespace VideoConVerterApp
                 }
                 int num2 = UFun_Dll.StartPlay(StartTime);
                 int num3 = 0;
+                // The engine answers 0 when it plays; anything else is a failure.
+                if (num2 != 0)
+                {
+                    return false;
+                }
             }
             catch (Exception)
             {

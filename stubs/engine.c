@@ -241,7 +241,7 @@ int StartConvert(ConvertFileInfo *ci, PlayFileInfo *list, int n)
         free(vf);
     }
     if (wantA) {
-        if (ci->volume != 300 && ci->volume != 10 && ci->volume >= 0) fprintf(g, ";[ca]volume=%g[a]", ci->volume / 300.0);
+        if (ci->volume != 300 && ci->volume >= 0) fprintf(g, ";[ca]volume=%g[a]", ci->volume / 300.0);
         else fprintf(g, ";[ca]anull[a]");
     }
     fclose(g);

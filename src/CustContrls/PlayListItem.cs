@@ -1070,13 +1070,14 @@ namespace VideoConVerterApp.CustContrls
         private void InitEditInfor()
         {
             EditInfo.CropRect = new Rectangle(0, 0, 0, 0);
-            // Defaults are no crop, original aspect ratio, neutral effects and volume 10.
+            // Defaults are no crop, original aspect ratio, neutral effects and volume 300, the
+            // edit slider's middle, which leaves the sound as it is.
             EditInfo.FrameAspectRatio = "Original";
             EditInfo.EffBrigh = 0;
             EditInfo.EffCont = 0;
             EditInfo.EffSatur = 0;
             EditInfo.Effect = 0;
-            EditInfo.Volume = 10;
+            EditInfo.Volume = 300;
         }
         #region  函数方法部份
         //获取视频容量

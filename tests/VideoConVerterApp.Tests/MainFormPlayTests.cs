@@ -268,6 +268,14 @@ namespace VideoConVerterApp.Tests
                     // The markers edit the selected segment, the last one left.
                     MarkAt(form, "ClipStartBtn", 2);
                     MarkAt(form, "ClipEndBtn", 4);
+                    // A segment chosen in the list gives its times to the next one added, which is
+                    // then deleted again.
+                    List<ClipItem> segments = form.clibListView.Panellist;
+                    TestUtil.Mouse(segments[0], "OnMouseDown", 5, 5);
+                    TestUtil.Mouse(segments[0], "OnMouseUp", 5, 5);
+                    AddSegment(form);
+                    Assert.Equal(new[] { 0, 8 }, new[] { segments[2].StartTime, segments[2].EndTime });
+                    TestUtil.Mouse(MainHarness.Field<Control>(form, "DelClipBtn"), "OnMouseUp", 5, 5);
                     MainHarness.Click(form, "OkBtn");
                 });
                 MainHarness.Click(main, "ClipBtn");
@@ -400,6 +408,7 @@ namespace VideoConVerterApp.Tests
                     Drag(MainHarness.Field<PlayProgressBar>(form, "EffectBright_Track"), 250);
                     Drag(MainHarness.Field<PlayProgressBar>(form, "EffectContrast_Track"), 150);
                     Drag(MainHarness.Field<PlayProgressBar>(form, "EffectSaturation_Track"), 300);
+                    Drag(MainHarness.Field<PlayProgressBar>(form, "AdjusVoice_Track"), 150);
                     MainHarness.Click(form, "OkBtn");
                 });
                 MainHarness.Click(main, "EditBtn");
@@ -407,8 +416,9 @@ namespace VideoConVerterApp.Tests
                 {
                     Assert.Equal(new decimal[] { 10, 20, 30, 40 }, Crop(form));
                     Assert.Equal("Gray", MainHarness.Field<ComboBox>(form, "EffectBox").Text);
-                    Assert.Equal(new[] { 250, 150, 300 }, new[] { MainHarness.Field<PlayProgressBar>(form, "EffectBright_Track").NowTime,
-                        MainHarness.Field<PlayProgressBar>(form, "EffectContrast_Track").NowTime, MainHarness.Field<PlayProgressBar>(form, "EffectSaturation_Track").NowTime });
+                    Assert.Equal(new[] { 250, 150, 300, 150 }, new[] { MainHarness.Field<PlayProgressBar>(form, "EffectBright_Track").NowTime,
+                        MainHarness.Field<PlayProgressBar>(form, "EffectContrast_Track").NowTime, MainHarness.Field<PlayProgressBar>(form, "EffectSaturation_Track").NowTime,
+                        MainHarness.Field<PlayProgressBar>(form, "AdjusVoice_Track").NowTime });
                     MainHarness.Click(form, "CropResetBtn");
                     MainHarness.Click(form, "EffectResetBtn");
                     MainHarness.Click(form, "OkBtn");
@@ -418,6 +428,26 @@ namespace VideoConVerterApp.Tests
                 Assert.Equal(Rectangle.Empty, edit.CropRect);
                 Assert.Equal("Original", edit.FrameAspectRatio);
                 Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { edit.Effect, edit.EffBrigh, edit.EffCont, edit.EffSatur });
+            });
+        }
+
+        [Fact]
+        public void EditPreviewSeeksWhereTheKnobIsDropped()
+        {
+            string clip = MainHarness.MakeClip(dir, "clip.mp4", 10);
+            MainHarness.Run(main =>
+            {
+                MainHarness.AddFiles(main, clip);
+                MainHarness.WhenShown<EditForm>(form =>
+                {
+                    PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(form, "VideoTrack_TBar");
+                    Assert.True(MainHarness.WaitFor(() => bar.NowTime == 2, 5));
+                    Drag(bar, 6);
+                    Assert.True(MainHarness.WaitFor(() => bar.NowTime != 6, 3));
+                    Assert.Equal(7, bar.NowTime);
+                    MainHarness.Click(form, "CancelBtn");
+                });
+                MainHarness.Click(main, "EditBtn");
             });
         }
 
@@ -438,7 +468,7 @@ namespace VideoConVerterApp.Tests
                 MainHarness.Click(main, "EditBtn");
                 PlayListItem.TEditInfo edit = main.playListView.SelItem.EditInfo;
                 Assert.Equal(Rectangle.Empty, edit.CropRect);
-                Assert.Equal(new[] { 0, 0, 10 }, new[] { edit.Effect, edit.EffBrigh, edit.Volume });
+                Assert.Equal(new[] { 0, 0, 300 }, new[] { edit.Effect, edit.EffBrigh, edit.Volume });
             });
         }
 
