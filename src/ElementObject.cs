@@ -123,11 +123,12 @@ namespace VideoConVerterApp
         // 清理所有的背景位图
         private void ClearBmp()
         {
-            // The array slots still hold the disposed bitmaps afterwards. The next LoadXmlPro
-            // overwrites a slot only if its file exists.
+            // The slots are emptied too, so a sheet that the next skin lacks is no disposed
+            // bitmap but an empty slot.
             foreach (Bitmap b in PicArray)
                 if (b != null)
                     b.Dispose();
+            Array.Clear(PicArray, 0, PicArray.Length);
         }
 
 
@@ -181,7 +182,7 @@ namespace VideoConVerterApp
                     PicPathStr[ix] = MePath + xe_.GetAttribute("path");
                     // The localised sheet path is skins\<skin>\I18n_<lang>.<Type>. For example,
                     // lang "en" with Type "png" gives I18n_en.png in place of the listed path.
-                    if ((In == 0x02) && (CurrLangStr != ""))
+                    if ((In == 0x02) && !string.IsNullOrEmpty(CurrLangStr))
                             PicPathStr[ix] = MePath + LangNameTital + CurrLangStr+@"." + xe_.GetAttribute("Type");
                 }
             }
@@ -191,7 +192,7 @@ namespace VideoConVerterApp
             // 开始位图赋值
             for (int ix = 0; ix < 0x03; ix++)
             {
-                // A missing sheet file leaves the slot as it was. KiCut then returns null for any
+                // A missing sheet file leaves the slot empty. KiCut then returns null for any
                 // cut from an empty slot.
                 if (File.Exists(PicPathStr[ix]))
                 {
@@ -422,15 +423,14 @@ namespace VideoConVerterApp
         // 解决Element-“控件化的位图核心参数1/2”
         private void GetElementInfo(XmlNode SelNodeX)
         {
-            // Font settings are reset for every control. ClearData is called without its flag and
-            // resets nothing, so a rectangle not named in this node keeps the value the previous
-            // control left.
+            // Font settings and the control's values are reset for every control, so a value not
+            // named in this node is no longer the one the previous control left.
             InitElFont();
-            ClearData();
+            ClearData(true);
+            ElementShowCaption = false;
             foreach (XmlNode selNode in SelNodeX.ChildNodes)
             {
                 XmlElement xe = (XmlElement)selNode;
-                ElementShowCaption = false;
                 // Each child carries its setting name in its Name attribute and the value in its
                 // text. Numbers go through Convert, so non-numeric text throws.
                 string captionName = xe.GetAttribute("Name");
@@ -600,17 +600,16 @@ namespace VideoConVerterApp
 
                 //文字属性上的基本支持
                 if (captionName == "FontSize")
-                    ElementFont.EFontSize = System.Convert.ToInt32(xe.InnerText);
+                    ElementFont.EFontSize = System.Convert.ToSingle(xe.InnerText, System.Globalization.CultureInfo.InvariantCulture);
                 if (captionName == "FontName")
                     ElementFont.EFontName = xe.InnerText;
-                // Each true flag assigns the style outright, so a later flag replaces an earlier
-                // one instead of being combined with it.
+                // Each true flag is added to the style, so bold and italic combine.
                 if (captionName == "FontStyleBold")
                     if (System.Convert.ToBoolean(xe.InnerText))
-                        ElementFont.EFontStyle = FontStyle.Bold;
+                        ElementFont.EFontStyle |= FontStyle.Bold;
                 if (captionName == "FontStyleItalic")
                     if (System.Convert.ToBoolean(xe.InnerText))
-                        ElementFont.EFontStyle = FontStyle.Italic;
+                        ElementFont.EFontStyle |= FontStyle.Italic;
                 // Colours accept HTML forms such as "#FF0000" or named colours, as
                 // ColorTranslator.FromHtml does.
                 if (captionName == "FontColor")
@@ -652,7 +651,7 @@ namespace VideoConVerterApp
         // 初始化数据
         private void ClearData(bool p = false)
         {
-            // Only a true argument resets anything, which the call in GetElementInfo never passes.
+            // Only a true argument resets anything, as GetElementInfo passes for each control.
             if (p)
             {
                 for (int i = 0; i < 3; i++)

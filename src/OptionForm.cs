@@ -79,9 +79,9 @@ namespace VideoConVerterApp
         /// </summary>
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            //皮肤和语言都发生变化
+            //皮肤或语言发生变化
             if (Public.SysSetInfo.SysUserSetInfo.SinkArr[Skin_Com.SelectedIndex] != Public.SysSetInfo.SysUserSetInfo.Options.SkinStr
-                && Public.SysSetInfo.SysUserSetInfo.LangArr[Lang_Com.SelectedIndex] != Public.SysSetInfo.SysUserSetInfo.Options.LangStr)
+                || Public.SysSetInfo.SysUserSetInfo.LangArr[Lang_Com.SelectedIndex] != Public.SysSetInfo.SysUserSetInfo.Options.LangStr)
             {
                 //换肤
                 UConut.ElementObject.SelSkin = Public.SysSetInfo.SysUserSetInfo.SinkArr[Skin_Com.SelectedIndex];
@@ -114,10 +114,10 @@ namespace VideoConVerterApp
         private void GeneralBtn_Click(object sender, EventArgs e)
         {
             //图片交换
-            Bitmap newMouNormal = new Bitmap(FormatBtn.MouNormal);
+            Image newMouNormal = FormatBtn.MouNormal;
 
             // The two tab buttons trade normal images, so the selected look moves with the
-            // selection. FormatBtn's image was copied first because it is overwritten here.
+            // selection. FormatBtn's image was kept first because it is overwritten here.
             FormatBtn.MouNormal = GeneralBtn.MouNormal;
             FormatBtn.MouMouseOn = GeneralBtn.MouNormal;
             FormatBtn.MouMouseDown = GeneralBtn.MouNormal;
@@ -144,7 +144,7 @@ namespace VideoConVerterApp
         private void FormatBtn_Click(object sender, EventArgs e)
         {
             //常规button的图片
-            Bitmap newMouNormal = new Bitmap(GeneralBtn.MouNormal);
+            Image newMouNormal = GeneralBtn.MouNormal;
 
             GeneralBtn.MouNormal = FormatBtn.MouNormal;
             GeneralBtn.MouMouseOn = FormatBtn.MouNormal;

@@ -69,16 +69,18 @@ namespace VideoConVerterApp.Public
         public static bool LoadFile(string FileName)
         {
             byte[] nowBuf;
-            FileStream nowFs = new FileStream(FileName, FileMode.Open, FileAccess.ReadWrite);
-            nowBuf = new byte[Marshal.SizeOf(SetupStructR)];
-            // The file is read in chunks of one record size and each chunk is deserialized in
-            // turn. The result is whatever the last read produced. A short final read reuses
-            // leftover bytes from the previous chunk.
-            while (nowFs.Read(nowBuf, 0, nowBuf.Length) > 0)
+            // Opened for reading only, and closed even when a read fails.
+            using (FileStream nowFs = new FileStream(FileName, FileMode.Open, FileAccess.Read))
             {
-                SetupStructR = UserSetUp.rawDeserialize(nowBuf);
+                nowBuf = new byte[Marshal.SizeOf(SetupStructR)];
+                // The file is read in chunks of one record size and each chunk is deserialized in
+                // turn. The result is whatever the last read produced. A short final read reuses
+                // leftover bytes from the previous chunk.
+                while (nowFs.Read(nowBuf, 0, nowBuf.Length) > 0)
+                {
+                    SetupStructR = UserSetUp.rawDeserialize(nowBuf);
+                }
             }
-            nowFs.Close();
             return true;
         }
 

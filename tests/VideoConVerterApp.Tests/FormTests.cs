@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ProFile.Controls.ProfilesForm;
 using VideoConVerterApp.Public;
@@ -63,6 +66,56 @@ namespace VideoConVerterApp.Tests
             Assert.Equal(new[] { "en_us", "fr_fr" }, SysSetInfo.SysUserSetInfo.LangArr);
             Assert.Equal("Français", SysSetInfo.SysUserSetInfo.LangArrCaption[1]);
             Assert.Equal(new[] { "Default", "Warm" }, SysSetInfo.SysUserSetInfo.SinkArr);
+        }
+
+        /// <summary>A skin folder beside the program's with the form's XML and the sheets named.</summary>
+        private static string Skin(string name, string controls, params string[] sheets)
+        {
+            string folder = Path.Combine(Application.StartupPath, "skins", name);
+            Directory.CreateDirectory(folder);
+            foreach (string sheet in sheets)
+                TestUtil.Solid(Color.Teal, 64, 64).Save(Path.Combine(folder, sheet), ImageFormat.Png);
+            File.WriteAllText(Path.Combine(folder, "Probe.xml"), "<Skin><Item><PicPath><Pic Id=\"1\" path=\"One.png\" Type=\"png\"/>"
+                + "<Pic Id=\"2\" path=\"Two.png\" Type=\"png\"/><Pic Id=\"3\" path=\"Three.png\" Type=\"png\"/></PicPath><FileS>" + controls + "</FileS></Item></Skin>");
+            return folder;
+        }
+
+        [Fact]
+        public void SkinEngineTakesEachControlsOwnNodeAndTheSheetsThere()
+        {
+            Func<string, string, string> node = (name, sets) => "<Control Name=\"" + name + "\">" + Regex.Replace(sets, @"(\w+)=(\S+)", "<Set Name=\"$1\">$2</Set>") + "</Control>";
+            string controls = node("First", "ShowCaption=true Left=0 Top=0 Width=56 Height=14 Enabled=true Visible=true FontSize=9.5 FontStyleBold=true FontStyleItalic=true PicName=3 StyleId=1 PicPosLeft=0 PicPosTop=0 PicPosWidth=56 PicPosHeight=14")
+                + node("Second", "Left=0 Top=20 Width=56 Height=14 Enabled=true Visible=true StyleId=1")
+                + node("Lang", "Left=0 Top=40 Width=8 Height=8 Enabled=true Visible=true PicName=2 PicPosLeft=0 PicPosTop=0 PicPosWidth=8 PicPosHeight=8");
+            string[] folders = { Skin("ProbeA", controls, "One.png", "Two.png", "Three.png"), Skin("ProbeB", controls, "One.png", "Two.png") };
+            try
+            {
+                using (Form form = new Form { Name = "Probe" })
+                {
+                    XuImageButton first = new XuImageButton { Name = "First", ShowCaption = false }, second = new XuImageButton { Name = "Second" };
+                    PictureBox lang = new PictureBox { Name = "Lang" };
+                    form.Controls.AddRange(new Control[] { first, second, lang });
+                    // No language is set: sheet 2 is the one the file names.
+                    ElementObject skin = new ElementObject { SelSkin = "ProbeA" };
+                    skin.ActiveFrm = form;
+                    Assert.True(first.ShowCaption);
+                    Assert.Equal(9.5f, first.Font.Size);
+                    Assert.Equal(FontStyle.Bold | FontStyle.Italic, first.Font.Style);
+                    Assert.NotNull(first.MouNormal);
+                    // Second names no picture, and takes none of First's.
+                    Assert.Null(second.MouNormal);
+                    Assert.NotNull(lang.Image);
+                    // A skin without the third sheet leaves the buttons without pictures.
+                    skin.SelSkin = "ProbeB";
+                    skin.ActiveFrm = form;
+                    Assert.Null(first.MouNormal);
+                }
+            }
+            finally
+            {
+                foreach (string folder in folders)
+                    Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

@@ -193,15 +193,24 @@ namespace VideoConVerterApp.Tests
                 MainHarness.WhenShown<OptionForm>(options =>
                 {
                     MainHarness.Field<ComboBox>(options, "Skin_Com").SelectedItem = "Warm";
-                    MainHarness.Field<ComboBox>(options, "Lang_Com").SelectedItem = "Français";
                     MainHarness.Field<TextBox>(options, "PicPathTextBox").Text = dir;
                     MainHarness.Field<ComboBox>(options, "Format_Com").SelectedItem = "Png";
                     MainHarness.Click(options, "OkBtn");
                 });
                 MainHarness.Click(main, "OptionBtn");
-                // Skin and language both changed, so the main window is skinned again at once.
+                // The skin alone changed, and the main window is skinned again at once.
                 Assert.Equal(WarmBack, Back(main));
-                Assert.Contains(@"skins\Warm\", MainHarness.Field<string[]>(UConut.ElementObject, "PicPathStr")[0]);
+                Assert.Equal("Warm", MainHarness.Field<string>(UConut.ElementObject, "FselSkin"));
+                Image skinned = MainHarness.Field<PictureBox>(main, "MainImage").Image;
+                MainHarness.WhenShown<OptionForm>(options =>
+                {
+                    MainHarness.Field<ComboBox>(options, "Lang_Com").SelectedItem = "Français";
+                    MainHarness.Click(options, "OkBtn");
+                });
+                MainHarness.Click(main, "OptionBtn");
+                // So it is when the language alone changes, with that language's sheet.
+                Assert.NotSame(skinned, MainHarness.Field<PictureBox>(main, "MainImage").Image);
+                Assert.Equal("fr_fr", MainHarness.Field<string>(UConut.ElementObject, "FCurrLangStr"));
                 Assert.Equal("Warm", SysSetInfo.SysUserSetInfo.Options.SkinStr);
                 Assert.Equal("fr_fr", SysSetInfo.SysUserSetInfo.Options.LangStr);
                 Assert.Equal(dir, SysSetInfo.SysUserSetInfo.Options.SnapShotDir);
@@ -216,6 +225,13 @@ namespace VideoConVerterApp.Tests
                 Assert.Equal("fr_fr", SysSetInfo.SysUserSetInfo.Options.LangStr);
                 Assert.Equal("Dossier de sortie :", MainHarness.Field<Label>(main, "OutPathLab").Text);
                 Assert.Equal("Convertir", MainHarness.Field<XuImageButton>(main, "StartConverterBtn").Caption);
+                // Options open on the kept skin and language.
+                MainHarness.WhenShown<OptionForm>(options =>
+                {
+                    Assert.Equal(new[] { "Warm", "Français" }, new[] { MainHarness.Field<ComboBox>(options, "Skin_Com").Text, MainHarness.Field<ComboBox>(options, "Lang_Com").Text });
+                    MainHarness.Click(options, "CancelBtn");
+                });
+                MainHarness.Click(main, "OptionBtn");
             }, freshSettings: false);
         }
 
