@@ -438,9 +438,9 @@ namespace VideoConVerterApp
 
 
             if (ReleaseInfo.LinkID != "")
-                UConut.ShellExecute(this.Handle, "open", updateprocess, ReleaseInfo.ReleaseURL + "#from=" + ReleaseInfo.LinkID, "nil", 1);
+                UConut.ShellExecute(this.Handle, "open", updateprocess, ReleaseInfo.ReleaseURL + "#from=" + ReleaseInfo.LinkID, Application.StartupPath, 1);
             else
-                UConut.ShellExecute(this.Handle, "open", updateprocess, ReleaseInfo.ReleaseURL ?? "", "nil", 1);
+                UConut.ShellExecute(this.Handle, "open", updateprocess, ReleaseInfo.ReleaseURL ?? "", Application.StartupPath, 1);
 		}
 
 		private void aboutToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -643,8 +643,9 @@ namespace VideoConVerterApp
                 // asks it to stop.
                 if (StartConverterBtn.BtnState)
                 {
-                    // The stop flag is reset before a new worker starts.
+                    // The stop flags are reset before a new worker starts.
                     UPubRecord.G_NConvertTaskStopAll = 0;
+                    UPubRecord.G_NConvertTaskStopSign = 0;
                     
                     if (ReleaseInfo.IsRegist == 0)
                     {
@@ -785,10 +786,9 @@ namespace VideoConVerterApp
                 playListView.proFiles1.AddProMain();
                 playListView.proFiles1.AddSub();
 
-
-                cus.Dispose();
-
             }
+            // A dialog is not disposed on close, whether OK or Cancel closed it.
+            cus.Dispose();
 
         }
 
@@ -842,6 +842,8 @@ namespace VideoConVerterApp
                                 else
                                     playListView.AddItem(playListView.ItemList[playListView.ItemList.Count-1].VideoConverterTypeId, inputFileInfoPtr);
                             }
+                            else
+                                Marshal.FreeHGlobal(inputFileInfoPtr);
 
                         }
                         }
@@ -909,14 +911,14 @@ namespace VideoConVerterApp
             int SelIndex = playListView.ItemList.IndexOf(SelItem);
 
             // The first item enables Next, the last enables Previous, and middle items enable
-            // both. A single item is both first and last, so both end up enabled.
-            if (SelIndex == 0)
+            // both. A single item has neither before nor after it, so both stay disabled.
+            if (SelIndex == 0 && playListView.ItemList.Count > 1)
                 this.NextPlayBtn.Enabled = true;
             else
                 this.NextPlayBtn.Enabled = false;
 
 
-            if (SelIndex == playListView.ItemList.Count - 1)
+            if (SelIndex == playListView.ItemList.Count - 1 && SelIndex > 0)
                 this.PrePlayBtn.Enabled = true;
             else
                 this.PrePlayBtn.Enabled = false;
@@ -1055,6 +1057,8 @@ namespace VideoConVerterApp
                         else
                             playListView.AddItem(playListView.ItemList[playListView.ItemList.Count - 1].VideoConverterTypeId, inputFileInfoPtr);
                     }
+                    else
+                        Marshal.FreeHGlobal(inputFileInfoPtr);
                 }
 
                 }

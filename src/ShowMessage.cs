@@ -450,7 +450,10 @@ namespace VideoConVerterApp
                 frm.messageboxbuttons = messageboxbutton;
                 frm.pictype = pictype;
                 frm.ShowDialog();
-                return frm.DialogResult;
+                DialogResult result = frm.DialogResult;
+                // A form shown with ShowDialog is not disposed on close.
+                frm.Dispose();
+                return result;
             }
         
         }

@@ -10,6 +10,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
 #include <sys/wait.h>
 #include <unistd.h>
 
@@ -105,14 +106,16 @@ intptr_t SetParent(intptr_t child, intptr_t parent) { return 0; }
 int ShowWindow(intptr_t hWnd, int cmd) { return 1; }
 int waveOutSetVolume(intptr_t hwo, unsigned volume) { return 0; }
 
-/* Runs the program with its parameters split as the shell splits them; 2 (file not found) when
- * the program is neither a path nor on PATH. */
+/* Runs the program with its parameters split as the shell splits them, in the folder dir when one
+ * is given; 2 (file not found) when the program is neither a path nor on PATH, and 3 (path not
+ * found) when dir is not a folder. */
 intptr_t ShellExecute(intptr_t hWnd, const char *verb, const char *file, const char *params,
                       const char *dir, int show)
 {
     char *f = strdup(file ? file : ""), *p, cmd[4096];
     int found = 0;
     pid_t pid;
+    struct stat st;
     for (p = f; *p; p++)
         if (*p == '\\')
             *p = '/';
@@ -123,6 +126,10 @@ intptr_t ShellExecute(intptr_t hWnd, const char *verb, const char *file, const c
     if (!found) {
         free(f);
         return 2;
+    }
+    if (dir && *dir && (stat(dir, &st) != 0 || !S_ISDIR(st.st_mode))) {
+        free(f);
+        return 3;
     }
     if ((pid = fork()) == 0) {
         if (fork() == 0) { /* the grandchild runs it, so no zombie is left behind */

@@ -379,6 +379,26 @@ namespace VideoConVerterApp.Tests
         }
 
         [Fact]
+        public void ConvertStoppedBeforeItsFirstRowLeavesTheNextSessionWhole()
+        {
+            string clip = MainHarness.MakeClip(dir, "clip.avi", 2);
+            MainHarness.Run(main =>
+            {
+                ReleaseInfo.IsRegist = 0;
+                SysSetInfo.SysUserSetInfo.OutPutPath = dir;
+                Shown row = new Shown(AddFile(main, clip));
+                // Pressed again before the converter has begun: no row is converted.
+                MainHarness.Click(main, "StartConverterBtn");
+                MainHarness.Click(main, "StartConverterBtn");
+                WaitForSessionEnd(main);
+                Assert.Null(row.Done);
+                Convert(main);
+                Assert.Equal(PlayListItem.ItemState.Converter, row.Done);
+                Assert.InRange(Duration(Path.Combine(dir, "clip.mp4")), 1.5, 2.5);
+            });
+        }
+
+        [Fact]
         public void ConvertAsksAnUnregisteredUserToRegisterFirst()
         {
             string clip = MainHarness.MakeClip(dir, "clip.avi", 2);
