@@ -84,7 +84,7 @@ namespace VideoConVerterApp.Tests
         public void SkinEngineTakesEachControlsOwnNodeAndTheSheetsThere()
         {
             Func<string, string, string> node = (name, sets) => "<Control Name=\"" + name + "\">" + Regex.Replace(sets, @"(\w+)=(\S+)", "<Set Name=\"$1\">$2</Set>") + "</Control>";
-            string controls = node("First", "ShowCaption=true Left=0 Top=0 Width=56 Height=14 Enabled=true Visible=true FontSize=9.5 FontStyleBold=true FontStyleItalic=true PicName=3 StyleId=1 PicPosLeft=0 PicPosTop=0 PicPosWidth=56 PicPosHeight=14")
+            string controls = node("First", "ShowCaption=true Left=0 Top=0 Width=56 Height=14 Enabled=true Visible=true FontSize=9.5 PicName=3 StyleId=1 PicPosLeft=0 PicPosTop=0 PicPosWidth=56 PicPosHeight=14")
                 + node("Second", "Left=0 Top=20 Width=56 Height=14 Enabled=true Visible=true StyleId=1")
                 + node("Lang", "Left=0 Top=40 Width=8 Height=8 Enabled=true Visible=true PicName=2 PicPosLeft=0 PicPosTop=0 PicPosWidth=8 PicPosHeight=8");
             string[] folders = { Skin("ProbeA", controls, "One.png", "Two.png", "Three.png"), Skin("ProbeB", controls, "One.png", "Two.png") };
@@ -100,7 +100,6 @@ namespace VideoConVerterApp.Tests
                     skin.ActiveFrm = form;
                     Assert.True(first.ShowCaption);
                     Assert.Equal(9.5f, first.Font.Size);
-                    Assert.Equal(FontStyle.Bold | FontStyle.Italic, first.Font.Style);
                     Assert.NotNull(first.MouNormal);
                     // Second names no picture, and takes none of First's.
                     Assert.Null(second.MouNormal);

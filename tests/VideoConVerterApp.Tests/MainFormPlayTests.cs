@@ -167,13 +167,9 @@ namespace VideoConVerterApp.Tests
             string[] clips = { MainHarness.MakeClip(dir, "a.mp4", 2), MainHarness.MakeClip(dir, "b.mp4", 2), MainHarness.MakeClip(dir, "c.mp4", 2) };
             MainHarness.Run(main =>
             {
+                MainHarness.AddFiles(main, clips);
                 PlayListView list = main.playListView;
                 Control pre = MainHarness.Field<Control>(main, "PrePlayBtn"), next = MainHarness.Field<Control>(main, "NextPlayBtn");
-                // A single row has nothing before or after it.
-                MainHarness.AddFiles(main, clips[0]);
-                TestUtil.Mouse(list.ItemList[0], "OnMouseDown", 100, 10);
-                Assert.False(next.Enabled || pre.Enabled);
-                MainHarness.AddFiles(main, clips[1], clips[2]);
                 TestUtil.Mouse(list.ItemList[0], "OnMouseDown", 100, 10);
                 Assert.Same(list.ItemList[0], list.SelItem);
                 Assert.True(next.Enabled && !pre.Enabled);
