@@ -152,12 +152,8 @@ namespace VideoConVerterApp.Tests
             MainHarness.Run(main =>
             {
                 MainHarness.AddFiles(main, clip);
-                PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(main, "play_Bar");
                 MainHarness.Click(main, "PlayBtn");
-                Assert.True(MainHarness.WaitFor(() => bar.NowTime == 2, 5));
-                Drag(bar, 6);
-                Assert.True(MainHarness.WaitFor(() => bar.NowTime != 6, 3));
-                Assert.Equal(7, bar.NowTime);
+                DropAtSixSeeksThere(MainHarness.Field<PlayProgressBar>(main, "play_Bar"));
             });
         }
 
@@ -440,11 +436,7 @@ namespace VideoConVerterApp.Tests
                 MainHarness.AddFiles(main, clip);
                 MainHarness.WhenShown<EditForm>(form =>
                 {
-                    PlayProgressBar bar = MainHarness.Field<PlayProgressBar>(form, "VideoTrack_TBar");
-                    Assert.True(MainHarness.WaitFor(() => bar.NowTime == 2, 5));
-                    Drag(bar, 6);
-                    Assert.True(MainHarness.WaitFor(() => bar.NowTime != 6, 3));
-                    Assert.Equal(7, bar.NowTime);
+                    DropAtSixSeeksThere(MainHarness.Field<PlayProgressBar>(form, "VideoTrack_TBar"));
                     MainHarness.Click(form, "CancelBtn");
                 });
                 MainHarness.Click(main, "EditBtn");
@@ -489,6 +481,15 @@ namespace VideoConVerterApp.Tests
         static void AddSegment(ClipForm form)
         {
             TestUtil.Mouse(MainHarness.Field<Control>(form, "AddClipBtn"), "OnMouseUp", 5, 5);
+        }
+
+        /// <summary>On a playing bar at second 2, drops the knob at 6: the player goes on from there.</summary>
+        static void DropAtSixSeeksThere(PlayProgressBar bar)
+        {
+            Assert.True(MainHarness.WaitFor(() => bar.NowTime == 2, 5));
+            Drag(bar, 6);
+            Assert.True(MainHarness.WaitFor(() => bar.NowTime != 6, 3));
+            Assert.Equal(7, bar.NowTime);
         }
 
         /// <summary>Drags a bar's knob to the given value.</summary>
