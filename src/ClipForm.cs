@@ -144,9 +144,9 @@ namespace VideoConVerterApp
             if (e.Button == MouseButtons.Left)
             {
                 UConut.ReleaseCapture();
-                // 0x0112 is WM_SYSCOMMAND, and 0xF012 starts a window move, so the borderless form
-                // can be dragged by its background.
-                UConut.SendMessage(this.Handle, 0x0112, 0xF012, 0);
+                // WM_SYSCOMMAND with SC_MOVE + HTCAPTION starts a window move, so the borderless
+                // form can be dragged by its background.
+                UConut.SendMessage(this.Handle, UConut.WM_SYSCOMMAND, UConut.SC_MOVE + UConut.HTCAPTION, 0);
             }
         }
 

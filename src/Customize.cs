@@ -225,7 +225,7 @@ namespace VideoConVerterApp
             if (e.Button == MouseButtons.Left)
             {
                 UConut.ReleaseCapture();
-                UConut.SendMessage(this.Handle, 0x112, 0xF012, 0);
+                UConut.SendMessage(this.Handle, UConut.WM_SYSCOMMAND, UConut.SC_MOVE + UConut.HTCAPTION, 0);
             }
         }
     }

@@ -97,7 +97,7 @@ namespace VideoConVerterApp
                 // The system command sent here lets a left drag on the background move the
                 // borderless window.
                 UConut.ReleaseCapture();
-                UConut.SendMessage(Handle, 0x0112, 0xF012, 0);
+                UConut.SendMessage(Handle, UConut.WM_SYSCOMMAND, UConut.SC_MOVE + UConut.HTCAPTION, 0);
             }
         }
         private void ExitBtn_Click(object sender, EventArgs e)

@@ -737,8 +737,8 @@ namespace VideoConVerterApp
                 // Vertical strip example: a height of 120 gives frames 30 high, and hover (1)
                 // starts at Top + 30. When the height is not divisible by 4, the control's own
                 // height is used as the frame size.
-                if (Eimage.Height % 0x04 == 0)
-                    imageExtent = Eimage.Height / 0x04;
+                if (Eimage.Height % BtnShowStatCount == 0)
+                    imageExtent = Eimage.Height / BtnShowStatCount;
                 else
                     imageExtent = ElementPos.Height;
 
@@ -750,8 +750,8 @@ namespace VideoConVerterApp
                 // Horizontal strip example: a width of 100 gives frames 25 wide, and mouse-down
                 // (2) starts at left + 50. When the width is not divisible by 4, the control's
                 // width is used instead.
-                if (Eimage.Width % 0x04 == 0)
-                    imageExtent = Eimage.Width / 0x04;
+                if (Eimage.Width % BtnShowStatCount == 0)
+                    imageExtent = Eimage.Width / BtnShowStatCount;
                 else
                     imageExtent = ElementPos.Width;
                 KiCut(out imageNew, imageOld, Eimage.left + ENormal * imageExtent, Eimage.Top, imageExtent, Eimage.Height);

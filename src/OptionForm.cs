@@ -232,7 +232,7 @@ namespace VideoConVerterApp
                 //释放鼠标
                 UConut.ReleaseCapture();
                 //发送指定消息
-                UConut.SendMessage(this.Handle, 0x112, 0xF012, 0);
+                UConut.SendMessage(this.Handle, UConut.WM_SYSCOMMAND, UConut.SC_MOVE + UConut.HTCAPTION, 0);
             }
         }
     }
