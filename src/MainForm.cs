@@ -838,7 +838,7 @@ namespace VideoConVerterApp
                                 // the saved default when the list is empty, so added files follow
                                 // the latest choice.
                                 if(playListView.ItemList.Count==0)
-                                    playListView.AddItem(SysSetInfo.SysUserSetInfo.VideTypeId, inputFileInfoPtr);
+                                    playListView.AddItem(SysSetInfo.SysUserSetInfo.VideoTypeId, inputFileInfoPtr);
                                 else
                                     playListView.AddItem(playListView.ItemList[playListView.ItemList.Count-1].VideoConverterTypeId, inputFileInfoPtr);
                             }
@@ -864,8 +864,8 @@ namespace VideoConVerterApp
         #region ---- 结束保存数据
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // Writes the settings changed during the session, such as OutPutPath and VideTypeId.
-            SysSetInfo.SaveSteup();
+            // Writes the settings changed during the session, such as OutPutPath and VideoTypeId.
+            SysSetInfo.SaveSetup();
 
         }
         #endregion
@@ -1112,7 +1112,7 @@ namespace VideoConVerterApp
             CustContrls.PlayListItem item = (CustContrls.PlayListItem)sender;
             // The item's profile becomes the default that AddFileBtn_Click uses when the list is
             // empty.
-            SysSetInfo.SysUserSetInfo.VideTypeId =item.VideoConverterTypeId;
+            SysSetInfo.SysUserSetInfo.VideoTypeId =item.VideoConverterTypeId;
         }
         #endregion
 

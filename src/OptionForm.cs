@@ -80,11 +80,11 @@ namespace VideoConVerterApp
         private void OkBtn_Click(object sender, EventArgs e)
         {
             //皮肤或语言发生变化
-            if (Public.SysSetInfo.SysUserSetInfo.SinkArr[Skin_Com.SelectedIndex] != Public.SysSetInfo.SysUserSetInfo.Options.SkinStr
+            if (Public.SysSetInfo.SysUserSetInfo.SkinArr[Skin_Com.SelectedIndex] != Public.SysSetInfo.SysUserSetInfo.Options.SkinStr
                 || Public.SysSetInfo.SysUserSetInfo.LangArr[Lang_Com.SelectedIndex] != Public.SysSetInfo.SysUserSetInfo.Options.LangStr)
             {
                 //换肤
-                UConut.ElementObject.SelSkin = Public.SysSetInfo.SysUserSetInfo.SinkArr[Skin_Com.SelectedIndex];
+                UConut.ElementObject.SelSkin = Public.SysSetInfo.SysUserSetInfo.SkinArr[Skin_Com.SelectedIndex];
                 //换语言
                 UConut.ElementObject.CurrLangStr = Public.SysSetInfo.SysUserSetInfo.LangArr[Lang_Com.SelectedIndex];
                 //设置当前活动窗体
@@ -103,7 +103,7 @@ namespace VideoConVerterApp
             Public.SysSetInfo.SysUserSetInfo.Options.PicFormat = Format_Com.Text;
 
             //保存系统配置
-            Public.SysSetInfo.SaveSteup();
+            Public.SysSetInfo.SaveSetup();
             // Settings are saved before the caller sees OK.
             this.DialogResult = DialogResult.OK;
             Close();
@@ -173,13 +173,13 @@ namespace VideoConVerterApp
         {
             //========皮肤=====
             //获取皮肤文件数组
-            string[] sinkArr = Public.SysSetInfo.SysUserSetInfo.SinkArrCaption;
+            string[] skinArr = Public.SysSetInfo.SysUserSetInfo.SkinArrCaption;
             // Both lists must be filled before the SelectedIndex lookups below. OkBtn reads
-            // SinkArr and LangArr at the combo box positions, so the caption arrays must keep the
+            // SkinArr and LangArr at the combo box positions, so the caption arrays must keep the
             // same order as those arrays.
-            for (int i = 0; i < sinkArr.Length; i++)
+            for (int i = 0; i < skinArr.Length; i++)
             {
-                string item = sinkArr[i];
+                string item = skinArr[i];
                 //绑定数据源
                 Skin_Com.Items.Add(item);
             }

@@ -44,7 +44,7 @@ namespace VideoConVerterApp
             // The AppData path ends with a separator so file names can be appended directly, as on
             // the next line.
             SysSetInfo.SysUserSetInfo.AppDataPathStr = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + ReleaseInfo.CompanyName + "\\" + ReleaseInfo.ProdectName + "\\";//AppData路径
-            SysSetInfo.UserSteFilePath = SysSetInfo.SysUserSetInfo.AppDataPathStr + "VideoSetting.bat";//保存用户设置文件的路径
+            SysSetInfo.UserSetupFilePath = SysSetInfo.SysUserSetInfo.AppDataPathStr + "VideoSetting.bat";//保存用户设置文件的路径
 
             //判断AppData路径是否存在
             if (!Directory.Exists(SysSetInfo.SysUserSetInfo.AppDataPathStr))
@@ -100,9 +100,9 @@ namespace VideoConVerterApp
             // A saved settings file replaces these defaults. The defaults (Default skin, en_us,
             // Jpg snapshots in the Picture folder, type 1020) apply only on a first run or when
             // the file is missing.
-            if (File.Exists(SysSetInfo.UserSteFilePath))
+            if (File.Exists(SysSetInfo.UserSetupFilePath))
             {
-                SysSetInfo.LoadSteup();
+                SysSetInfo.LoadSetup();
             }
             else
             {
@@ -110,7 +110,7 @@ namespace VideoConVerterApp
                 SysSetInfo.SysUserSetInfo.Options.LangStr = "en_us";
                 SysSetInfo.SysUserSetInfo.Options.SnapShotDir = nowGetFolder + "\\Picture";
                 SysSetInfo.SysUserSetInfo.Options.PicFormat = "Jpg";
-                SysSetInfo.SysUserSetInfo.VideTypeId = 1020;
+                SysSetInfo.SysUserSetInfo.VideoTypeId = 1020;
             }
 
             //校验License

@@ -91,7 +91,7 @@ namespace VideoConVerterApp
                 else
                     ComBoBoxList[i].SelectedIndex = Convert.ToInt32(CusSetConfig[i].defaultValue);
             }
-            ApptyToA_Check.Checked = SysUserSetInfo.SetApptyToAll;
+            ApptyToA_Check.Checked = SysUserSetInfo.SetApplyToAll;
         }
 
         public int Type
@@ -140,7 +140,7 @@ namespace VideoConVerterApp
                 TestItem.defaultValue = ComBoBoxList[i].SelectedIndex.ToString();
                 CusSetConfig[i] = TestItem;
             }
-            SysUserSetInfo.SetApptyToAll = ApptyToA_Check.Checked;
+            SysUserSetInfo.SetApplyToAll = ApptyToA_Check.Checked;
             Close();
         }
 

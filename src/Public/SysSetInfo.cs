@@ -25,21 +25,21 @@ namespace VideoConVerterApp.Public
             public string ApPathStr;        //应用程序路径
             public string AppDataPathStr;   //AppData路径
             public string OutPutPath;       //输出目录
-            public int VideTypeId;          //最后选择的转换类型
-            public bool SetApptyToAll;      //设置应用到所有文件
+            public int VideoTypeId;          //最后选择的转换类型
+            public bool SetApplyToAll;      //设置应用到所有文件
             public TOptions Options;
             // The caption arrays keep the order of the name arrays, so a combo box position
             // indexes both.
             public string[] LangArr;
             public string[] LangArrCaption;
-            public string[] SinkArr;
-            public string[] SinkArrCaption;
+            public string[] SkinArr;
+            public string[] SkinArrCaption;
         }
 
         public static TUserSetInfo SysUserSetInfo;
 
         //用户设置文件
-        public static string UserSteFilePath = "";
+        public static string UserSetupFilePath = "";
 
         // 语言文件: Language\<lang>.xml beside the program; the root's Caption is the shown name.
         public static string LangPath
@@ -69,21 +69,21 @@ namespace VideoConVerterApp.Public
         {
             string[] dirs = Directory.GetDirectories(Path.Combine(Application.StartupPath, "skins"));
             Array.Sort(dirs, StringComparer.Ordinal);
-            SysUserSetInfo.SinkArr = new string[dirs.Length];
+            SysUserSetInfo.SkinArr = new string[dirs.Length];
             for (int i = 0; i < dirs.Length; i++)
-                SysUserSetInfo.SinkArr[i] = Path.GetFileName(dirs[i]);
+                SysUserSetInfo.SkinArr[i] = Path.GetFileName(dirs[i]);
             // OptionForm stores the shown text as SkinStr, so the caption is the folder name.
-            SysUserSetInfo.SinkArrCaption = SysUserSetInfo.SinkArr;
+            SysUserSetInfo.SkinArrCaption = SysUserSetInfo.SkinArr;
         }
 
         //读取用户设置
-        public static void LoadSteup()
+        public static void LoadSetup()
         {
-            UserSetUp.LoadFile(UserSteFilePath);
+            UserSetUp.LoadFile(UserSetupFilePath);
             UserSetUp.SetUpStruct r = UserSetUp.SetupStructR;
             SysUserSetInfo.OutPutPath = r.OutPath;
-            SysUserSetInfo.VideTypeId = r.VideTypeId;
-            SysUserSetInfo.SetApptyToAll = r.SetApptyToAll;
+            SysUserSetInfo.VideoTypeId = r.VideoTypeId;
+            SysUserSetInfo.SetApplyToAll = r.SetApplyToAll;
             SysUserSetInfo.Options.SkinStr = r.SkinStr;
             SysUserSetInfo.Options.LangStr = r.LangStr;
             SysUserSetInfo.Options.SnapShotDir = r.SnapShotDir;
@@ -91,16 +91,16 @@ namespace VideoConVerterApp.Public
         }
 
         //保存用户设置
-        public static void SaveSteup()
+        public static void SaveSetup()
         {
             UserSetUp.SetupStructR.OutPath = SysUserSetInfo.OutPutPath;
-            UserSetUp.SetupStructR.VideTypeId = SysUserSetInfo.VideTypeId;
-            UserSetUp.SetupStructR.SetApptyToAll = SysUserSetInfo.SetApptyToAll;
+            UserSetUp.SetupStructR.VideoTypeId = SysUserSetInfo.VideoTypeId;
+            UserSetUp.SetupStructR.SetApplyToAll = SysUserSetInfo.SetApplyToAll;
             UserSetUp.SetupStructR.SkinStr = SysUserSetInfo.Options.SkinStr;
             UserSetUp.SetupStructR.LangStr = SysUserSetInfo.Options.LangStr;
             UserSetUp.SetupStructR.SnapShotDir = SysUserSetInfo.Options.SnapShotDir;
             UserSetUp.SetupStructR.PicFormat = SysUserSetInfo.Options.PicFormat;
-            UserSetUp.SaveFile(UserSteFilePath);
+            UserSetUp.SaveFile(UserSetupFilePath);
         }
     }
 }

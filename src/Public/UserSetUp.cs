@@ -55,9 +55,9 @@ namespace VideoConVerterApp.Public
             public String SnapShotDir;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
             public String PicFormat;
-            public int VideTypeId;
+            public int VideoTypeId;
             [MarshalAs(UnmanagedType.Bool)]
-            public bool SetApptyToAll;
+            public bool SetApplyToAll;
         }
         public static SetUpStruct SetupStructR = new SetUpStruct();
 

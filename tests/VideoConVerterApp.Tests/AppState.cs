@@ -30,7 +30,7 @@ namespace VideoConVerterApp.Tests
             SysSetInfo.SysUserSetInfo = new SysSetInfo.TUserSetInfo();
             SysSetInfo.SysUserSetInfo.ApPathStr = Application.StartupPath + "\\";
             SysSetInfo.SysUserSetInfo.AppDataPathStr = Dir + "/AppData/";
-            SysSetInfo.UserSteFilePath = SysSetInfo.SysUserSetInfo.AppDataPathStr + "VideoSetting.bat";
+            SysSetInfo.UserSetupFilePath = SysSetInfo.SysUserSetInfo.AppDataPathStr + "VideoSetting.bat";
             Directory.CreateDirectory(SysSetInfo.SysUserSetInfo.AppDataPathStr);
             SysSetInfo.LoadLangType();
             SysSetInfo.LoadSkinType();
@@ -42,7 +42,7 @@ namespace VideoConVerterApp.Tests
                 Directory.Delete(Dir + "/Picture", true);
             Directory.CreateDirectory(Dir + "/Picture");
             SysSetInfo.SysUserSetInfo.Options.PicFormat = "Jpg";
-            SysSetInfo.SysUserSetInfo.VideTypeId = 1020;
+            SysSetInfo.SysUserSetInfo.VideoTypeId = 1020;
         }
 
         public string Clip(string name)

@@ -65,7 +65,7 @@ namespace VideoConVerterApp.Tests
             }
             Assert.Equal(new[] { "en_us", "fr_fr" }, SysSetInfo.SysUserSetInfo.LangArr);
             Assert.Equal("Français", SysSetInfo.SysUserSetInfo.LangArrCaption[1]);
-            Assert.Equal(new[] { "Default", "Warm" }, SysSetInfo.SysUserSetInfo.SinkArr);
+            Assert.Equal(new[] { "Default", "Warm" }, SysSetInfo.SysUserSetInfo.SkinArr);
         }
 
         /// <summary>A skin folder beside the program's with the form's XML and the sheets named.</summary>
@@ -122,18 +122,18 @@ namespace VideoConVerterApp.Tests
         {
             SysSetInfo.TUserSetInfo saved = SysSetInfo.SysUserSetInfo;
             saved.OutPutPath = app.Dir + "/Vidéos";
-            saved.VideTypeId = 5000;
-            saved.SetApptyToAll = true;
+            saved.VideoTypeId = 5000;
+            saved.SetApplyToAll = true;
             saved.Options = new SysSetInfo.TOptions { SkinStr = "Default", LangStr = "fr_fr", SnapShotDir = app.Dir + "/Снимки", PicFormat = "Png" };
             SysSetInfo.SysUserSetInfo = saved;
-            SysSetInfo.SaveSteup();
+            SysSetInfo.SaveSetup();
 
             app.Reset();
-            SysSetInfo.LoadSteup();
+            SysSetInfo.LoadSetup();
             SysSetInfo.TUserSetInfo read = SysSetInfo.SysUserSetInfo;
             Assert.Equal(saved.OutPutPath, read.OutPutPath);
-            Assert.Equal(5000, read.VideTypeId);
-            Assert.True(read.SetApptyToAll);
+            Assert.Equal(5000, read.VideoTypeId);
+            Assert.True(read.SetApplyToAll);
             Assert.Equal(saved.Options, read.Options);
         }
     }

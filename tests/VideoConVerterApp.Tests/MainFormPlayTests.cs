@@ -506,15 +506,15 @@ namespace VideoConVerterApp.Tests
         /// <summary>Saves settings whose snapshot folder is the given one, for the next start.</summary>
         static void UseSnapshotFolder(string shots)
         {
-            Public.SysSetInfo.UserSteFilePath = MainHarness.SettingsFile;
+            Public.SysSetInfo.UserSetupFilePath = MainHarness.SettingsFile;
             Directory.CreateDirectory(Path.GetDirectoryName(MainHarness.SettingsFile));
             Public.SysSetInfo.SysUserSetInfo.OutPutPath = Path.GetDirectoryName(shots);
-            Public.SysSetInfo.SysUserSetInfo.VideTypeId = 1020;
+            Public.SysSetInfo.SysUserSetInfo.VideoTypeId = 1020;
             Public.SysSetInfo.SysUserSetInfo.Options.SkinStr = "Default";
             Public.SysSetInfo.SysUserSetInfo.Options.LangStr = "en_us";
             Public.SysSetInfo.SysUserSetInfo.Options.SnapShotDir = shots;
             Public.SysSetInfo.SysUserSetInfo.Options.PicFormat = "Jpg";
-            Public.SysSetInfo.SaveSteup();
+            Public.SysSetInfo.SaveSetup();
         }
 
         /// <summary>The x on a bar that stands for the given time.</summary>

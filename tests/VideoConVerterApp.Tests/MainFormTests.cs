@@ -537,7 +537,7 @@ namespace VideoConVerterApp.Tests
             {
                 // Set during the session by the folder button and the profile picker.
                 SysSetInfo.SysUserSetInfo.OutPutPath = dir;
-                SysSetInfo.SysUserSetInfo.VideTypeId = 5000;
+                SysSetInfo.SysUserSetInfo.VideoTypeId = 5000;
                 Assert.False(File.Exists(MainHarness.SettingsFile));
                 MainHarness.Click(main, "ExitBtn");
             });
@@ -545,7 +545,7 @@ namespace VideoConVerterApp.Tests
             MainHarness.Run(main =>
             {
                 Assert.Equal(dir, MainHarness.Field<Label>(main, "OutPahtTextLab").Text);
-                Assert.Equal(5000, SysSetInfo.SysUserSetInfo.VideTypeId);
+                Assert.Equal(5000, SysSetInfo.SysUserSetInfo.VideoTypeId);
             }, freshSettings: false);
         }
 

@@ -233,7 +233,7 @@ namespace VideoConVerterApp.Tests
                 Assert.Equal(new[] { "2", "0", "0", "1", "0", "2", "1", "0" }, Chosen(a));
                 Assert.Equal(profile, Chosen(b));
                 Assert.Equal(profile, host.List.proFiles1.PorFileSubRList.Find(p => p.Id == 1020).CusConfigList.ConvertAll(c => c.defaultValue));
-                Assert.False(SysSetInfo.SysUserSetInfo.SetApptyToAll);
+                Assert.False(SysSetInfo.SysUserSetInfo.SetApplyToAll);
 
                 Settings(a, f => { Press(f, "Default_Btn"); Press(f, "SetOk_Btn"); });
                 Assert.Equal(profile, Chosen(a));
@@ -259,7 +259,7 @@ namespace VideoConVerterApp.Tests
                     Assert.Equal("avi", row.VideoConverterExtName);
                     Assert.Equal("3", row.CusConfig[1].defaultValue);
                 }
-                Assert.True(SysSetInfo.SysUserSetInfo.SetApptyToAll);
+                Assert.True(SysSetInfo.SysUserSetInfo.SetApplyToAll);
             }
             Assert.Empty(Dialogs.Stray);
         }
