@@ -336,10 +336,10 @@ namespace VideoConVerterApp
                   xb.BackImage = (Bitmap)GetPicBmpT(EImage);
                   // Each button set is a four-frame strip from its own rectangle, all taken from
                   // the one sheet chosen by PicName.
-                  xb.SteupNormal = GetPicBmp(ENormal, EImageL);
-                  xb.SteupMouseOn = GetPicBmp(EMouseHover, EImageL);
-                  xb.SteupMouseDown = GetPicBmp(EMouseDown, EImageL);
-                  xb.SteupDisabled = GetPicBmp(EDisabled, EImageL);
+                  xb.SetupNormal = GetPicBmp(ENormal, EImageL);
+                  xb.SetupMouseOn = GetPicBmp(EMouseHover, EImageL);
+                  xb.SetupMouseDown = GetPicBmp(EMouseDown, EImageL);
+                  xb.SetupDisabled = GetPicBmp(EDisabled, EImageL);
 
                   xb.PauseConvNormal = GetPicBmp(ENormal, EImageM);
                   xb.PauseConvMouseOn = GetPicBmp(EMouseHover, EImageM);
@@ -414,7 +414,7 @@ namespace VideoConVerterApp
         private RElement DelBtnRect;
         private RElement LeftBtnRect;
         private RElement RightBtnRect;
-        private RElement SteupBtnRect;
+        private RElement SetupBtnRect;
         private RElementStyle ElementStyle;
         private RElementFont ElementFont;
         private int ElementPicType;
@@ -590,13 +590,13 @@ namespace VideoConVerterApp
                 if (captionName == "RightBtnHeight")
                     RightBtnRect.Height = System.Convert.ToInt32(xe.InnerText);
                 if (captionName == "SteupBtnLeft")
-                    SteupBtnRect.left = System.Convert.ToInt32(xe.InnerText);
+                    SetupBtnRect.left = System.Convert.ToInt32(xe.InnerText);
                 if (captionName == "SteupBtnTop")
-                    SteupBtnRect.Top = System.Convert.ToInt32(xe.InnerText);
+                    SetupBtnRect.Top = System.Convert.ToInt32(xe.InnerText);
                 if (captionName == "SteupBtnWidth")
-                    SteupBtnRect.Width = System.Convert.ToInt32(xe.InnerText);
+                    SetupBtnRect.Width = System.Convert.ToInt32(xe.InnerText);
                 if (captionName == "SteupBtnHeight")
-                    SteupBtnRect.Height = System.Convert.ToInt32(xe.InnerText);
+                    SetupBtnRect.Height = System.Convert.ToInt32(xe.InnerText);
 
                 //文字属性上的基本支持
                 if (captionName == "FontSize")

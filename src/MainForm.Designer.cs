@@ -816,10 +816,10 @@ namespace VideoConVerterApp
             this.playListView.StartConvMouseDown = null;
             this.playListView.StartConvMouseOn = null;
             this.playListView.StartConvNormal = null;
-            this.playListView.SteupDisabled = null;
-            this.playListView.SteupMouseDown = null;
-            this.playListView.SteupMouseOn = null;
-            this.playListView.SteupNormal = null;
+            this.playListView.SetupDisabled = null;
+            this.playListView.SetupMouseDown = null;
+            this.playListView.SetupMouseOn = null;
+            this.playListView.SetupNormal = null;
             this.playListView.TabIndex = 153;
             this.playListView.VideoNameIcon = null;
             this.playListView.VideoPictures = null;

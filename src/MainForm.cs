@@ -693,7 +693,7 @@ namespace VideoConVerterApp
             cus.treeView1.Nodes.Clear();
             cus.imageList1.Images.Clear();
             int i = 0;
-            foreach (ProFile.Controls.ProFiles.PorFileMenu item in playListView.proFiles1.PorFileMenuRList)
+            foreach (ProFile.Controls.ProFiles.ProFileMenu item in playListView.proFiles1.ProFileMenuRList)
             {
                 #region 占时头像
                 // Each group icon is cut from the shared icon image using its rectangle. Icons are
@@ -732,7 +732,7 @@ namespace VideoConVerterApp
 
                     // A profile starts checked when it is in the current custom selection or is
                     // the current profile (SubTag). Otherwise it and its group start unchecked.
-                    if (playListView.proFiles1.TempPorFileSubRList.Contains(mitem) || mitem.Id == cus.SubTag)
+                    if (playListView.proFiles1.TempProFileSubRList.Contains(mitem) || mitem.Id == cus.SubTag)
                     {
                         pNode.Checked = true;
                         pNode.StateImageIndex = 1;
@@ -753,14 +753,14 @@ namespace VideoConVerterApp
             if (cus.DialogResult == DialogResult.OK)
             {
                 // On OK both custom lists are rebuilt from the tree.
-                playListView.proFiles1.TempPorFileMenuRList.Clear();
-                playListView.proFiles1.TempPorFileSubRList.Clear();
+                playListView.proFiles1.TempProFileMenuRList.Clear();
+                playListView.proFiles1.TempProFileSubRList.Clear();
 
                 foreach (TreeNode node in cus.treeView1.Nodes)
                 {
                     // A group is kept when it is checked or its state image index is 2.
                     if (node.Checked || node.StateImageIndex == 2)
-                        playListView.proFiles1.TempPorFileMenuRList.Add((ProFile.Controls.ProFiles.PorFileMenu)node.Tag);
+                        playListView.proFiles1.TempProFileMenuRList.Add((ProFile.Controls.ProFiles.ProFileMenu)node.Tag);
 
                     foreach (TreeNode pNode in node.Nodes)
                     {
@@ -770,19 +770,19 @@ namespace VideoConVerterApp
                         // Contains check preventing a duplicate entry.
                         if (pNode.Checked || mitem.Id == cus.SubTag || LookNode(mitem.Id))
                         {
-                            playListView.proFiles1.TempPorFileSubRList.Add(mitem);
+                            playListView.proFiles1.TempProFileSubRList.Add(mitem);
 
                             if (mitem.Id == cus.SubTag || LookNode( mitem.Id))
                             {
-                                if (!playListView.proFiles1.TempPorFileMenuRList.Contains((ProFile.Controls.ProFiles.PorFileMenu)node.Tag))
-                                    playListView.proFiles1.TempPorFileMenuRList.Add((ProFile.Controls.ProFiles.PorFileMenu)node.Tag);
+                                if (!playListView.proFiles1.TempProFileMenuRList.Contains((ProFile.Controls.ProFiles.ProFileMenu)node.Tag))
+                                    playListView.proFiles1.TempProFileMenuRList.Add((ProFile.Controls.ProFiles.ProFileMenu)node.Tag);
                             }
                         }
                     }
                 }
 
                 // The profile menus are rebuilt from the new lists.
-                playListView.proFiles1.Profilesform.ItesClear();
+                playListView.proFiles1.Profilesform.ItemsClear();
                 playListView.proFiles1.AddProMain();
                 playListView.proFiles1.AddSub();
 

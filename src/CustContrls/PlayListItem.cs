@@ -131,8 +131,8 @@ namespace VideoConVerterApp.CustContrls
         Rectangle RectVideoCapacity = new Rectangle(322, 50, 34, 13);
 
         Rectangle RectVideoConType = new Rectangle(406, 5, 68, 68);
-        Rectangle RectSteupBtn = new Rectangle(496, 24, 28, 28);		//设置按钮范围
-        Rectangle RectSteupStopBtn = new Rectangle(496, 24, 28, 28);	//转换中---暂停按钮范围
+        Rectangle RectSetupBtn = new Rectangle(496, 24, 28, 28);		//设置按钮范围
+        Rectangle RectSetupStopBtn = new Rectangle(496, 24, 28, 28);	//转换中---暂停按钮范围
 
         Rectangle RectDelBtn = new Rectangle(516, 0, 22, 15);			//删除按钮范围
         Rectangle RectNextBtn = new Rectangle(497, 0, 18, 15);		//下一个按钮范围
@@ -164,7 +164,7 @@ namespace VideoConVerterApp.CustContrls
         int _VideoCapacity = 0;													//视频容量(单位：兆)
         int _StartTime = 0;														//剪辑的开始时间
         int _EndTime = 0;														//剪辑的结束时间
-        EventHandler _predicatesobjectschanged;									//预览图片改变通知事件
+        EventHandler _thumimagechange;									//预览图片改变通知事件
         int TypeId = 0;															//视频转换类型号
         string TypeFormat;													    //视频转换类型格式
         string videoConverterExtName;										    //视频转换后缀名
@@ -179,17 +179,17 @@ namespace VideoConVerterApp.CustContrls
         private bool IsRectNextBtn = false, IsRectNextBtnDown = false;			//鼠标进入状态(下一个按钮区域)和鼠标按下状态
         private bool IsRectDelBtn = false, IsRectDelBtnDown = false;				//鼠标进入状态(删除按钮区域)和鼠标按下状态
         private bool IsRectVideoCon = false;										//鼠标进入状态(视频转换类型区域)
-        private bool IsRectSteupBtn = false;										//鼠标进入状态(设置按钮区域)
-        private bool IsRectSteupStopBtn = false;									//鼠标进入状态(转换中---暂停按钮区域)
-        private bool IsRectSteupBtnDown = false;									//进入状态设置按钮鼠标按下状态
-        private bool IsRectSteupStopBtnDown = false;								//进入状态转换中---暂停按钮鼠标按下状态
+        private bool IsRectSetupBtn = false;										//鼠标进入状态(设置按钮区域)
+        private bool IsRectSetupStopBtn = false;									//鼠标进入状态(转换中---暂停按钮区域)
+        private bool IsRectSetupBtnDown = false;									//进入状态设置按钮鼠标按下状态
+        private bool IsRectSetupStopBtnDown = false;								//进入状态转换中---暂停按钮鼠标按下状态
         private bool IsRectVideoConDown = false;									//鼠标按下状态(视频转换类型区域)
         bool _IsItemGroup = false;												//是否是父节点
         bool _IsClipMerge = false;												//父节点是否是剪辑拼接
         private bool _IsGroupOpen = true;										//该分组是否打开？
         PlayListItem _NodeParent = null;										//父节点
         private bool _Selected = false;											//是否选中该节点
-        bool _Convertering = false;												//是否正在转换
+        bool _Converting = false;												//是否正在转换
         Bitmap TypeImage;														//视频转换类型图片
         int cxClient;															//鼠标移动时的横坐标
         int cyClient;															//鼠标移动时的纵坐标
@@ -200,12 +200,12 @@ namespace VideoConVerterApp.CustContrls
         private Bitmap BackImg = null;											//拖动时的控件图片
         #endregion
         #region 委托定义
-        public delegate void SteupClickDel(object sender);					//下拉设置单机事件
-        private SteupClickDel _steupclick;
-        public event SteupClickDel SteupClick									//下拉设置单机事件公开
+        public delegate void SetupClickDel(object sender);					//下拉设置单机事件
+        private SetupClickDel _setupclick;
+        public event SetupClickDel SetupClick									//下拉设置单机事件公开
         {
-            add { _steupclick += value; }
-            remove { _steupclick -= value; }
+            add { _setupclick += value; }
+            remove { _setupclick -= value; }
         }
         public delegate void ConStopClickDel(object sender);				//转换中---暂停按钮单击事件
         private ConStopClickDel _constopclick;
@@ -520,44 +520,44 @@ namespace VideoConVerterApp.CustContrls
                 }
                 #region  绘制按钮
                 // The settings button shows only in Normal state. The pause button shows only in
-                // Converter state, and only while Convertering is true.
+                // Converter state, and only while Converting is true.
                 if (this.itemstate == PlayListItem.ItemState.Normal || itemstate == ItemState.Converter)
                 {
                     if (itemstate == ItemState.Normal)
                     {
-                        if (IsRectSteupBtn)
+                        if (IsRectSetupBtn)
                         {
-                            if (!IsRectSteupBtnDown)
-                                g.DrawImage(pParent.SteupMouseOn, RectSteupBtn, 0, 0, RectSteupBtn.Width, RectSteupBtn.Height, GraphicsUnit.Pixel);                //绘制设置按钮鼠标上移样式
+                            if (!IsRectSetupBtnDown)
+                                g.DrawImage(pParent.SetupMouseOn, RectSetupBtn, 0, 0, RectSetupBtn.Width, RectSetupBtn.Height, GraphicsUnit.Pixel);                //绘制设置按钮鼠标上移样式
                             else
-                                g.DrawImage(pParent.SteupMouseDown, RectSteupBtn, 0, 0, RectSteupBtn.Width, RectSteupBtn.Height, GraphicsUnit.Pixel);                //绘制设置按钮鼠标按下样式
+                                g.DrawImage(pParent.SetupMouseDown, RectSetupBtn, 0, 0, RectSetupBtn.Width, RectSetupBtn.Height, GraphicsUnit.Pixel);                //绘制设置按钮鼠标按下样式
                         }
                         else
                         {
-                            g.DrawImage(pParent.SteupNormal, RectSteupBtn, 0, 0, RectSteupBtn.Width, RectSteupBtn.Height, GraphicsUnit.Pixel);					//绘制设置按钮鼠标正常样式
+                            g.DrawImage(pParent.SetupNormal, RectSetupBtn, 0, 0, RectSetupBtn.Width, RectSetupBtn.Height, GraphicsUnit.Pixel);					//绘制设置按钮鼠标正常样式
                         }
                     }
                     if (itemstate == ItemState.Converter)
                     {
-                        if (IsRectSteupStopBtn)
+                        if (IsRectSetupStopBtn)
                         {
-                            if (this.Convertering)
+                            if (this.Converting)
                             {
-                                if (!IsRectSteupStopBtnDown)
+                                if (!IsRectSetupStopBtnDown)
                                 {
-                                    g.DrawImage(pParent.PauseConvMouseOn, RectSteupStopBtn, 0, 0, RectSteupStopBtn.Width, RectSteupStopBtn.Height, GraphicsUnit.Pixel);		//绘制暂停按钮鼠标上移样式
+                                    g.DrawImage(pParent.PauseConvMouseOn, RectSetupStopBtn, 0, 0, RectSetupStopBtn.Width, RectSetupStopBtn.Height, GraphicsUnit.Pixel);		//绘制暂停按钮鼠标上移样式
                                 }
                                 else
                                 {
-                                    g.DrawImage(pParent.PauseConvMouseDown, RectSteupStopBtn, 0, 0, RectSteupStopBtn.Width, RectSteupStopBtn.Height, GraphicsUnit.Pixel);		//绘制暂停按钮鼠标按下样式
+                                    g.DrawImage(pParent.PauseConvMouseDown, RectSetupStopBtn, 0, 0, RectSetupStopBtn.Width, RectSetupStopBtn.Height, GraphicsUnit.Pixel);		//绘制暂停按钮鼠标按下样式
                                 }
                             }
                         }
                         else
                         {
-                            if (this.Convertering)
+                            if (this.Converting)
                             {
-                                g.DrawImage(pParent.PauseConvNormal, RectSteupStopBtn, 0, 0, RectSteupStopBtn.Width, RectSteupStopBtn.Height, GraphicsUnit.Pixel);			//绘制暂停按钮鼠标正常样式
+                                g.DrawImage(pParent.PauseConvNormal, RectSetupStopBtn, 0, 0, RectSetupStopBtn.Width, RectSetupStopBtn.Height, GraphicsUnit.Pixel);			//绘制暂停按钮鼠标正常样式
                             }
                         }
                     }
@@ -730,13 +730,13 @@ namespace VideoConVerterApp.CustContrls
             set
             {
                 //判断视频名称是否重复
-                bool ZfZT = true; int c = 0;
-                while (ZfZT == true)
+                bool nameTaken = true; int c = 0;
+                while (nameTaken == true)
                 {
                     if (c == 0)
-                        ZfZT = GetZf(value);
+                        nameTaken = NameTaken(value);
                     else
-                        ZfZT = GetZf(VideoInName + "(" + Convert.ToString(c) + ")");
+                        nameTaken = NameTaken(VideoInName + "(" + Convert.ToString(c) + ")");
                     c++;
                 }
                 // The loop counts one past the last candidate it tried, so stepping back gives the
@@ -760,7 +760,7 @@ namespace VideoConVerterApp.CustContrls
         /// True when another item in the parent's list already has exactly this name. The
         /// comparison is case-sensitive and skips this item.
         /// </summary>
-        private bool GetZf(string p)
+        private bool NameTaken(string p)
         {
             PlayListView pParent = (PlayListView)this.Parent;
             foreach (PlayListItem item in pParent.ItemList)
@@ -831,8 +831,8 @@ namespace VideoConVerterApp.CustContrls
         }
         public event EventHandler ThumImageChange							    //预览图片改变通知事件
         {
-            add { _predicatesobjectschanged += value; }
-            remove { _predicatesobjectschanged -= value; }
+            add { _thumimagechange += value; }
+            remove { _thumimagechange -= value; }
         }
         /// <summary>
         /// Loads icon, format, extension, device, type and custom settings from the parent's
@@ -846,8 +846,8 @@ namespace VideoConVerterApp.CustContrls
             {
                 TypeId = value;
                 GetTypeImage(TypeId);
-                if (_predicatesobjectschanged != null)
-                    _predicatesobjectschanged(this, EventArgs.Empty);
+                if (_thumimagechange != null)
+                    _thumimagechange(this, EventArgs.Empty);
                 Invalidate();
             }
         }
@@ -957,12 +957,12 @@ namespace VideoConVerterApp.CustContrls
                 }
             }
         }
-        public bool Convertering												//是否正在转换
+        public bool Converting												//是否正在转换
         {
-            get { return _Convertering; }
+            get { return _Converting; }
             set
             {
-                _Convertering = value;
+                _Converting = value;
             }
         }
         public int BetwHeight
@@ -994,7 +994,7 @@ namespace VideoConVerterApp.CustContrls
         #endregion
 
         /// <summary>
-        /// Parent is set before InitPram, so the height and width from the layout file go through
+        /// Parent is set before InitParam, so the height and width from the layout file go through
         /// SizeChanged with a parent and place the reorder buttons for the list's width. An
         /// exception during set-up is shown in a message box, and the control is left partly
         /// initialised.
@@ -1013,9 +1013,9 @@ namespace VideoConVerterApp.CustContrls
                 SetStyle(ControlStyles.UserPaint, true);
                 SetStyle(ControlStyles.AllPaintingInWmPaint, true);
                 this.Parent = Parents;
-                #region inipram
+                #region InitParam
                 //初始化各参数
-                InitPram();
+                InitParam();
                 if (ShowArrow && IsItemGroup)
                     ShowArrowRect = new Rectangle(0, 0, RectOpen.Right, this.Height);//实例化箭头框
                 IsRectLastBtnEn = true;
@@ -1042,9 +1042,9 @@ namespace VideoConVerterApp.CustContrls
             SetStyle(ControlStyles.DoubleBuffer, true);
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
-            #region pram
+            #region InitParam
             //初始化各参数
-            InitPram();
+            InitParam();
             IsRectLastBtnEn = true;
             IsRectNextBtnEn = true;
             IsRectDelBtnEn = true;
@@ -1055,12 +1055,12 @@ namespace VideoConVerterApp.CustContrls
             if (this.ClipItem && !IsItemGroup)
             {
                 RectVideoConType = new Rectangle(368, 5, 68, 68);
-                RectSteupBtn = new Rectangle(458, 24, 28, 28);
+                RectSetupBtn = new Rectangle(458, 24, 28, 28);
             }
             else
             {
                 RectVideoConType = new Rectangle(406, 5, 68, 68);
-                RectSteupBtn = new Rectangle(496, 24, 28, 28);
+                RectSetupBtn = new Rectangle(496, 24, 28, 28);
             }
             if (ShowArrow && IsItemGroup)
                 ShowArrowRect = new Rectangle(0, 0, RectOpen.Right, this.Height);//实例化箭头框
@@ -1143,40 +1143,40 @@ namespace VideoConVerterApp.CustContrls
             }
             if (this.itemstate == PlayListItem.ItemState.Normal || itemstate == ItemState.Converter)
             {
-                if (RectSteupBtn.Contains(e.Location))
+                if (RectSetupBtn.Contains(e.Location))
                 {
-                    if (!IsRectSteupBtn)
+                    if (!IsRectSetupBtn)
                     {
-                        IsRectSteupBtn = true;
+                        IsRectSetupBtn = true;
                     }
                 }
                 else
                 {
                     // While settings is held down, its hover flag is kept even off the button, so
                     // it keeps its pressed look until release.
-                    if (!IsRectSteupBtnDown)
+                    if (!IsRectSetupBtnDown)
                     {
-                        if (IsRectSteupBtn)
+                        if (IsRectSetupBtn)
                         {
-                            IsRectSteupBtn = false;
+                            IsRectSetupBtn = false;
                         }
                     }
                 }                                           //设置的完成
-                if (RectSteupStopBtn.Contains(e.Location))
+                if (RectSetupStopBtn.Contains(e.Location))
                 {
-                    if (!IsRectSteupStopBtn)
+                    if (!IsRectSetupStopBtn)
                     {
-                        IsRectSteupStopBtn = true;
+                        IsRectSetupStopBtn = true;
                     }
                 }
                 else
                 {
                     // Held down, the pause button likewise keeps its hover flag until release.
-                    if (!IsRectSteupStopBtnDown)
+                    if (!IsRectSetupStopBtnDown)
                     {
-                        if (IsRectSteupStopBtn)
+                        if (IsRectSetupStopBtn)
                         {
-                            IsRectSteupStopBtn = false;
+                            IsRectSetupStopBtn = false;
                         }
                     }
                 }													//暂停的判断
@@ -1244,13 +1244,13 @@ namespace VideoConVerterApp.CustContrls
                     {
                         IsRectVideoConDown = true;
                     }
-                    if (RectSteupBtn.Contains(e.Location))
+                    if (RectSetupBtn.Contains(e.Location))
                     {
-                        IsRectSteupBtnDown = true;
+                        IsRectSetupBtnDown = true;
                     }
-                    if (RectSteupStopBtn.Contains(e.Location))
+                    if (RectSetupStopBtn.Contains(e.Location))
                     {
-                        IsRectSteupStopBtnDown = true;
+                        IsRectSetupStopBtnDown = true;
                     }
                 }
                 if (RectLastBtn.Contains(e.Location))
@@ -1293,13 +1293,13 @@ namespace VideoConVerterApp.CustContrls
                     pParent.proFiles1.ShowE(pItem, new Point(e.Location.X, pItem.Height), pItem.VideoConverterTypeId);
                     IsRectVideoConDown = false;
                 }
-                if (IsRectSteupStopBtnDown)										//暂停按钮鼠标按下
+                if (IsRectSetupStopBtnDown)										//暂停按钮鼠标按下
                 {
-                    IsRectSteupStopBtn = false;
-                    IsRectSteupStopBtnDown = false;
+                    IsRectSetupStopBtn = false;
+                    IsRectSetupStopBtnDown = false;
                     if (ItemsState == PlayListItem.ItemState.Converter && pParent.Converting)
                     {
-                        if (Convertering)
+                        if (Converting)
                         {
                             this.Invalidate();
                             if (_constopclick != null)
@@ -1307,15 +1307,15 @@ namespace VideoConVerterApp.CustContrls
                         }
                     }
                 }
-                if (IsRectSteupBtnDown)										    //设置按钮鼠标按下
+                if (IsRectSetupBtnDown)										    //设置按钮鼠标按下
                 {
-                    IsRectSteupBtn = false;                                     //设置按钮鼠标按下状态
-                    IsRectSteupBtnDown = false;	                                //设置按钮鼠标按下状态
+                    IsRectSetupBtn = false;                                     //设置按钮鼠标按下状态
+                    IsRectSetupBtnDown = false;	                                //设置按钮鼠标按下状态
                     if (ItemsState != PlayListItem.ItemState.Converter && !pParent.Converting)
                     {
                         this.Invalidate();
-                        if (_steupclick != null)
-                            _steupclick(this);
+                        if (_setupclick != null)
+                            _setupclick(this);
                     }
                 }
                 if (!IsItemGroup)
@@ -1395,25 +1395,25 @@ namespace VideoConVerterApp.CustContrls
         private void GetTypeImage(int _id)
         {
             PlayListView pParent = (PlayListView)this.Parent;
-            for (int i = 0; i < pParent.proFiles1.PorFileSubRList.Count; i++)
+            for (int i = 0; i < pParent.proFiles1.ProFileSubRList.Count; i++)
             {
-                if (pParent.proFiles1.PorFileSubRList[i].Id == _id)
+                if (pParent.proFiles1.ProFileSubRList[i].Id == _id)
                 {
-                    Rectangle rect = pParent.proFiles1.ProfileIconsExList[pParent.proFiles1.PorFileSubRList[i].Icon];
+                    Rectangle rect = pParent.proFiles1.ProfileIconsExList[pParent.proFiles1.ProFileSubRList[i].Icon];
                     TypeImage = ImageHelper.getImageFromImageFile(pParent.proFiles1.ProfileIconsExImage, rect.X, rect.Y, rect.Width, rect.Height);
-                    TypeFormat = pParent.proFiles1.PorFileSubRList[i].Format;
-                    videoConverterExtName = pParent.proFiles1.PorFileSubRList[i].ExtName;
-                    Device = pParent.proFiles1.PorFileSubRList[i].Device;
-                    this.TypeC = Convert.ToInt32(pParent.proFiles1.PorFileSubRList[i].Type);
+                    TypeFormat = pParent.proFiles1.ProFileSubRList[i].Format;
+                    videoConverterExtName = pParent.proFiles1.ProFileSubRList[i].ExtName;
+                    Device = pParent.proFiles1.ProFileSubRList[i].Device;
+                    this.TypeC = Convert.ToInt32(pParent.proFiles1.ProFileSubRList[i].Type);
                     // The list is cleared and refilled in place, so anyone holding the CusConfig
                     // list sees the new entries.
                     this.CusConfig.Clear();
-                    foreach (ProFile.Controls.ProfilesForm.TagConfigItem item in pParent.proFiles1.PorFileSubRList[i].CusConfigList)
+                    foreach (ProFile.Controls.ProfilesForm.TagConfigItem item in pParent.proFiles1.ProFileSubRList[i].CusConfigList)
                     {
                         this.CusConfig.Add(item);
                     }
                     // CustPro refers to the profile entry itself.
-                    this.CustPro = pParent.proFiles1.PorFileSubRList[i];
+                    this.CustPro = pParent.proFiles1.ProFileSubRList[i];
                     break;
                 }
             }
@@ -1573,7 +1573,7 @@ namespace VideoConVerterApp.CustContrls
         }
 
         //初始化各参数
-        private void InitPram()
+        private void InitParam()
         {
             // Layout comes from ListViewRect.xml beside the executable, read again every time an
             // item is built. The file must exist and have a root "Rect", or Load throws or root is
@@ -1670,10 +1670,10 @@ namespace VideoConVerterApp.CustContrls
                                 RectVideoConType = rect;
                                 break;
                             case "RectSteupBtn":
-                                RectSteupBtn = rect;
+                                RectSetupBtn = rect;
                                 break;
                             case "RectSteupStopBtn":
-                                RectSteupStopBtn = rect;
+                                RectSetupStopBtn = rect;
                                 break;
                             case "RectDelBtn":
                                 // The delete, next and previous rectangles are also kept as Temp

@@ -133,34 +133,34 @@ namespace VideoConVerterApp.CustContrls
 
         #region 菜单按钮
         /// <summary>设置按钮</summary>
-        private BtnBmp SteupBtn = new BtnBmp();
+        private BtnBmp SetupBtn = new BtnBmp();
 
         /// <summary>换肤：配置界面图片</summary>
-        public Bitmap SteupNormal
+        public Bitmap SetupNormal
         {
-            get { return SteupBtn.Normal; }
-            set { SteupBtn.Normal = value; }
+            get { return SetupBtn.Normal; }
+            set { SetupBtn.Normal = value; }
         }
 
         /// <summary>换肤：配置界面鼠标进入图片</summary>
-        public Bitmap SteupMouseOn
+        public Bitmap SetupMouseOn
         {
-            get { return SteupBtn.MouseOn; }
-            set { SteupBtn.MouseOn = value; }
+            get { return SetupBtn.MouseOn; }
+            set { SetupBtn.MouseOn = value; }
         }
 
         /// <summary>换肤：配置界面鼠标点击图片</summary>
-        public Bitmap SteupMouseDown
+        public Bitmap SetupMouseDown
         {
-            get { return SteupBtn.MouseDown; }
-            set { SteupBtn.MouseDown = value; }
+            get { return SetupBtn.MouseDown; }
+            set { SetupBtn.MouseDown = value; }
         }
 
         /// <summary>换肤：配置界面不可用图片</summary>
-        public Bitmap SteupDisabled
+        public Bitmap SetupDisabled
         {
-            get { return SteupBtn.Disabled; }
-            set { SteupBtn.Disabled = value; }
+            get { return SetupBtn.Disabled; }
+            set { SetupBtn.Disabled = value; }
         }
 
         /// <summary>开始转换按钮</summary>
@@ -331,21 +331,21 @@ namespace VideoConVerterApp.CustContrls
         private List<PlayListItem> TempViewItemListB = new List<PlayListItem>();    //子下级列表项
         public PlayListItem SelItem = null;                                         //选中项
         //为拖动操作而增加
-        private enum TDorpState
+        private enum TDropState
         {
             hsNone = 0,
             hsDragging = 1,
             hsDragStart = 2
         }
-        private TDorpState DorpState = TDorpState.hsNone;
+        private TDropState DropState = TDropState.hsNone;
         private Form DragForm = null;
         public System.Windows.Forms.PictureBox TempPic = null;
         private Point OldPoint = new Point(0, 0);
         private int InsertId = -1;
-        private PlayListItem MousDownItem = null;
+        private PlayListItem MouseOnItem = null;
         private PlayListItem MoveItem = null;
         private PlayListItem MoveItemB = null;
-        private bool IsYc = false;
+        private bool IsMovedOut = false;
         private bool GroupUp;
         private bool MouIsMid;
 
@@ -479,7 +479,7 @@ namespace VideoConVerterApp.CustContrls
                 tempItem.NextClick += ListItem_NextClick;
                 tempItem.DelClick += ListItem_DelClick;
                 tempItem.MouseEnter += ListItem_MouseEnter;
-                tempItem.SteupClick += ListItem_SteupClick;
+                tempItem.SetupClick += ListItem_SetupClick;
                 tempItem.ConStopClick += ListItem_ConStopClick;
                 tempItem.ThumImageChange += ListItem_ThumImageChange;
 
@@ -542,7 +542,7 @@ namespace VideoConVerterApp.CustContrls
         /// 点击高级设置按钮
         /// </summary>
         /// <param name="sender"></param>
-        private void ListItem_SteupClick(object sender)
+        private void ListItem_SetupClick(object sender)
         {
             // OK keeps the edited settings for this row only. Yes gives every other row this row's
             // type id and replaces each one's settings list with the dialog's entries.
@@ -631,7 +631,7 @@ namespace VideoConVerterApp.CustContrls
                 {
                     PlayListItem TempParent = DelItem.NodeParent;
                     bool isclipitem = TempParent.ClipItem;
-                    int DismWcIo = ItemList.IndexOf(DelItem);
+                    int childIndex = ItemList.IndexOf(DelItem);
                     ItemList.Remove(DelItem);
                     DelItem.Dispose();
 
@@ -639,16 +639,16 @@ namespace VideoConVerterApp.CustContrls
                     // parent is kept and only loses its group state below.
                     if (ParentIsNull(TempParent) && !TempParent.ClipItem)
                     {
-                        int ptli = ItemList.IndexOf(TempParent);
+                        int parentIndex = ItemList.IndexOf(TempParent);
                         ItemList.Remove(TempParent);
                         TempParent.Dispose();
                         // Nothing follows the removed group row, so there is nothing to shift.
                         // This return also skips the IsNull check and the width update at the end.
-                        if (ItemList.Count == 0 || ptli >= ItemList.Count) return;
-                        ItemList[ptli].NodeParent = null;
-                        ItemList[ptli].Left = 6;
-                        if (DismWcIo - ptli > 1)
-                            ItemList[ptli].Top -= DelItem.Height + DelItem.BetwHeight;
+                        if (ItemList.Count == 0 || parentIndex >= ItemList.Count) return;
+                        ItemList[parentIndex].NodeParent = null;
+                        ItemList[parentIndex].Left = 6;
+                        if (childIndex - parentIndex > 1)
+                            ItemList[parentIndex].Top -= DelItem.Height + DelItem.BetwHeight;
                         for (int i = Cuindex - 1; i < ItemList.Count; i++)
                         {
                             // Two rows are gone here, the child and its group row, hence twice the
@@ -1130,9 +1130,9 @@ namespace VideoConVerterApp.CustContrls
             InsertId = -1;
             OldPoint = P;
             PlayListItem Pan = (PlayListItem)sender;
-            DorpState = TDorpState.hsDragStart;
-            PlayListView lT = (PlayListView)Pan.Parent;
-            FLastPosition = lT.PointToClient(P);
+            DropState = TDropState.hsDragStart;
+            PlayListView PlayList = (PlayListView)Pan.Parent;
+            FLastPosition = PlayList.PointToClient(P);
         }
         /// <summary>
         /// 鼠标放开
@@ -1141,11 +1141,11 @@ namespace VideoConVerterApp.CustContrls
         {
             if (Converting) return;
             PlayListItem Pan = (PlayListItem)sender;
-            DorpState = TDorpState.hsNone;
+            DropState = TDropState.hsNone;
 
             // A drop needs a ghost form, a row under the cursor, and a target that is not a clip
             // parent. InsertId -1 means no zone was hit.
-            if (DragForm != null && MousDownItem != null && !MousDownItem.ClipItem)
+            if (DragForm != null && MouseOnItem != null && !MouseOnItem.ClipItem)
             {
                 if (InsertId > -1 && this.Parent.Cursor == Cursors.Default)
                 {
@@ -1180,51 +1180,51 @@ namespace VideoConVerterApp.CustContrls
                 {
                     TempViewItemList.Clear();           //记录移动子级列表项
                     PlayListItem PaTemp = TempPan.NodeParent;
-                    if (MousDownItem != null && ItemList.Count != InsertId)
+                    if (MouseOnItem != null && ItemList.Count != InsertId)
                     {
-                        // IsYc records that the moved row ended at top level. The old group is
-                        // checked for collapse only in that case.
-                        IsYc = false;
+                        // IsMovedOut records that the moved row ended at top level. The old group
+                        // is checked for collapse only in that case.
+                        IsMovedOut = false;
                         //如果该列表项有父级的情况
-                        if (MousDownItem.NodeParent != null && MousDownItem.NodeParent != TempPan.NodeParent && ItemList[InsertId].NodeParent != null)
+                        if (MouseOnItem.NodeParent != null && MouseOnItem.NodeParent != TempPan.NodeParent && ItemList[InsertId].NodeParent != null)
                         {
                             // Dropping next to a child of another group makes the row a member of
                             // that group. The group's EndTime grows by the row's own span, EndTime
                             // - StartTime.
-                            TempPan.NodeParent = MousDownItem.NodeParent;
+                            TempPan.NodeParent = MouseOnItem.NodeParent;
                             TempPan.NodeParent.EndTime += TempPan.EndTime - TempPan.StartTime;
                             TempPan.NodeParent.Invalidate();
                             ChangItemWidth(TempPan);
                         }
                         //如果被放的列表项是父级
-                        if (MousDownItem.IsItemGroup)
+                        if (MouseOnItem.IsItemGroup)
                         {
                             // Against an open group row the moved row joins the group. Against a
                             // closed one it stays top level. The check after this block overrides
                             // both when the top half of the group row was hit, putting the row
                             // above the group at top level.
-                            if (MousDownItem.IsGroupOpen)
+                            if (MouseOnItem.IsGroupOpen)
                             {
-                                TempPan.NodeParent = MousDownItem;
+                                TempPan.NodeParent = MouseOnItem;
                                 ChangItemWidth(TempPan);
                             }
                             else
                             {
                                 TempPan.NodeParent = null;
-                                IsYc = true;
+                                IsMovedOut = true;
                                 ChangItemWidth(TempPan, false);
                             }
                         }
 
-                        if ((MousDownItem.NodeParent == null && !MousDownItem.IsItemGroup) || (GroupUp && MousDownItem.IsItemGroup))
+                        if ((MouseOnItem.NodeParent == null && !MouseOnItem.IsItemGroup) || (GroupUp && MouseOnItem.IsItemGroup))
                         {
                             TempPan.NodeParent = null;
-                            IsYc = true;
+                            IsMovedOut = true;
                             ChangItemWidth(TempPan, false);
                         }
                     }
                     //父级项子级项交换
-                    if (MousDownItem.IsItemGroup && !MousDownItem.IsGroupOpen && !GroupUp)
+                    if (MouseOnItem.IsItemGroup && !MouseOnItem.IsGroupOpen && !GroupUp)
                     {
                         // Bottom half of a closed group: the row lands below all the hidden
                         // children, at InsertId + childCount. Example: closed group at 2 with
@@ -1233,7 +1233,7 @@ namespace VideoConVerterApp.CustContrls
                         int childCount = 0;
                         foreach (PlayListItem T in ItemList)
                         {
-                            if (T.NodeParent == MousDownItem) childCount++;
+                            if (T.NodeParent == MouseOnItem) childCount++;
                         }
                         for (int i = oldId; i > InsertId + childCount; i--)
                         {
@@ -1269,7 +1269,7 @@ namespace VideoConVerterApp.CustContrls
                     // If the row left a group that now has one member, the group is dissolved.
                     // That member goes to top level, and the group row leaves ItemList, hidden but
                     // not disposed. Rows after it rise one row.
-                    if (Temcount == 1 && IsYc)
+                    if (Temcount == 1 && IsMovedOut)
                     {
                         foreach (PlayListItem T in ItemList)
                         {
@@ -1280,10 +1280,10 @@ namespace VideoConVerterApp.CustContrls
                             }
                         }
                         TempViewItemListB.Clear();
-                        int cunt = ItemList.IndexOf(PaTemp);
+                        int groupIndex = ItemList.IndexOf(PaTemp);
                         ItemList.Remove(PaTemp);
                         PaTemp.Visible = false;
-                        for (int i = cunt; i < ItemList.Count; i++)
+                        for (int i = groupIndex; i < ItemList.Count; i++)
                         {
                             TempViewItemListB.Add(ItemList[i]);
                         }
@@ -1306,49 +1306,49 @@ namespace VideoConVerterApp.CustContrls
                     // height.
                     TempViewItemList.Clear();           //记录移动子级列表项
                     PlayListItem PaTemp = TempPan.NodeParent;
-                    if (MousDownItem != null)
+                    if (MouseOnItem != null)
                     {
-                        IsYc = false;
+                        IsMovedOut = false;
                         //如果该列表项有父级的情况
-                        if (MousDownItem.NodeParent != null && MousDownItem.NodeParent != TempPan.NodeParent)
+                        if (MouseOnItem.NodeParent != null && MouseOnItem.NodeParent != TempPan.NodeParent)
                         {
-                            TempPan.NodeParent = MousDownItem.NodeParent;
+                            TempPan.NodeParent = MouseOnItem.NodeParent;
                             TempPan.NodeParent.EndTime += TempPan.EndTime - TempPan.StartTime;
                             TempPan.NodeParent.Invalidate();
                             ChangItemWidth(TempPan);
                         }
                         //如果被放的列表项是父级
-                        if (MousDownItem.IsItemGroup)
+                        if (MouseOnItem.IsItemGroup)
                         {
-                            if (MousDownItem.IsGroupOpen)
+                            if (MouseOnItem.IsGroupOpen)
                             {
-                                TempPan.NodeParent = MousDownItem;
+                                TempPan.NodeParent = MouseOnItem;
                                 ChangItemWidth(TempPan);
                             }
                             else
                             {
                                 TempPan.NodeParent = null;
-                                IsYc = true;
+                                IsMovedOut = true;
                                 ChangItemWidth(TempPan, false);
                             }
                         }
 
                         // The row stays at top level when it is dropped on a top-level plain row,
                         // on the top half of a group row, or on the last row.
-                        if (MousDownItem.NodeParent == null && (!MousDownItem.IsItemGroup || (GroupUp && MousDownItem.IsItemGroup) || ItemList.IndexOf(MousDownItem) == ItemList.Count - 1))
+                        if (MouseOnItem.NodeParent == null && (!MouseOnItem.IsItemGroup || (GroupUp && MouseOnItem.IsItemGroup) || ItemList.IndexOf(MouseOnItem) == ItemList.Count - 1))
                         {
                             TempPan.NodeParent = null;
-                            IsYc = true;
+                            IsMovedOut = true;
                             ChangItemWidth(TempPan, false);
                         }
                     }
                     //父级项子级项交换
-                    if (MousDownItem.IsItemGroup && !MousDownItem.IsGroupOpen && !GroupUp)
+                    if (MouseOnItem.IsItemGroup && !MouseOnItem.IsGroupOpen && !GroupUp)
                     {
                         int childCount = 0;
                         foreach (PlayListItem T in ItemList)
                         {
-                            if (T.NodeParent == MousDownItem) childCount++;
+                            if (T.NodeParent == MouseOnItem) childCount++;
                         }
                         // Bottom half of a closed group: the row lands after the hidden children,
                         // at InsertId + childCount - 1.
@@ -1383,7 +1383,7 @@ namespace VideoConVerterApp.CustContrls
                         if (T.NodeParent == PaTemp)
                             Temcount++;
                     }
-                    if (Temcount == 1 && IsYc)
+                    if (Temcount == 1 && IsMovedOut)
                     {
                         foreach (PlayListItem T in ItemList)
                         {
@@ -1394,10 +1394,10 @@ namespace VideoConVerterApp.CustContrls
                             }
                         }
                         TempViewItemListB.Clear();
-                        int cunt = ItemList.IndexOf(PaTemp);
+                        int groupIndex = ItemList.IndexOf(PaTemp);
                         ItemList.Remove(PaTemp);
                         PaTemp.Visible = false;
-                        for (int i = cunt; i < ItemList.Count; i++)
+                        for (int i = groupIndex; i < ItemList.Count; i++)
                         {
                             TempViewItemListB.Add(ItemList[i]);
                         }
@@ -1407,10 +1407,10 @@ namespace VideoConVerterApp.CustContrls
                         }
                     }
 
-                    MousDownItem = null;
+                    MouseOnItem = null;
 
                     ChangAllItemWidth(false);
-                    IsYc = false;
+                    IsMovedOut = false;
                 }
                 #endregion
             }
@@ -1441,7 +1441,7 @@ namespace VideoConVerterApp.CustContrls
                         TempPar.DoubleClick += ListItem_DoubleClick;
                         TempPar.MouseDown += ListItem_MouseDown;
                         TempPar.DelClick += ListItem_DelClick;
-                        TempPar.SteupClick += ListItem_SteupClick;
+                        TempPar.SetupClick += ListItem_SetupClick;
                         TempPar.ConStopClick += ListItem_ConStopClick;
                         TempPar.IsItemGroup = true;
                         TempPar.OpenCloseGroup += ListItem_DoubleClick;
@@ -1559,7 +1559,7 @@ namespace VideoConVerterApp.CustContrls
                         TempPar.DoubleClick += ListItem_DoubleClick;
                         TempPar.MouseDown += ListItem_MouseDown;
                         TempPar.DelClick += ListItem_DelClick;
-                        TempPar.SteupClick += ListItem_SteupClick;
+                        TempPar.SetupClick += ListItem_SetupClick;
                         TempPar.ConStopClick += ListItem_ConStopClick;
                         TempPar.IsItemGroup = true;
                         TempPar.OpenCloseGroup += ListItem_DoubleClick;
@@ -1688,14 +1688,14 @@ namespace VideoConVerterApp.CustContrls
         /// <summary>
         /// 改变所有item宽度
         /// </summary>
-        private void ChangAllItemWidth(bool jz = true)
+        private void ChangAllItemWidth(bool withScroll = true)
         {
-            // jz true narrows every row as if the vertical scroll bar were showing, for callers
-            // that expect overflow before the bar appears. Top-level rows lose 12, children lose
-            // 50 for their indent, and both lose 17 more with the bar.
+            // withScroll true narrows every row as if the vertical scroll bar were showing, for
+            // callers that expect overflow before the bar appears. Top-level rows lose 12,
+            // children lose 50 for their indent, and both lose 17 more with the bar.
             foreach (PlayListItem pList in ItemList)
             {
-                if (this.VerticalScroll.Visible || jz)
+                if (this.VerticalScroll.Visible || withScroll)
                 {
                     if (pList.NodeParent == null)
                     {
@@ -1794,7 +1794,7 @@ namespace VideoConVerterApp.CustContrls
                 else panel1.Width = this.Width;
                 // A ghost form is only built for plain rows. Group rows and clip parents never
                 // start a drag.
-                if (DorpState == TDorpState.hsDragStart && !Pan.IsItemGroup && !Pan.ClipItem)
+                if (DropState == TDropState.hsDragStart && !Pan.IsItemGroup && !Pan.ClipItem)
                 {
                     //创建窗体
                     DragForm = new Form();
@@ -1815,10 +1815,10 @@ namespace VideoConVerterApp.CustContrls
                     DragForm.ShowInTaskbar = false;     //不在任务栏显示
                     DragForm.Show();
                     DragForm.Opacity = 0.5;
-                    DorpState = TDorpState.hsDragging;
+                    DropState = TDropState.hsDragging;
                 }
                 //水平不可移动
-                if (DorpState == TDorpState.hsDragging)
+                if (DropState == TDropState.hsDragging)
                 {
                     panel1.BringToFront();
                     Rectangle r = this.RectangleToScreen(this.ClientRectangle);
@@ -1865,10 +1865,10 @@ namespace VideoConVerterApp.CustContrls
                     }
                     //显示插入前置标志
                     PlayListView PlayList = (PlayListView)Pan.Parent;
-                    Point La = PlayList.PointToClient(P);
+                    Point listPoint = PlayList.PointToClient(P);
                     // Finds the row under the cursor, skipping hidden rows and the dragged row.
-                    MousDownItem = GetListViewItem(La, Pan);
-                    if (MousDownItem != null)
+                    MouseOnItem = GetListViewItem(listPoint, Pan);
+                    if (MouseOnItem != null)
                     {
                         //创建父子级下上线段
                         Rectangle Top;
@@ -1876,46 +1876,46 @@ namespace VideoConVerterApp.CustContrls
                         Rectangle Bottom;
                         //根据是否父级项创造线段
                         //非成组的分区
-                        if (!MousDownItem.IsItemGroup)
+                        if (!MouseOnItem.IsItemGroup)
                         {
                             // Plain rows split into thirds: the top third inserts before, the
                             // middle merges, the bottom inserts after. The bottom band is 2 px
                             // taller to cover what integer division drops. With height 61 the
                             // thirds are 20, and the bottom band starts at 40 and reaches past the
                             // last pixel row.
-                            Top = new Rectangle(0, 0, MousDownItem.Width, MousDownItem.Height / 3);
-                            Mid = new Rectangle(0, MousDownItem.Height / 3
-                                , MousDownItem.Width, MousDownItem.Height / 3);
-                            Bottom = new Rectangle(0, (MousDownItem.Height / 3) * 2
-                                , MousDownItem.Width, ((MousDownItem.Height / 3) + 2));
+                            Top = new Rectangle(0, 0, MouseOnItem.Width, MouseOnItem.Height / 3);
+                            Mid = new Rectangle(0, MouseOnItem.Height / 3
+                                , MouseOnItem.Width, MouseOnItem.Height / 3);
+                            Bottom = new Rectangle(0, (MouseOnItem.Height / 3) * 2
+                                , MouseOnItem.Width, ((MouseOnItem.Height / 3) + 2));
                         }
                         else//成组分区
                         {
                             // Group rows split into halves with no merge zone. Mid stays an empty
                             // rectangle, so its Contains test never succeeds.
-                            Top = new Rectangle(0, 0, MousDownItem.Width, MousDownItem.Height / 2);
-                            Bottom = new Rectangle(0, MousDownItem.Height / 2
-                                , MousDownItem.Width, (MousDownItem.Height / 2));
+                            Top = new Rectangle(0, 0, MouseOnItem.Width, MouseOnItem.Height / 2);
+                            Bottom = new Rectangle(0, MouseOnItem.Height / 2
+                                , MouseOnItem.Width, (MouseOnItem.Height / 2));
                         }
                         //取得当前列表项坐标
-                        Point MoId = MousDownItem.PointToClient(P);
-                        if (Top.Contains(MoId))
+                        Point itemPoint = MouseOnItem.PointToClient(P);
+                        if (Top.Contains(itemPoint))
                         {
                             //判断是否为父级项的上线
-                            if (MousDownItem.IsItemGroup) GroupUp = true;
+                            if (MouseOnItem.IsItemGroup) GroupUp = true;
                             else GroupUp = false;
                             MouIsMid = false;
-                            if (ItemList.IndexOf(MousDownItem) - 1 < 0)
+                            if (ItemList.IndexOf(MouseOnItem) - 1 < 0)
                             {
-                                InsertId = ItemList.IndexOf(MousDownItem);
+                                InsertId = ItemList.IndexOf(MouseOnItem);
                                 // The 8 px marker bar ends exactly at the target's top edge.
-                                panel1.Top = MousDownItem.Top - panel1.Height;
+                                panel1.Top = MouseOnItem.Top - panel1.Height;
                                 panel1.Visible = true;
                             }
-                            else if (ItemList[ItemList.IndexOf(MousDownItem) - 1] != Pan)
+                            else if (ItemList[ItemList.IndexOf(MouseOnItem) - 1] != Pan)
                             {
-                                InsertId = ItemList.IndexOf(MousDownItem);
-                                panel1.Top = MousDownItem.Top - panel1.Height;
+                                InsertId = ItemList.IndexOf(MouseOnItem);
+                                panel1.Top = MouseOnItem.Top - panel1.Height;
                                 panel1.Visible = true;
                             }
                             else
@@ -1924,25 +1924,25 @@ namespace VideoConVerterApp.CustContrls
                                 // marker hides. InsertId is still set: it is oldId + 1, and
                                 // InsertItem leaves the order as it was.
                                 panel1.Visible = false;
-                                InsertId = ItemList.IndexOf(MousDownItem);
+                                InsertId = ItemList.IndexOf(MouseOnItem);
                             }
 
                         }
-                        else if (Bottom.Contains(MoId))
+                        else if (Bottom.Contains(itemPoint))
                         {
                             MouIsMid = false;
-                            if (MousDownItem.IsItemGroup) GroupUp = false;
-                            if (ItemList.IndexOf(MousDownItem) + 1 > ItemList.Count - 1)
+                            if (MouseOnItem.IsItemGroup) GroupUp = false;
+                            if (ItemList.IndexOf(MouseOnItem) + 1 > ItemList.Count - 1)
                             {
-                                InsertId = ItemList.IndexOf(MousDownItem) + 1;
-                                panel1.Top = MousDownItem.Bottom;
+                                InsertId = ItemList.IndexOf(MouseOnItem) + 1;
+                                panel1.Top = MouseOnItem.Bottom;
                                 panel1.Visible = true;
                             }
-                            else if (ItemList[ItemList.IndexOf(MousDownItem) + 1] != Pan)
+                            else if (ItemList[ItemList.IndexOf(MouseOnItem) + 1] != Pan)
                             {
 
-                                InsertId = ItemList.IndexOf(MousDownItem) + 1;
-                                panel1.Top = MousDownItem.Bottom;
+                                InsertId = ItemList.IndexOf(MouseOnItem) + 1;
+                                panel1.Top = MouseOnItem.Bottom;
                                 panel1.Visible = true;
                             }
                             else
@@ -1950,19 +1950,19 @@ namespace VideoConVerterApp.CustContrls
                                 // The row below the target is the dragged row itself. InsertId
                                 // then equals its own index, and neither branch of InsertItem
                                 // moves anything.
-                                InsertId = ItemList.IndexOf(MousDownItem) + 1;
+                                InsertId = ItemList.IndexOf(MouseOnItem) + 1;
                                 panel1.Visible = false;
                             }
 
                         }
                         //判断是否为列表项的中线
-                        else if (Mid.Contains(MoId))
+                        else if (Mid.Contains(itemPoint))
                         {
                             panel1.Visible = false;
-                            if (MousDownItem.IsItemGroup) GroupUp = false;
+                            if (MouseOnItem.IsItemGroup) GroupUp = false;
                             MouIsMid = true;
                             // For a merge, InsertId is the target's own index.
-                            InsertId = ItemList.IndexOf(MousDownItem);
+                            InsertId = ItemList.IndexOf(MouseOnItem);
                         }
                     }
 
@@ -2011,21 +2011,21 @@ namespace VideoConVerterApp.CustContrls
             NodeParent.IsItemGroup = true;         //父级可展开
             NodeParent.IsGroupOpen = true;         //父级展开
 
-            bool bIsType = false;
+            bool hasChild = false;
             foreach (PlayListItem tempItem in ItemList)
             {
                 if (tempItem.NodeParent == NodeParent)
                 {
-                    bIsType = true;
+                    hasChild = true;
                 }
             }
             // The double-click handler is attached only while the parent has no children yet, so
             // repeated calls do not stack it.
-            if (!bIsType) NodeParent.DoubleClick += ListItem_DoubleClick;
-            PlayListItem tempCildItem = new PlayListItem(true);
-            tempCildItem.NodeParent = NodeParent;
-            tempCildItem.FileInforP = FileInforP;
-            tempCildItem.Left = 44;
+            if (!hasChild) NodeParent.DoubleClick += ListItem_DoubleClick;
+            PlayListItem tempChildItem = new PlayListItem(true);
+            tempChildItem.NodeParent = NodeParent;
+            tempChildItem.FileInforP = FileInforP;
+            tempChildItem.Left = 44;
             int icounta = 0;
             int icountPa = 0;
             //获取记录条数
@@ -2038,56 +2038,56 @@ namespace VideoConVerterApp.CustContrls
                 }
             }
             //处理放置位置
-            tempCildItem.Top = icountPa * (tempCildItem.Height + tempCildItem.BetwHeight) + tempCildItem.BetwHeight - this.VerticalScroll.Value;
+            tempChildItem.Top = icountPa * (tempChildItem.Height + tempChildItem.BetwHeight) + tempChildItem.BetwHeight - this.VerticalScroll.Value;
             
             // icountPa is the parent's visible position plus one, so the new clip takes the slot
             // directly under the parent. The Insert at index + 1 matches this, so later clips
             // appear above earlier ones and every row after moves down one.
-            if (icounta * (tempCildItem.Height + tempCildItem.BetwHeight) + tempCildItem.BetwHeight + tempCildItem.Height > this.Height)
+            if (icounta * (tempChildItem.Height + tempChildItem.BetwHeight) + tempChildItem.BetwHeight + tempChildItem.Height > this.Height)
             {
                 ChangAllItemWidth();
-                tempCildItem.Width = this.Width - 50 - 17;
+                tempChildItem.Width = this.Width - 50 - 17;
             }
             else
-                tempCildItem.Width = this.Width - 50;
+                tempChildItem.Width = this.Width - 50;
 
             int index = ItemList.IndexOf(NodeParent);
-            ItemList.Insert(index + 1, tempCildItem);
+            ItemList.Insert(index + 1, tempChildItem);
             for (int i = index + 1 + 1; i < ItemList.Count; i++)
             {
-                ItemList[i].Top += tempCildItem.Height + tempCildItem.BetwHeight;
+                ItemList[i].Top += tempChildItem.Height + tempChildItem.BetwHeight;
             }
 
-            tempCildItem.MouseDown += ListItem_MouseDown;
-            tempCildItem.Moudrp += ListItem_Moudrp;
-            tempCildItem.MouDown += ListItem_MouDown;
-            tempCildItem.MouUp += ListItem_MouUp;
-            tempCildItem.LastClick += ListItem_LastClick;
-            tempCildItem.NextClick += ListItem_NextClick;
-            tempCildItem.DelClick += ListItem_DelClick;
-            tempCildItem.MouseEnter += ListItem_MouseEnter;
-            tempCildItem.SteupClick += ListItem_SteupClick;
-            tempCildItem.Parent = this;
-            tempCildItem.VideoConverterTypeId = NodeParent.VideoConverterTypeId;
-            tempCildItem.AudioType = NodeParent.AudioType;
-            tempCildItem.VideoInName = NodeParent.VideoInName;
-            tempCildItem.VideoName = VideoName;
+            tempChildItem.MouseDown += ListItem_MouseDown;
+            tempChildItem.Moudrp += ListItem_Moudrp;
+            tempChildItem.MouDown += ListItem_MouDown;
+            tempChildItem.MouUp += ListItem_MouUp;
+            tempChildItem.LastClick += ListItem_LastClick;
+            tempChildItem.NextClick += ListItem_NextClick;
+            tempChildItem.DelClick += ListItem_DelClick;
+            tempChildItem.MouseEnter += ListItem_MouseEnter;
+            tempChildItem.SetupClick += ListItem_SetupClick;
+            tempChildItem.Parent = this;
+            tempChildItem.VideoConverterTypeId = NodeParent.VideoConverterTypeId;
+            tempChildItem.AudioType = NodeParent.AudioType;
+            tempChildItem.VideoInName = NodeParent.VideoInName;
+            tempChildItem.VideoName = VideoName;
             // A clip row's length is its own span, EndTime - StartTime.
-            tempCildItem.VideoTimeLength = EndTime - StartTime;
-            tempCildItem.VideoSize = NodeParent.VideoSize;
-            tempCildItem.VideoCapacity = NodeParent.VideoCapacity;
-            tempCildItem.ThumImage = null;
-            tempCildItem.StartTime = StartTime;
-            tempCildItem.EndTime = EndTime;
+            tempChildItem.VideoTimeLength = EndTime - StartTime;
+            tempChildItem.VideoSize = NodeParent.VideoSize;
+            tempChildItem.VideoCapacity = NodeParent.VideoCapacity;
+            tempChildItem.ThumImage = null;
+            tempChildItem.StartTime = StartTime;
+            tempChildItem.EndTime = EndTime;
             if (SelItem != null)
             {
                 SelItem.Selected = false;
                 SelItem.Invalidate();
             }
 
-            if (ChangItem != null) ChangItem(tempCildItem);
-            SelItem = tempCildItem;
-            tempCildItem.Selected = true;
+            if (ChangItem != null) ChangItem(tempChildItem);
+            SelItem = tempChildItem;
+            tempChildItem.Selected = true;
             SelItem.Invalidate();
         }
 
@@ -2133,7 +2133,7 @@ namespace VideoConVerterApp.CustContrls
             tempItem.NextClick += ListItem_NextClick;
             tempItem.DelClick += ListItem_DelClick;
             tempItem.MouseEnter += ListItem_MouseEnter;
-            tempItem.SteupClick += ListItem_SteupClick;
+            tempItem.SetupClick += ListItem_SetupClick;
             tempItem.ConStopClick += ListItem_ConStopClick;
             tempItem.Parent = this;
             tempItem.VideoConverterTypeId = NodeParent.VideoConverterTypeId;
@@ -2193,15 +2193,15 @@ namespace VideoConVerterApp.CustContrls
             // Removes every clip row, turns the parent back into a plain row, and lifts following
             // rows by the removed count. IsNull(true) is raised only when no row is left, as in
             // DelItem.
-            List<PlayListItem> TempPlayListBJItem = new List<PlayListItem>();
+            List<PlayListItem> TempDelItemList = new List<PlayListItem>();
             foreach (PlayListItem pt in ItemList)
             {
                 if (pt.NodeParent == clipitemparent)
                 {
-                    TempPlayListBJItem.Add(pt);
+                    TempDelItemList.Add(pt);
                 }
             }
-            foreach (PlayListItem pt in TempPlayListBJItem)
+            foreach (PlayListItem pt in TempDelItemList)
             {
                 ItemList.Remove(pt);
                 pt.Dispose();
@@ -2210,10 +2210,10 @@ namespace VideoConVerterApp.CustContrls
             clipitemparent.ClipItem = false;
             for (int i = ItemList.IndexOf(clipitemparent) + 1; i < ItemList.Count; i++)
             {
-                ItemList[i].Top -= (clipitemparent.Height + clipitemparent.BetwHeight) * TempPlayListBJItem.Count;
+                ItemList[i].Top -= (clipitemparent.Height + clipitemparent.BetwHeight) * TempDelItemList.Count;
             }
             ChangAllItemWidth();
-            TempPlayListBJItem.Clear();
+            TempDelItemList.Clear();
             if (ItemList.Count == 0)
             {
                 if (IsNull != null) IsNull(true);
@@ -2229,13 +2229,13 @@ namespace VideoConVerterApp.CustContrls
             // Syncs the parent's clip rows with TempClipList by VideoName alone. Clips whose name
             // is not staged are removed, new staged names are added, and matching ones stay
             // untouched. The staging list is emptied at the end.
-            List<PlayListItem> TempPlayListBJItem = new List<PlayListItem>();
-            List<PlayListItem> TempPlayListBJkItem = new List<PlayListItem>();
+            List<PlayListItem> TempDelItemList = new List<PlayListItem>();
+            List<PlayListItem> TempClipItemList = new List<PlayListItem>();
             foreach (PlayListItem pt in ItemList)
             {
                 if (pt.NodeParent == clipitemparent)
                 {
-                    TempPlayListBJkItem.Add(pt);
+                    TempClipItemList.Add(pt);
                     bool isInto = false;
                     foreach (TempClipStr TS in TempClipList)
                     {
@@ -2245,12 +2245,12 @@ namespace VideoConVerterApp.CustContrls
                         }
                     }
                     if (!isInto)
-                        TempPlayListBJItem.Add(pt);
+                        TempDelItemList.Add(pt);
                 }
             }
             // Each removal lifts the rows after it at once, so the next IndexOf sees current
             // positions.
-            foreach (PlayListItem pt in TempPlayListBJItem)
+            foreach (PlayListItem pt in TempDelItemList)
             {
                 int idx = ItemList.IndexOf(pt);
                 ItemList.Remove(pt);
@@ -2263,7 +2263,7 @@ namespace VideoConVerterApp.CustContrls
             foreach (TempClipStr TS in TempClipList)
             {
                 bool isInto = false;
-                foreach (PlayListItem pt in TempPlayListBJkItem)
+                foreach (PlayListItem pt in TempClipItemList)
                 {
                     if (TS.VideoName == pt.VideoName)
                     {
@@ -2274,8 +2274,8 @@ namespace VideoConVerterApp.CustContrls
                     AddClipItem(clipitemparent, TS.VideoName, TS.StartTime, TS.EndTime, clipitemparent.FileInforP);
             }
             clipitemparent.ClipItem = true;
-            TempPlayListBJItem.Clear();
-            TempPlayListBJkItem.Clear();
+            TempDelItemList.Clear();
+            TempClipItemList.Clear();
             TempClipList.Clear();
         }
 
@@ -2315,20 +2315,20 @@ namespace VideoConVerterApp.CustContrls
                 {
                     PlayListItem TempParent = DelItem.NodeParent;
                     bool isclipitem = TempParent.ClipItem;
-                    int DismWcIo = ItemList.IndexOf(DelItem);
+                    int childIndex = ItemList.IndexOf(DelItem);
                     ItemList.Remove(DelItem);
                     DelItem.Dispose();
 
                     if (ParentIsNull(TempParent) && !TempParent.ClipItem)
                     {
-                        int ptli = ItemList.IndexOf(TempParent);
+                        int parentIndex = ItemList.IndexOf(TempParent);
                         ItemList.Remove(TempParent);
                         TempParent.Dispose();
-                        if (ItemList.Count == 0 || ptli >= ItemList.Count) return;
-                        ItemList[ptli].NodeParent = null;
-                        ItemList[ptli].Left = 6;
-                        if (DismWcIo - ptli > 1)
-                            ItemList[ptli].Top -= DelItem.Height + DelItem.BetwHeight;
+                        if (ItemList.Count == 0 || parentIndex >= ItemList.Count) return;
+                        ItemList[parentIndex].NodeParent = null;
+                        ItemList[parentIndex].Left = 6;
+                        if (childIndex - parentIndex > 1)
+                            ItemList[parentIndex].Top -= DelItem.Height + DelItem.BetwHeight;
                         for (int i = Cuindex - 1; i < ItemList.Count; i++)
                         {
                             ItemList[i].Top -= (DelItem.Height + DelItem.BetwHeight) * 2;
@@ -2443,7 +2443,7 @@ namespace VideoConVerterApp.CustContrls
             // keep their state. Converting is not set here.
             foreach (PlayListItem pList in ItemList)
             {
-                pList.Convertering = false;
+                pList.Converting = false;
                 if (pList.ClipItem || pList.IsItemGroup || (pList.NodeParent == null && !pList.IsItemGroup))
                 {
                     pList.OldItemsState = pList.ItemsState;
@@ -2485,7 +2485,7 @@ namespace VideoConVerterApp.CustContrls
                 if (pList.VideoName == ItemName)
                 {
                     pList.MaxTime = MaxTime;
-                    pList.Convertering = true;
+                    pList.Converting = true;
                     SelItem.Selected = false;
                     SelItem.Invalidate();
                     this.ScrollControlIntoView(pList);
@@ -2514,7 +2514,7 @@ namespace VideoConVerterApp.CustContrls
             {
                 if (pList.VideoName == ItemName)
                 {
-                    pList.Convertering = false;
+                    pList.Converting = false;
                     pList.IsConFinish = true;
                     pList.Invalidate();
                 }
@@ -2532,7 +2532,7 @@ namespace VideoConVerterApp.CustContrls
             {
                 if (pList.VideoName == ItemName)
                 {
-                    pList.Convertering = false;
+                    pList.Converting = false;
                     pList.IsConFinish = true;
                     pList.ItemsState = PlayListItem.ItemState.Normal;
                     pList.Invalidate();

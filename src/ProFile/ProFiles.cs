@@ -19,7 +19,7 @@ namespace ProFile.Controls
         /// <summary>
         /// One profile group; icon is an index into MenuIconsList.
         /// </summary>
-        public class PorFileMenu
+        public class ProFileMenu
         {
             public int id;
             public string title;
@@ -31,10 +31,10 @@ namespace ProFile.Controls
         public string ProSubXMLPath = "";                                   //配置文件目录
         public Control control;                                             //打开选择器的控件
         public ProfilesFrm Profilesform = new ProfilesFrm();
-        public List<PorFileMenu> PorFileMenuRList = new List<PorFileMenu>();
-        public List<ProfileIcon> PorFileSubRList = new List<ProfileIcon>();
-        public List<PorFileMenu> TempPorFileMenuRList = new List<PorFileMenu>();    //显示的分组
-        public List<ProfileIcon> TempPorFileSubRList = new List<ProfileIcon>();     //显示的配置
+        public List<ProFileMenu> ProFileMenuRList = new List<ProFileMenu>();
+        public List<ProfileIcon> ProFileSubRList = new List<ProfileIcon>();
+        public List<ProFileMenu> TempProFileMenuRList = new List<ProFileMenu>();    //显示的分组
+        public List<ProfileIcon> TempProFileSubRList = new List<ProfileIcon>();     //显示的配置
         public List<Rectangle> MenuIconsList = new List<Rectangle>();
         public Bitmap MenuIconsImage;
         public List<Rectangle> ProfileIconsExList = new List<Rectangle>();
@@ -60,8 +60,8 @@ namespace ProFile.Controls
 
         public void IniPro()
         {
-            PorFileMenuRList.Clear();
-            PorFileSubRList.Clear();
+            ProFileMenuRList.Clear();
+            ProFileSubRList.Clear();
             MenuIconsList.Clear();
             ProfileIconsExList.Clear();
 
@@ -72,11 +72,11 @@ namespace ProFile.Controls
 
             foreach (XmlElement n in LoadXml(ProMainXMLPath).DocumentElement.SelectNodes("Group"))
             {
-                PorFileMenu item = new PorFileMenu();
+                ProFileMenu item = new ProFileMenu();
                 item.id = int.Parse(n.GetAttribute("Id"));
                 item.title = n.GetAttribute("Title");
                 item.icon = int.Parse(n.GetAttribute("Icon"));
-                PorFileMenuRList.Add(item);
+                ProFileMenuRList.Add(item);
             }
 
             foreach (string file in Directory.GetFiles(ProSubXMLPath, "*.xml"))
@@ -106,15 +106,15 @@ namespace ProFile.Controls
                     }
                     pro.CusConfigList.Add(config);
                 }
-                PorFileSubRList.Add(pro);
+                ProFileSubRList.Add(pro);
             }
-            PorFileSubRList.Sort(delegate(ProfileIcon a, ProfileIcon b) { return a.Id.CompareTo(b.Id); });
+            ProFileSubRList.Sort(delegate(ProfileIcon a, ProfileIcon b) { return a.Id.CompareTo(b.Id); });
 
-            TempPorFileMenuRList.Clear();
-            TempPorFileMenuRList.AddRange(PorFileMenuRList);
-            TempPorFileSubRList.Clear();
-            TempPorFileSubRList.AddRange(PorFileSubRList);
-            Profilesform.ItesClear();
+            TempProFileMenuRList.Clear();
+            TempProFileMenuRList.AddRange(ProFileMenuRList);
+            TempProFileSubRList.Clear();
+            TempProFileSubRList.AddRange(ProFileSubRList);
+            Profilesform.ItemsClear();
             AddProMain();
             AddSub();
         }
@@ -135,15 +135,15 @@ namespace ProFile.Controls
         /// </summary>
         public List<ProfileIcon> FileSubRList(int groupId)
         {
-            return PorFileSubRList.FindAll(delegate(ProfileIcon p) { return p.Group == groupId; });
+            return ProFileSubRList.FindAll(delegate(ProfileIcon p) { return p.Group == groupId; });
         }
 
         /// <summary>
-        /// Adds the groups of TempPorFileMenuRList to the picker.
+        /// Adds the groups of TempProFileMenuRList to the picker.
         /// </summary>
         public void AddProMain()
         {
-            foreach (PorFileMenu item in TempPorFileMenuRList)
+            foreach (ProFileMenu item in TempProFileMenuRList)
             {
                 Rectangle rect = MenuIconsList[item.icon];
                 Profilesform.AddMain(item.id, item.title, ImageHelper.getImageFromImageFile(MenuIconsImage, rect.X, rect.Y, rect.Width, rect.Height));
@@ -151,11 +151,11 @@ namespace ProFile.Controls
         }
 
         /// <summary>
-        /// Adds the profiles of TempPorFileSubRList to the picker.
+        /// Adds the profiles of TempProFileSubRList to the picker.
         /// </summary>
         public void AddSub()
         {
-            foreach (ProfileIcon item in TempPorFileSubRList)
+            foreach (ProfileIcon item in TempProFileSubRList)
             {
                 Rectangle rect = ProfileIconsExList[item.Icon];
                 Profilesform.AddSub(item, ImageHelper.getImageFromImageFile(ProfileIconsExImage, rect.X, rect.Y, rect.Width, rect.Height));

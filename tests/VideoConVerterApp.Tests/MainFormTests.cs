@@ -94,7 +94,7 @@ namespace VideoConVerterApp.Tests
             {
                 row.Invalidated += (s, e) =>
                 {
-                    Converting |= row.Convertering;
+                    Converting |= row.Converting;
                     Progress = Math.Max(Progress, row.ProValue);
                     Length = row.MaxTime;
                     if (row.IsConFinish && Done == null)
@@ -161,8 +161,8 @@ namespace VideoConVerterApp.Tests
         /// <summary>The profiles the picker shows, and their groups.</summary>
         private static int[] Picker(MainForm main, out int[] groups)
         {
-            groups = main.playListView.proFiles1.TempPorFileMenuRList.ConvertAll(g => g.id).ToArray();
-            return main.playListView.proFiles1.TempPorFileSubRList.ConvertAll(p => p.Id).ToArray();
+            groups = main.playListView.proFiles1.TempProFileMenuRList.ConvertAll(g => g.id).ToArray();
+            return main.playListView.proFiles1.TempProFileSubRList.ConvertAll(p => p.Id).ToArray();
         }
 
         /// <summary>The background colours of the Default and Warm skins' Back.png sheets.</summary>
@@ -357,7 +357,7 @@ namespace VideoConVerterApp.Tests
             Shown first, second;
             ConvertAndStop((main, row) =>
             {
-                Rectangle stop = MainHarness.Field<Rectangle>(row, "RectSteupStopBtn");
+                Rectangle stop = MainHarness.Field<Rectangle>(row, "RectSetupStopBtn");
                 TestUtil.Mouse(row, "OnMouseDown", stop.X + 5, stop.Y + 5);
                 TestUtil.Mouse(row, "OnMouseUp", stop.X + 5, stop.Y + 5);
             }, out first, out second);

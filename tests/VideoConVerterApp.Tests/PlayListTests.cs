@@ -186,7 +186,7 @@ namespace VideoConVerterApp.Tests
                 TestUtil.Mouse(picker, "OnMouseClick", 144 + 44, 4 + 46);
 
                 Assert.False(host.List.proFiles1.Visible);
-                ProfileIcon mp3 = host.List.proFiles1.PorFileSubRList.Find(p => p.Id == 5000);
+                ProfileIcon mp3 = host.List.proFiles1.ProFileSubRList.Find(p => p.Id == 5000);
                 Assert.Equal(5000, a.VideoConverterTypeId);
                 Assert.Equal("mp3", a.VideoConverterTypeFormat);
                 Assert.Equal("mp3", a.VideoConverterExtName);
@@ -232,7 +232,7 @@ namespace VideoConVerterApp.Tests
                 Settings(a, f => { Choose(f, "Resolution_SuiCom", 2); Choose(f, "AudioChannel_SuiCom", 0); Press(f, "SetOk_Btn"); });
                 Assert.Equal(new[] { "2", "0", "0", "1", "0", "2", "1", "0" }, Chosen(a));
                 Assert.Equal(profile, Chosen(b));
-                Assert.Equal(profile, host.List.proFiles1.PorFileSubRList.Find(p => p.Id == 1020).CusConfigList.ConvertAll(c => c.defaultValue));
+                Assert.Equal(profile, host.List.proFiles1.ProFileSubRList.Find(p => p.Id == 1020).CusConfigList.ConvertAll(c => c.defaultValue));
                 Assert.False(SysSetInfo.SysUserSetInfo.SetApplyToAll);
 
                 Settings(a, f => { Press(f, "Default_Btn"); Press(f, "SetOk_Btn"); });
