@@ -31,12 +31,12 @@ namespace VideoConVerterApp
         private XuImageButton MoveStartTimeBtn;
         private XuImageButton MoveEndTimeBtn;
         private PlayProgressBar play_Bar;
-        public ClibListView clibListView;
+        public ClipListView clibListView;
         private bool StartDown = false;
         private bool EndDown = false;
         private int StartLeft;
         private int TotalWidth;
-        private int TrackWdithI;
+        private int TrackDuration;
         private int EndLeft;
 
         private int PlayStartTime;
@@ -108,21 +108,21 @@ namespace VideoConVerterApp
             StartLeft = MoveStartTimeBtn.Left;
             EndLeft = play_Bar.Left + play_Bar.Width - MoveEndTimeBtn.Width;
             TotalWidth = EndLeft - StartLeft - MoveStartTimeBtn.Width;
-            TrackWdithI = Convert.ToInt32(play_Bar.VideoDuration);
+            TrackDuration = play_Bar.VideoDuration;
 
 
 
 
             PlayStartTime = starttime;
             PlayEndTime = endtime;
-            // Map a time to a marker position: left = time * TotalWidth / TrackWdithI + StartLeft.
-            // With TotalWidth 400 px and a 200 s video, 50 s puts the marker 100 px past
+            // Map a time to a marker position: left = time * TotalWidth / TrackDuration +
+            // StartLeft. With TotalWidth 400 px and a 200 s video, 50 s puts the marker 100 px past
             // StartLeft. Multiplying before dividing keeps the integer result exact to the pixel.
             // The duration must be nonzero, since every mapping divides by it.
-            MoveStartTimeBtn.Left = PlayStartTime * TotalWidth / TrackWdithI + StartLeft;
+            MoveStartTimeBtn.Left = PlayStartTime * TotalWidth / TrackDuration + StartLeft;
             // The end marker's time is measured from its left edge minus one marker width, so end
             // = start puts it flush against the start marker's right edge.
-            MoveEndTimeBtn.Left = PlayEndTime * TotalWidth / TrackWdithI + (StartLeft + MoveEndTimeBtn.Width);
+            MoveEndTimeBtn.Left = PlayEndTime * TotalWidth / TrackDuration + (StartLeft + MoveEndTimeBtn.Width);
         }
 
         protected override void Dispose(bool disposing)
@@ -173,8 +173,8 @@ namespace VideoConVerterApp
                 SetStartBtnLeft(BtnLeft, B);
                 // This is the inverse of the constructor mapping. It truncates, so a drag and a
                 // release can round a second differently.
-                PlayStartTime = (B.Left - StartLeft) * TrackWdithI / TotalWidth;
-                clibListView.StratTime = PlayStartTime;
+                PlayStartTime = (B.Left - StartLeft) * TrackDuration / TotalWidth;
+                clibListView.StartTime = PlayStartTime;
             }
         }
 
@@ -185,7 +185,7 @@ namespace VideoConVerterApp
             {
                 int BtnLeft = e.X - B.Width / 2 + B.Left;
                 SetEndBtnLeft(BtnLeft, B);
-                PlayEndTime = (MoveEndTimeBtn.Left - (StartLeft + B.Width)) * TrackWdithI / TotalWidth;
+                PlayEndTime = (MoveEndTimeBtn.Left - (StartLeft + B.Width)) * TrackDuration / TotalWidth;
                 clibListView.EndTime = PlayEndTime;
             }
         }
@@ -223,14 +223,14 @@ namespace VideoConVerterApp
                 StartDown = false;
                 // The bar is updated from the marker position, but the player seeks to the stored
                 // time. For the end marker, the player seeks to PlayEndTime.
-                FindTimePlayVideo((xib.Left - StartLeft) * TrackWdithI / TotalWidth);
+                FindTimePlayVideo((xib.Left - StartLeft) * TrackDuration / TotalWidth);
 
                 mf.SetVideoPlay.FindTimePlay(PlayStartTime);
             }
             else              //结束
             {
                 EndDown = false;
-                FindTimePlayVideo((MoveEndTimeBtn.Left - (StartLeft + xib.Width)) * TrackWdithI / TotalWidth);
+                FindTimePlayVideo((MoveEndTimeBtn.Left - (StartLeft + xib.Width)) * TrackDuration / TotalWidth);
 
                 mf.SetVideoPlay.FindTimePlay(PlayEndTime);
             }
@@ -265,16 +265,16 @@ namespace VideoConVerterApp
         {
             // The play position goes through the same clamp as a drag, then is converted back, so
             // the stored end time matches where the marker actually landed.
-            SetEndBtnLeft(StartLeft + MoveEndTimeBtn.Width + play_Bar.NowTime * TotalWidth / TrackWdithI, MoveEndTimeBtn);
-            PlayEndTime = (MoveEndTimeBtn.Left - (StartLeft + MoveEndTimeBtn.Width)) * TrackWdithI / TotalWidth;
+            SetEndBtnLeft(StartLeft + MoveEndTimeBtn.Width + play_Bar.NowTime * TotalWidth / TrackDuration, MoveEndTimeBtn);
+            PlayEndTime = (MoveEndTimeBtn.Left - (StartLeft + MoveEndTimeBtn.Width)) * TrackDuration / TotalWidth;
             clibListView.EndTime = PlayEndTime;
         }
 
         private void ClipStartBtn_Click(object sender, EventArgs e)
         {
-            SetStartBtnLeft(StartLeft + play_Bar.NowTime * TotalWidth / TrackWdithI, MoveStartTimeBtn);
-            PlayStartTime = (MoveStartTimeBtn.Left - StartLeft) * TrackWdithI / TotalWidth;
-            clibListView.StratTime = PlayStartTime;
+            SetStartBtnLeft(StartLeft + play_Bar.NowTime * TotalWidth / TrackDuration, MoveStartTimeBtn);
+            PlayStartTime = (MoveStartTimeBtn.Left - StartLeft) * TrackDuration / TotalWidth;
+            clibListView.StartTime = PlayStartTime;
         }
 
         private void AddClipBtn_Click(object sender, EventArgs e)
@@ -307,8 +307,8 @@ namespace VideoConVerterApp
             // The selected segment's times are the ones previewed and added next.
             PlayStartTime = StartTime;
             PlayEndTime = EndTime;
-            MoveStartTimeBtn.Left = StartTime * TotalWidth / TrackWdithI + StartLeft;
-            MoveEndTimeBtn.Left = EndTime * TotalWidth / TrackWdithI + (StartLeft + MoveEndTimeBtn.Width);
+            MoveStartTimeBtn.Left = StartTime * TotalWidth / TrackDuration + StartLeft;
+            MoveEndTimeBtn.Left = EndTime * TotalWidth / TrackDuration + (StartLeft + MoveEndTimeBtn.Width);
         }
 
         /// <summary>
@@ -317,12 +317,12 @@ namespace VideoConVerterApp
         /// </summary>
         public void AddItem(string videoname, int starttime, int endtime, int sumtime)
         {
-            ItemInfo aa;
-            aa.VideoName = videoname;
-            aa.StartTime = starttime;
-            aa.EndTime = endtime;
-            aa.SumTime = sumtime;
-            ItemInfoList.Add(aa);
+            ItemInfo item;
+            item.VideoName = videoname;
+            item.StartTime = starttime;
+            item.EndTime = endtime;
+            item.SumTime = sumtime;
+            ItemInfoList.Add(item);
         }
 
         private void clibListView_Load(object sender, EventArgs e)
@@ -411,7 +411,6 @@ namespace VideoConVerterApp
             if (PlayBtn.BtnState)
             {
                 mf.SetVideoPlay.SelPlayItem = mf.playListView.SelItem;
-                IntPtr ptr = mf.playListView.SelItem.FileInforP;
                 play_Bar.VideoDuration = mf.playListView.SelItem.VideoTimeLength;
                 mf.SetVideoPlay.StartPlay(1);
                 play_Bar.Enabled = true;
@@ -464,7 +463,7 @@ namespace VideoConVerterApp
             this.MainImage = new System.Windows.Forms.PictureBox();
             this.PlayPan = new System.Windows.Forms.Panel();
             this.SegmentTotal_Lab = new System.Windows.Forms.Label();
-            this.clibListView = new VideoConVerterApp.ClibListView();
+            this.clibListView = new VideoConVerterApp.ClipListView();
             this.play_Bar = new VideoConVerterApp.PlayProgressBar();
             this.MoveEndTimeBtn = new VideoConVerterApp.XuImageButton();
             this.MoveStartTimeBtn = new VideoConVerterApp.XuImageButton();
@@ -528,8 +527,8 @@ namespace VideoConVerterApp
             this.clibListView.Size = new System.Drawing.Size(141, 191);
             this.clibListView.TabIndex = 154;
             this.clibListView.TrackImage = null;
-            this.clibListView.AddCount += new VideoConVerterApp.ClibListView.AddDel(this.clibListView_AddCount);
-            this.clibListView.SelItem += new VideoConVerterApp.ClibListView.SelItemDel(this.clibListView_SelItem);
+            this.clibListView.AddCount += new VideoConVerterApp.ClipListView.AddDel(this.clibListView_AddCount);
+            this.clibListView.SelItem += new VideoConVerterApp.ClipListView.SelItemDel(this.clibListView_SelItem);
             this.clibListView.Load += new System.EventHandler(this.clibListView_Load);
             // 
             // play_Bar

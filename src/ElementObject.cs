@@ -315,13 +315,13 @@ namespace VideoConVerterApp
                   xb.PlanMid = (Bitmap)GetPicBmpT(EImageM);
                   xb.PlanMidOn = (Bitmap)GetPicBmpT(EImageMO);
               }
-              // ClibListView视频图形化展示
-              if (control is ClibListView)
+              // ClipListView视频图形化展示
+              if (control is ClipListView)
               {
                   if (EImage.Width < 1 || EImage.Height < 1)
                       return;
 
-                  ClibListView xb = (ClibListView)control;
+                  ClipListView xb = (ClipListView)control;
                   xb.backImage = (Bitmap)GetPicBmpT(EImage);
                   xb.TrackImage = (Bitmap)GetPicBmpT(EImageR);
               }

@@ -75,14 +75,14 @@ namespace VideoConVerterApp.Tests
         [Fact]
         public void ClipListNamesSegmentsAndEditsTheSelectedOne()
         {
-            ClibListView list = new ClibListView();
+            ClipListView list = new ClipListView();
             List<int> counts = new List<int>();
             list.AddCount += n => counts.Add(n);
             list.AddItem("", 0, 10, 100);
             list.AddItem("", 10, 3725, 4000);
             Assert.Equal("Segment_2", list.Panellist[1].SegmentNameLab.Text);
             Assert.Equal("01:01:55", list.Panellist[1].DurationTimeLab.Text);
-            list.StratTime = 20;
+            list.StartTime = 20;
             Assert.Equal(20, list.Panellist[1].StartTime);
             list.DelItem();
             list.DelItem();

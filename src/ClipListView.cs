@@ -6,7 +6,7 @@ using VideoConVerterApp.CustContrls;
 
 namespace VideoConVerterApp
 {
-    public partial class ClibListView : UserControl
+    public partial class ClipListView : UserControl
     {
         /// <summary>
         /// Only its zero check matters: it decides whether the next automatic name is Segment_1.
@@ -34,7 +34,7 @@ namespace VideoConVerterApp
         /// </summary>
         public event SelItemDel SelItem;
         Bitmap _backImage = null;
-        public ClibListView()
+        public ClipListView()
         {
             InitializeComponent();
         }
@@ -65,7 +65,7 @@ namespace VideoConVerterApp
         /// <summary>
         /// These setters edit the selected clip only and are ignored when nothing is selected.
         /// </summary>
-        public int StratTime
+        public int StartTime
         {
             set
             {
@@ -98,30 +98,30 @@ namespace VideoConVerterApp
             // Adds a clip, selects it and scrolls to it. When ext is true, videoname is ignored
             // and the name continues the previous item's number.
             MaxTime = maxtime;
-            ClipItem _cilp = new ClipItem();
-            _cilp.Parent = this;
+            ClipItem _clip = new ClipItem();
+            _clip.Parent = this;
             // Rows are 50 high on a 52px pitch, leaving a 2px gap. Top is in scrolled client
             // coordinates, so the scroll offset is subtracted. The third item with scroll 30 gets
             // Top 74.
-            _cilp.Top = Panellist.Count * 52 - this.VerticalScroll.Value;
-            _cilp.Height = 50;
-            _cilp.Paint += ItemPanel_Paint;
-            _cilp.MouseDown += ItemPanel_MouseDown;
-            _cilp.MouseUp += ItemPanel_MouseUp;
-            _cilp.StartTime = starttime;
-            _cilp.EndTime = endtime;
+            _clip.Top = Panellist.Count * 52 - this.VerticalScroll.Value;
+            _clip.Height = 50;
+            _clip.Paint += ItemPanel_Paint;
+            _clip.MouseDown += ItemPanel_MouseDown;
+            _clip.MouseUp += ItemPanel_MouseUp;
+            _clip.StartTime = starttime;
+            _clip.EndTime = endtime;
             // The previous item is deselected first so only one item has Tag 1.
             if (SelPanel != null)
             {
                 SelPanel.Tag = 0;
                 SelPanel.Invalidate();
             }
-            SelPanel = _cilp;
+            SelPanel = _clip;
             SelPanel.Tag = 1;
             SelPanel.Invalidate();
             this.ScrollControlIntoView(SelPanel);
             // The item is added before naming, so Panellist.Count - 2 is the previous item.
-            Panellist.Add(_cilp);
+            Panellist.Add(_clip);
             string newvideoname = string.Empty;
             if (ext)
             {
@@ -134,35 +134,35 @@ namespace VideoConVerterApp
                     // Continues the integer after the previous name's first '_'. For example,
                     // "Segment_4" becomes "Segment_5". A name without one, such as a renamed
                     // "Intro", continues from the number of rows before this one.
-                    string temvidoename = Panellist[Panellist.Count - 2].SegmentNameLab.Text;
-                    string[] str = temvidoename.Split('_');
+                    string tempvideoname = Panellist[Panellist.Count - 2].SegmentNameLab.Text;
+                    string[] str = tempvideoname.Split('_');
                     int videonumber;
                     if (str.Length < 2 || !int.TryParse(str[1], out videonumber))
                         videonumber = itemcount;
                     videonumber++;
                     newvideoname = "Segment_" + videonumber.ToString();
                 }
-                _cilp.SegmentNameLab.Text = newvideoname;
+                _clip.SegmentNameLab.Text = newvideoname;
                 itemcount++;
             }
             else
             {
-                _cilp.SegmentNameLab.Text = videoname;
+                _clip.SegmentNameLab.Text = videoname;
                 itemcount++;
             }
             // The labels cover most of the row, so they forward presses and releases and clicks on
             // text select the row too.
-            _cilp.SegmentNameLab.MouseDown += SegmentNameLab_MouseDown;
-            _cilp.StartLab.MouseDown += SegmentNameLab_MouseDown;
-            _cilp.EndLab.MouseDown += SegmentNameLab_MouseDown;
-            _cilp.DurationLab.MouseDown += SegmentNameLab_MouseDown;
-            _cilp.DurationTimeLab.MouseDown += SegmentNameLab_MouseDown;
+            _clip.SegmentNameLab.MouseDown += SegmentNameLab_MouseDown;
+            _clip.StartLab.MouseDown += SegmentNameLab_MouseDown;
+            _clip.EndLab.MouseDown += SegmentNameLab_MouseDown;
+            _clip.DurationLab.MouseDown += SegmentNameLab_MouseDown;
+            _clip.DurationTimeLab.MouseDown += SegmentNameLab_MouseDown;
 
-            _cilp.SegmentNameLab.MouseUp += SegmentNameLab_MouseUp;
-            _cilp.StartLab.MouseUp += SegmentNameLab_MouseUp;
-            _cilp.EndLab.MouseUp += SegmentNameLab_MouseUp;
-            _cilp.DurationLab.MouseUp += SegmentNameLab_MouseUp;
-            _cilp.DurationTimeLab.MouseUp += SegmentNameLab_MouseUp;
+            _clip.SegmentNameLab.MouseUp += SegmentNameLab_MouseUp;
+            _clip.StartLab.MouseUp += SegmentNameLab_MouseUp;
+            _clip.EndLab.MouseUp += SegmentNameLab_MouseUp;
+            _clip.DurationLab.MouseUp += SegmentNameLab_MouseUp;
+            _clip.DurationTimeLab.MouseUp += SegmentNameLab_MouseUp;
 
             // Widths are recomputed because adding a row may make the scrollbar appear.
             ChangWidth();
@@ -182,8 +182,8 @@ namespace VideoConVerterApp
                     }
                     Label _sender = (Label)sender;
                     // The labels are direct children of the ClipItem, so Parent is the row.
-                    ClipItem _tempPanle = (ClipItem)_sender.Parent;
-                    SelPanel = _tempPanle;
+                    ClipItem _tempPanel = (ClipItem)_sender.Parent;
+                    SelPanel = _tempPanel;
                     SelPanel.Tag = 1;
                     SelPanel.Invalidate();
                     IsMouseDown = false;
@@ -196,11 +196,11 @@ namespace VideoConVerterApp
         void SegmentNameLab_MouseDown(object sender, MouseEventArgs e)
         {
             Label _sender = (Label)sender;
-            ClipItem _tempPanle = (ClipItem)_sender.Parent;
+            ClipItem _tempPanel = (ClipItem)_sender.Parent;
             if (e.Button == MouseButtons.Left)
             {
                 IsMouseDown = true;
-                this.ScrollControlIntoView(_tempPanle);
+                this.ScrollControlIntoView(_tempPanel);
             }
         }
         /// <summary>
@@ -338,19 +338,19 @@ namespace VideoConVerterApp
                 // Times are scaled to track pixels. With MaxTime 600, a 300px track, start 120 and
                 // end 240, the span runs from 60 to 120.
                 int tempsx = _item.StartTime * TrackImage.Width / MaxTime;
-                int temsx = _item.EndTime * TrackImage.Width / MaxTime;
+                int tempex = _item.EndTime * TrackImage.Width / MaxTime;
                 // 绘制中间
-                int tempwecth = (temsx - tempsx);
-                Rectangle destRect = new Rectangle(5 + tempsx, 34, tempwecth, TrackImage.Height);
+                int tempwidth = (tempex - tempsx);
+                Rectangle destRect = new Rectangle(5 + tempsx, 34, tempwidth, TrackImage.Height);
                 // Copies the matching slice of the track image and draws it 5px in from the left
                 // at y 34.
-                _g.DrawImage(TrackImage, destRect, tempsx, 0, tempwecth, TrackImage.Height, GraphicsUnit.Pixel);
+                _g.DrawImage(TrackImage, destRect, tempsx, 0, tempwidth, TrackImage.Height, GraphicsUnit.Pixel);
                 //绘制头尾
                 _g.DrawImage(TrackImage, new Rectangle(5 + tempsx, 34, 1, TrackImage.Height), 0, 0, 1, TrackImage.Height, GraphicsUnit.Pixel);
                 // Start and end marks are 1px copies of the first column. The end mark is skipped
                 // when the span fills the whole track.
-                if (tempwecth != TrackImage.Width)
-                    _g.DrawImage(TrackImage, new Rectangle(5 + temsx, 34, 1, TrackImage.Height), 0, 0, 1, TrackImage.Height, GraphicsUnit.Pixel);
+                if (tempwidth != TrackImage.Width)
+                    _g.DrawImage(TrackImage, new Rectangle(5 + tempex, 34, 1, TrackImage.Height), 0, 0, 1, TrackImage.Height, GraphicsUnit.Pixel);
             }
         }
     }
