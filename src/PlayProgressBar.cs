@@ -19,7 +19,7 @@ namespace VideoConVerterApp
         /// Chooses the knob image: 0 is normal, 1 is hover and 2 is pressed. Paint draws no knob
         /// for any other value.
         /// </summary>
-        int BtnStrar = 0;
+        int BtnState = 0;
         /// <summary>
         /// The knob's left edge when the press began. During a drag the knob sits at this value
         /// plus the pointer's offset from DownPoint.
@@ -77,18 +77,18 @@ namespace VideoConVerterApp
                 // width 114, knob 14, duration 100 and time 50, X = 100 * 50 / 100 = 50. Integer
                 // division truncates.
                 int X = (this.Width - _PlanBtnNol.Width) * _SampleTime / _VideoDuration;
-                Point _ponit;
+                Point _point;
                 // Within one unit of the end, the knob is pinned flush right so truncation cannot
                 // leave it short. With the numbers above, time 99 would otherwise give X = 99
                 // instead of 100.
                 if (_SampleTime + 1 >= _VideoDuration)
-                    _ponit = new Point(this.Width - _PlanBtnNol.Width, BtnRect.Top);
+                    _point = new Point(this.Width - _PlanBtnNol.Width, BtnRect.Top);
                 else
-                    _ponit = new Point(X, BtnRect.Top);
+                    _point = new Point(X, BtnRect.Top);
 
                 // Only moves the knob. Setting the time from code never raises ValueChang.
                 Size _Size = new Size(BtnRect.Width, BtnRect.Height);
-                BtnRect = new Rectangle(_ponit, _Size);
+                BtnRect = new Rectangle(_point, _Size);
                 this.Invalidate();             
             }
         }
@@ -180,7 +180,7 @@ namespace VideoConVerterApp
                 MidOnImg.Dispose();
             }
             MidTextBrush.Dispose();
-            switch (BtnStrar)
+            switch (BtnState)
             {
                 case 0:
                     // All three states use PlanBtnNol's size as the source rectangle, so the hover
@@ -221,24 +221,24 @@ namespace VideoConVerterApp
             }
             else
             {
-                Point _ponit = new Point(TemBtnLeft + (e.X - DownPoint.X), BtnRect.Top);
-                if (_ponit.X < 0)
+                Point _point = new Point(TemBtnLeft + (e.X - DownPoint.X), BtnRect.Top);
+                if (_point.X < 0)
                 {
-                    _ponit.X = 0;
+                    _point.X = 0;
                 }
                 // Keeps the knob inside the range 0 to Width minus the knob width.
-                if (_ponit.X > this.Width - _PlanBtnNol.Width)
+                if (_point.X > this.Width - _PlanBtnNol.Width)
                 {
-                    _ponit.X = this.Width - _PlanBtnNol.Width;
+                    _point.X = this.Width - _PlanBtnNol.Width;
                 }
                 Size _Size = new Size(BtnRect.Width, BtnRect.Height);
-                BtnRect = new Rectangle(_ponit, _Size);
+                BtnRect = new Rectangle(_point, _Size);
                 this.Invalidate();
                 if (ValueChang != null)
                 {
                     // Inverse of the SampleTime mapping. X 50 on a 100px range with duration 100
                     // gives 50.
-                    int _Times = _ponit.X * _VideoDuration /(this.Width-_PlanBtnNol.Width);
+                    int _Times = _point.X * _VideoDuration /(this.Width-_PlanBtnNol.Width);
                     ValueChang(_Times);
                 }
             }
@@ -249,30 +249,30 @@ namespace VideoConVerterApp
             // pressed state.
             if (BtnRect.Contains(e.X, e.Y))
             {
-                BtnStrar = 1;
+                BtnState = 1;
             }
             else
             {
-                BtnStrar = 0;
+                BtnState = 0;
             }
             // The knob follows the pointer and is clamped. _SampleTime is updated so NowTime
             // agrees, and ValueChang fires on every move.
             if (MouDown == true)
             {
-                Point _ponit = new Point(TemBtnLeft + (e.X - DownPoint.X), BtnRect.Top);
-                if (_ponit.X < 0)
+                Point _point = new Point(TemBtnLeft + (e.X - DownPoint.X), BtnRect.Top);
+                if (_point.X < 0)
                 {
-                    _ponit.X = 0;
+                    _point.X = 0;
                 }
 
-                    if (_ponit.X > this.Width - _PlanBtnNol.Width)
+                    if (_point.X > this.Width - _PlanBtnNol.Width)
                     {
-                        _ponit.X = this.Width - _PlanBtnNol.Width;
+                        _point.X = this.Width - _PlanBtnNol.Width;
                     }
                     Size _Size = new Size(BtnRect.Width, BtnRect.Height);
-                    BtnRect = new Rectangle(_ponit, _Size);
-                    BtnStrar = 2;
-                    _SampleTime = _ponit.X * _VideoDuration / (this.Width - _PlanBtnNol.Width);
+                    BtnRect = new Rectangle(_point, _Size);
+                    BtnState = 2;
+                    _SampleTime = _point.X * _VideoDuration / (this.Width - _PlanBtnNol.Width);
                     if (ValueChang != null)
                     {
                         ValueChang(_SampleTime);
@@ -288,7 +288,7 @@ namespace VideoConVerterApp
         private void PlayProgressBar_MouseLeave(object sender, EventArgs e)
         {
             // Resets only the image state and leaves the drag flag as it is.
-            BtnStrar = 0;
+            BtnState = 0;
             this.Invalidate();
         }
         private void PlayProgressBar_Resize(object sender, EventArgs e)

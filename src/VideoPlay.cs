@@ -21,7 +21,7 @@ namespace VideoConVerterApp
         private string SavePicPath;
         private object SelVideoObj;
         private int VWidth;
-        private int VHeigh;
+        private int VHeight;
         private IntPtr VParentHand;
         private bool LockInitPlay;
         private IntPtr hPreviewWindow;
@@ -60,7 +60,7 @@ namespace VideoConVerterApp
             {
                 this.SavePicPath = SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
             }
-            int num1 = UFun_Dll.SetPlayerHandle(UFun_Dll.GetParent(ParentPanel.Handle));
+            UFun_Dll.SetPlayerHandle(UFun_Dll.GetParent(ParentPanel.Handle));
             this.SelVideoObj = null;
         }
 
@@ -81,9 +81,9 @@ namespace VideoConVerterApp
         /// engine closed first, so a second call never leaves two previews open. The method always
         /// returns true; it sets IsPlaying to false and hides the preview until StartPlay shows it.
         /// </summary>
-        public bool InitPlay(Panel PanertPanel, int PlayTag)
+        public bool InitPlay(Panel ParentPanel, int PlayTag)
         {
-            Point point1 = new Point(0, 0);
+            Point point = new Point(0, 0);
             this.LockInitPlay = true;
             try
             {
@@ -94,18 +94,18 @@ namespace VideoConVerterApp
                 UFun_Dll.CloseStd();
                 if (this.LockInitPlay)
                 {
-                    this.VWidth = PanertPanel.Width;
+                    this.VWidth = ParentPanel.Width;
                 }
-                this.VHeigh = PanertPanel.Height;
-                this.VParentHand = PanertPanel.Handle;
+                this.VHeight = ParentPanel.Height;
+                this.VParentHand = ParentPanel.Handle;
                 UFun_Dll.SetEditWindow(PlayTag);
-                point1.X = PanertPanel.Left;
-                point1.Y = PanertPanel.Top;
+                point.X = ParentPanel.Left;
+                point.Y = ParentPanel.Top;
                 // PointToScreen is given the panel's Left and Top, and the same values are
                 // subtracted again below. The engine therefore gets screen coordinates for the
                 // panel, sized to the panel's width and height.
-                point1 = PanertPanel.PointToScreen(point1);
-                UFun_Dll.InitPlayOption(this.VBGPic1, this.VBGPic1, point1.X - PanertPanel.Left, point1.Y - PanertPanel.Top, this.VWidth, this.VHeigh);
+                point = ParentPanel.PointToScreen(point);
+                UFun_Dll.InitPlayOption(this.VBGPic1, this.VBGPic1, point.X - ParentPanel.Left, point.Y - ParentPanel.Top, this.VWidth, this.VHeight);
                 // Finds the first top-level window with the SDL class name. If none exists, the
                 // Win32 restyling below is skipped and the preview stays wherever the engine
                 // placed it.
@@ -113,16 +113,15 @@ namespace VideoConVerterApp
                 this.PlayShowed = false;
                 if (this.hPreviewWindow != IntPtr.Zero)
                 {
-                    int num1 = UFun_Dll.GetWindowLong(this.hPreviewWindow, -16);
-                    // The value read back is replaced, not combined, so the window's style becomes
-                    // only WS_CHILD (GWL_STYLE is -16). This drops its caption and border so it
+                    UFun_Dll.GetWindowLong(this.hPreviewWindow, -16);
+                    // The style read back is not combined in, so the window's style becomes only
+                    // WS_CHILD (GWL_STYLE is -16). This drops its caption and border so it
                     // can live inside the panel.
-                    num1 = 0x40000000;
-                    UFun_Dll.SetWindowLong(this.hPreviewWindow, -16, num1);
+                    UFun_Dll.SetWindowLong(this.hPreviewWindow, -16, 0x40000000);
                     // A one-pixel size with flag 1 (SWP_NOSIZE) keeps the current size and only
                     // raises the window to the top of the z-order before it is re-parented.
                     UFun_Dll.SetWindowPos(this.hPreviewWindow, UFun_Dll.HWND_TOP, 0, 0, 1, 1, 1);
-                    UFun_Dll.SetParent(this.hPreviewWindow, PanertPanel.Handle);
+                    UFun_Dll.SetParent(this.hPreviewWindow, ParentPanel.Handle);
                     UFun_Dll.ShowWindow(this.hPreviewWindow, 5);
                 }
                 this.IsPlaying = false;
@@ -183,49 +182,48 @@ namespace VideoConVerterApp
             try
             {
                 this.FISChangeVideo = false;
-                PlayListView view1 = (PlayListView)this.SelPlayItem.Parent;
+                PlayListView view = (PlayListView)this.SelPlayItem.Parent;
                 // Only direct children are gathered. A group with no children passes an empty
                 // array and a count of zero.
                 if (this.SelPlayItem.IsItemGroup && !this.SelPlayItem.ClipItem)
                 {
-                    List<PlayListItem> list1 = new List<PlayListItem>();
-                    foreach (PlayListItem item1 in view1.ItemList)
+                    List<PlayListItem> items = new List<PlayListItem>();
+                    foreach (PlayListItem item in view.ItemList)
                     {
-                        if (item1.NodeParent == this.SelPlayItem)
+                        if (item.NodeParent == this.SelPlayItem)
                         {
-                            list1.Add(item1);
+                            items.Add(item);
                         }
                     }
-                    UPubRecord.PlayFileInfo[] infoArray1 = new UPubRecord.PlayFileInfo[list1.Count];
-                    for (int num1 = 0; num1 < list1.Count; num1++)
+                    UPubRecord.PlayFileInfo[] files = new UPubRecord.PlayFileInfo[items.Count];
+                    for (int i = 0; i < items.Count; i++)
                     {
                         // FileInforP must point to a native InputFileInfo. Only its filename is
                         // used; the start and end times come from the list item, so trimming
                         // applies per clip.
-                        UPubRecord.InputFileInfo info1 = (UPubRecord.InputFileInfo)Marshal.PtrToStructure(list1[num1].FileInforP, typeof(UPubRecord.InputFileInfo));
-                        UPubRecord.PlayFileInfo info2 = new UPubRecord.PlayFileInfo();
-                        info2.fileName = info1.filename;
-                        info2.startTime = list1[num1].StartTime;
-                        info2.endTime = list1[num1].EndTime;
-                        infoArray1[num1] = info2;
+                        UPubRecord.InputFileInfo inputInfo = (UPubRecord.InputFileInfo)Marshal.PtrToStructure(items[i].FileInforP, typeof(UPubRecord.InputFileInfo));
+                        UPubRecord.PlayFileInfo file = new UPubRecord.PlayFileInfo();
+                        file.fileName = inputInfo.filename;
+                        file.startTime = items[i].StartTime;
+                        file.endTime = items[i].EndTime;
+                        files[i] = file;
                     }
-                    UFun_Dll.OpenMultiFile(infoArray1, list1.Count);
+                    UFun_Dll.OpenMultiFile(files, items.Count);
                 }
                 else
                 {
-                    UPubRecord.InputFileInfo info3 = (UPubRecord.InputFileInfo)Marshal.PtrToStructure(this.SelPlayItem.FileInforP, typeof(UPubRecord.InputFileInfo));
-                    UPubRecord.PlayFileInfo info4 = new UPubRecord.PlayFileInfo();
-                    info4.fileName = info3.filename;
-                    info4.startTime = this.SelPlayItem.StartTime;
-                    info4.endTime = this.SelPlayItem.EndTime;
-                    UPubRecord.PlayFileInfo[] infoArray2 = new UPubRecord.PlayFileInfo[1];
-                    infoArray2[0] = info4;
-                    UFun_Dll.OpenMultiFile(infoArray2, 1);
+                    UPubRecord.InputFileInfo inputInfo = (UPubRecord.InputFileInfo)Marshal.PtrToStructure(this.SelPlayItem.FileInforP, typeof(UPubRecord.InputFileInfo));
+                    UPubRecord.PlayFileInfo file = new UPubRecord.PlayFileInfo();
+                    file.fileName = inputInfo.filename;
+                    file.startTime = this.SelPlayItem.StartTime;
+                    file.endTime = this.SelPlayItem.EndTime;
+                    UPubRecord.PlayFileInfo[] files = new UPubRecord.PlayFileInfo[1];
+                    files[0] = file;
+                    UFun_Dll.OpenMultiFile(files, 1);
                 }
-                int num2 = UFun_Dll.StartPlay(StartTime);
-                int num3 = 0;
+                int result = UFun_Dll.StartPlay(StartTime);
                 // The engine answers 0 when it plays; anything else is a failure.
-                if (num2 != 0)
+                if (result != 0)
                 {
                     return false;
                 }
@@ -296,44 +294,43 @@ namespace VideoConVerterApp
             }
             else
             {
-                string text1;
+                string fileName;
                 if (!Directory.Exists(this.SavePicPath))
                 {
                     Directory.CreateDirectory(this.SavePicPath);
                 }
-                DirectoryInfo info1 = new DirectoryInfo(this.SavePicPath);
-                FileInfo[] infoArray1 = info1.GetFiles();
-                ArrayList list1 = new ArrayList();
-                foreach (FileInfo info2 in infoArray1)
+                DirectoryInfo dir = new DirectoryInfo(this.SavePicPath);
+                FileInfo[] files = dir.GetFiles();
+                ArrayList names = new ArrayList();
+                foreach (FileInfo file in files)
                 {
-                    string text2 = Path.GetFileNameWithoutExtension(info2.Name);
                     // Files of other extensions, or with non-digit names, are ignored. Snapshots
                     // in one picture format never advance the numbering of another.
-                    if (!(this.panduanStrIsNum(Path.GetFileNameWithoutExtension(info2.Name)) && (Path.GetExtension(info2.Name).ToLower() == ("." + SysSetInfo.SysUserSetInfo.Options.PicFormat.ToLower()))))
+                    if (!(this.StrIsNum(Path.GetFileNameWithoutExtension(file.Name)) && (Path.GetExtension(file.Name).ToLower() == ("." + SysSetInfo.SysUserSetInfo.Options.PicFormat.ToLower()))))
                     {
                         continue;
                     }
-                    list1.Add(Path.GetFileNameWithoutExtension(info2.Name));
+                    names.Add(Path.GetFileNameWithoutExtension(file.Name));
                 }
                 // This is a string sort. It ranks numbers correctly only because every name the
                 // method writes is zero-padded to five digits.
-                list1.Sort();
-                if (list1.Count > 0)
+                names.Sort();
+                if (names.Count > 0)
                 {
-                    int num1 = Convert.ToInt32(list1[list1.Count - 1]);
-                    string text3 = "00000" + Convert.ToString((int) (num1 + 1));
+                    int last = Convert.ToInt32(names[names.Count - 1]);
+                    string number = "00000" + Convert.ToString(last + 1);
                     // Keeps the last five characters. After 00041 this gives 00042, and 99999 + 1
                     // becomes 00000.
-                    text3 = text3.Substring(text3.Length - 5, 5);
-                    text1 = this.SavePicPath + @"\" + text3 + "." + SysSetInfo.SysUserSetInfo.Options.PicFormat;
+                    number = number.Substring(number.Length - 5, 5);
+                    fileName = this.SavePicPath + @"\" + number + "." + SysSetInfo.SysUserSetInfo.Options.PicFormat;
                 }
                 else
                 {
-                    text1 = this.SavePicPath + @"\00000." + SysSetInfo.SysUserSetInfo.Options.PicFormat;
+                    fileName = this.SavePicPath + @"\00000." + SysSetInfo.SysUserSetInfo.Options.PicFormat;
                 }
-                int num2 = UFun_Dll.CapPic(text1);
+                int result = UFun_Dll.CapPic(fileName);
                 // A native return of 0 means success. Any other value reports failure.
-                if (num2 == 0)
+                if (result == 0)
                 {
                     return true;
                 }
@@ -348,19 +345,19 @@ namespace VideoConVerterApp
         /// Returns true when every character is an ASCII digit from 0 to 9. An empty string also
         /// returns true, because the loop never runs.
         /// </summary>
-        private bool panduanStrIsNum(string s)
+        private bool StrIsNum(string s)
         {
-            int num1 = 0;
-            while (num1 < s.Length)
+            int i = 0;
+            while (i < s.Length)
             {
-                char ch1 = Convert.ToChar(s.Substring(num1, 1));
-                if (((ch1 < '0') || (ch1 > '9')))
+                char ch = Convert.ToChar(s.Substring(i, 1));
+                if (((ch < '0') || (ch > '9')))
                 {
                     break;
                 }
-                num1++;
+                i++;
             }
-            if (num1 == s.Length)
+            if (i == s.Length)
             {
                 return true;
             }
@@ -376,12 +373,11 @@ namespace VideoConVerterApp
         /// </summary>
         internal void SetPlayerHandle(IntPtr intPtr)
         {
-            UPubRecord.PlayerHandler handler1;
-            handler1 = new UPubRecord.PlayerHandler();
-            handler1.FrmHandle = intPtr;
-            IntPtr ptr1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UPubRecord.PlayerHandler)));
-            Marshal.StructureToPtr(handler1, ptr1, false);
-            int num1 = UFun_Dll.SetPlayerHandle(ptr1);
+            UPubRecord.PlayerHandler handler = new UPubRecord.PlayerHandler();
+            handler.FrmHandle = intPtr;
+            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UPubRecord.PlayerHandler)));
+            Marshal.StructureToPtr(handler, ptr, false);
+            UFun_Dll.SetPlayerHandle(ptr);
         }
 
         /// <summary>
@@ -441,11 +437,11 @@ namespace VideoConVerterApp
         /// </summary>
         internal void SetCropHandle(IntPtr Handle)
         {
-            UPubRecord.TCropHandle handle1 = new UPubRecord.TCropHandle();
-            handle1.CropHandle = Handle;
-            IntPtr ptr1 = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UPubRecord.TCropHandle)));
-            Marshal.StructureToPtr(handle1, ptr1, false);
-            UFun_Dll.SetCropHandle(ptr1);
+            UPubRecord.TCropHandle cropHandle = new UPubRecord.TCropHandle();
+            cropHandle.CropHandle = Handle;
+            IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UPubRecord.TCropHandle)));
+            Marshal.StructureToPtr(cropHandle, ptr, false);
+            UFun_Dll.SetCropHandle(ptr);
         }
 
         internal void LeftCropFlim(int p)
