@@ -59,14 +59,14 @@ namespace VideoConVerterApp
         /// Prefix of the language-specific picture file that replaces sheet 2 when a language is
         /// set.
         /// </summary>
-        private const string LangNameTital = "I18n_";
+        private const string LangNamePrefix = "I18n_";
 
 
         private XmlNodeList NodeList;
         /// <summary>
         /// Passed down through the recursion but never read, so its zero values affect no control.
         /// </summary>
-        private RElement ParElementDefult = new RElement
+        private RElement ParElementDefault = new RElement
         {
             left = 0,
             Top = 0,
@@ -152,7 +152,7 @@ namespace VideoConVerterApp
             // SetConSkinPro.
             foreach (Control control in FCurrentFrm.Controls)
             {
-                SetConSkinPro(control, ParElementDefult);
+                SetConSkinPro(control, ParElementDefault);
             }
         }
         // 主窗口——字符—信息解析
@@ -183,7 +183,7 @@ namespace VideoConVerterApp
                     // The localised sheet path is skins\<skin>\I18n_<lang>.<Type>. For example,
                     // lang "en" with Type "png" gives I18n_en.png in place of the listed path.
                     if ((In == 0x02) && !string.IsNullOrEmpty(CurrLangStr))
-                            PicPathStr[ix] = MePath + LangNameTital + CurrLangStr+@"." + xe_.GetAttribute("Type");
+                            PicPathStr[ix] = MePath + LangNamePrefix + CurrLangStr+@"." + xe_.GetAttribute("Type");
                 }
             }
             rootNode = mXmlDocument.SelectSingleNode("/Skin/Item/FileS");
@@ -208,7 +208,7 @@ namespace VideoConVerterApp
 
         #region  中间部分——元素子过程
         // 获取相应元素列表
-        private void SetConSkinPro(Control control, RElement ParElementDefult)
+        private void SetConSkinPro(Control control, RElement ParElementDefault)
         {
               // 获取控件化对象参数XML结点及基本逻辑定位位置
               XmlNode xNode = GetSelXmlN(control.Name);
@@ -232,7 +232,7 @@ namespace VideoConVerterApp
               // Enabled and Visible are set from the current values even when this node omitted
               // them.
               control.Enabled = ElementEnable;
-              control.Visible = ElementVisable;
+              control.Visible = ElementVisible;
 
               // 设定每种控件类型的字符特征
               SetConFontPro(control);
@@ -256,7 +256,7 @@ namespace VideoConVerterApp
                   Panel s_pb = (Panel)control;
                   for (int ix = 0; ix <= s_pb.Controls.Count - 1; ix++)
                   {
-                      SetConSkinPro(s_pb.Controls[ix], ParElementDefult);
+                      SetConSkinPro(s_pb.Controls[ix], ParElementDefault);
                   }
               }
               //控件本身
@@ -310,10 +310,10 @@ namespace VideoConVerterApp
                   xb.PlanBtnOn = GetPicBmp(EMouseHover, EImage);
                   xb.PlanBtnDown = GetPicBmp(EMouseDown, EImage);
 
-                  xb.PlanLeft = (Bitmap)GetPicBmpT(EImageL);
-                  xb.PlanRight = (Bitmap)GetPicBmpT(EImageR);
-                  xb.PlanMid = (Bitmap)GetPicBmpT(EImageM);
-                  xb.PlanMidOn = (Bitmap)GetPicBmpT(EImageMO);
+                  xb.PlanLeft = GetPicBmpT(EImageL);
+                  xb.PlanRight = GetPicBmpT(EImageR);
+                  xb.PlanMid = GetPicBmpT(EImageM);
+                  xb.PlanMidOn = GetPicBmpT(EImageMO);
               }
               // ClipListView视频图形化展示
               if (control is ClipListView)
@@ -322,8 +322,8 @@ namespace VideoConVerterApp
                       return;
 
                   ClipListView xb = (ClipListView)control;
-                  xb.backImage = (Bitmap)GetPicBmpT(EImage);
-                  xb.TrackImage = (Bitmap)GetPicBmpT(EImageR);
+                  xb.backImage = GetPicBmpT(EImage);
+                  xb.TrackImage = GetPicBmpT(EImageR);
               }
 
               // 播放列表支持
@@ -333,7 +333,7 @@ namespace VideoConVerterApp
                       return;
 
                   PlayListView xb = (PlayListView)control;
-                  xb.BackImage = (Bitmap)GetPicBmpT(EImage);
+                  xb.BackImage = GetPicBmpT(EImage);
                   // Each button set is a four-frame strip from its own rectangle, all taken from
                   // the one sheet chosen by PicName.
                   xb.SetupNormal = GetPicBmp(ENormal, EImageL);
@@ -366,10 +366,10 @@ namespace VideoConVerterApp
                   xb.DeleteMouseDown = GetPicBmp(EMouseDown, EImageDel);
                   xb.DeleteDisabled = GetPicBmp(EDisabled, EImageDel);
 
-                  xb.VideoPictures = (Bitmap)GetPicBmpT(EImageVideoPic);
-                  xb.MergerVideoPictures = (Bitmap)GetPicBmpT(EImageMargVideoPic);
-                  xb.VideoTypeBackImg = (Bitmap)GetPicBmpT(EImageTypeBackPic);
-                  xb.ProgressBarImg = (Bitmap)GetPicBmpT(EImageProPic);
+                  xb.VideoPictures = GetPicBmpT(EImageVideoPic);
+                  xb.MergerVideoPictures = GetPicBmpT(EImageMargVideoPic);
+                  xb.VideoTypeBackImg = GetPicBmpT(EImageTypeBackPic);
+                  xb.ProgressBarImg = GetPicBmpT(EImageProPic);
               }
         }
 
@@ -440,7 +440,7 @@ namespace VideoConVerterApp
                 if (captionName == "ShowCaption")
                     ElementShowCaption= System.Convert.ToBoolean(xe.InnerText);
                 if (captionName == "Visible")
-                    ElementVisable = System.Convert.ToBoolean(xe.InnerText);
+                    ElementVisible = System.Convert.ToBoolean(xe.InnerText);
                 // 位置信息
                 if (captionName == "Left")
                     ElementPos.left = System.Convert.ToInt32(xe.InnerText);
@@ -647,7 +647,7 @@ namespace VideoConVerterApp
 
         }
 
-        bool ElementEnable, ElementVisable;
+        bool ElementEnable, ElementVisible;
         // 初始化数据
         private void ClearData(bool p = false)
         {
@@ -678,7 +678,7 @@ namespace VideoConVerterApp
                 ElementStyle.GridLineColor = Color.Black;
                 ElementStyle.StyleId = 0;
 
-                ElementVisable = false;
+                ElementVisible = false;
                 ElementEnable = false;
                 ElementPicType = 0;
                 PicGetTag = 0;
@@ -759,7 +759,7 @@ namespace VideoConVerterApp
             }
         }
 
-        private Image GetPicBmpT(RElement EImage)
+        private Bitmap GetPicBmpT(RElement EImage)
         {
             // Cuts the whole rectangle as one image with no state frames.
             Bitmap imageOld = PicArray[ElementPicType - 1];
@@ -806,7 +806,7 @@ namespace VideoConVerterApp
             {
                 // 通过通道和参数模式的矩阵可以实现图片的差分
                 Temp = new Bitmap(iWidth, iHeight, b.PixelFormat);
-                Graphics g = Graphics.FromImage((Image)Temp);
+                Graphics g = Graphics.FromImage(Temp);
                 g.DrawImage(b, new Rectangle(0, 0, iWidth, iHeight), new Rectangle(StartX, StartY, iWidth, iHeight), GraphicsUnit.Pixel);
                 g.Dispose();
             }
