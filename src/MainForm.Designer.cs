@@ -88,7 +88,7 @@ namespace VideoConVerterApp
             this.MainImage.Size = new System.Drawing.Size(144, 151);
             this.MainImage.TabIndex = 0;
             this.MainImage.TabStop = false;
-            this.MainImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImag_MouseDown);
+            this.MainImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MainImage_MouseDown);
             // 
             // StartTimer
             // 

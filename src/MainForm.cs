@@ -56,7 +56,7 @@ namespace VideoConVerterApp
         private Thread ConvertWorkThread;
 
         private bool ISTrackDown = false;
-        bool InitFrist = true;
+        bool InitFirst = true;
 
         IntPtr MainHandle = IntPtr.Zero;
 
@@ -139,13 +139,11 @@ namespace VideoConVerterApp
         /// </summary>
         protected override void DefWndProc(ref Message m)
         {
-            int WpParam= m.Msg;
-            switch (WpParam)
+            switch (m.Msg)
             {
                 case WM_SIZE:
                     {
-                        WpParam=m.WParam.ToInt32();
-                        switch (WpParam)
+                        switch (m.WParam.ToInt32())
                         {
                             case SIZE_RESTORED:
                                 StartTimer.Enabled = true;
@@ -222,12 +220,9 @@ namespace VideoConVerterApp
                     {
                         // WParam is passed to ConItem as an integer next to the item name taken
                         // from the LParam structure.
-                        int WaarParam = (int)m.WParam;
-                        IntPtr LLParam = m.LParam;
-
                         UPubRecord.TCurrentConvertVideo cvnew = (UPubRecord.TCurrentConvertVideo)Marshal.PtrToStructure(m.LParam, typeof(UPubRecord.TCurrentConvertVideo));
 
-                        playListView.ConItem(cvnew.Name, WaarParam);
+                        playListView.ConItem(cvnew.Name, (int)m.WParam);
 
                         break;
                     }
@@ -298,7 +293,7 @@ namespace VideoConVerterApp
                         // This blocks the UI thread for 200 ms for every progress report before
                         // the list is updated.
                         Thread.Sleep(200);
-                        playListView.ItemProgress((int)prt.TotalConvertedTime);
+                        playListView.ItemProgress(prt.TotalConvertedTime);
                         break;
                     }
 
@@ -322,9 +317,9 @@ namespace VideoConVerterApp
 			if (this.Opacity == 1)
             {
                 (sender as System.Windows.Forms.Timer).Enabled = false;
-				if (InitFrist)
+				if (InitFirst)
 				{
-					InitFrist = false;
+					InitFirst = false;
 				}
             }
         }
@@ -394,7 +389,7 @@ namespace VideoConVerterApp
 
         #region ---- 事件
         //主界面拖动
-        private void MainImag_MouseDown(object sender, MouseEventArgs e)
+        private void MainImage_MouseDown(object sender, MouseEventArgs e)
 		{
             if (e.Button == MouseButtons.Left)
 			{
@@ -539,8 +534,7 @@ namespace VideoConVerterApp
         {
             StopBtn_Click(null, null);
             MainPlayPanel.Visible = false;
-            ClipForm clip = null;
-            clip = new ClipForm(playListView.SelItem.VideoTimeLength, this, playListView.SelItem.StartTime, playListView.SelItem.EndTime);
+            ClipForm clip = new ClipForm(playListView.SelItem.VideoTimeLength, this, playListView.SelItem.StartTime, playListView.SelItem.EndTime);
             CustContrls.PlayListItem playselItem =null;
             // For a clip item the group owner is either the selection itself (a group) or its
             // parent. All children of that owner are loaded into the dialog as existing segments.
@@ -621,7 +615,7 @@ namespace VideoConVerterApp
         /// </summary>
         private void EntryPointMethod()
         {
-            ConverterThread Conthr = new ConverterThread(this,MainHandle);
+            new ConverterThread(this,MainHandle);
         }
 
        //开始转换
@@ -938,7 +932,6 @@ namespace VideoConVerterApp
             if (PlayBtn.BtnState)
             {
                     this.SetVideoPlay.SelPlayItem = playListView.SelItem;
-                    IntPtr pin = playListView.SelItem.FileInforP;
                     int k = 0;
                     // For a group that is not a clip, the bar length is the sum of its children,
                     // for example 30 + 45 = 75.
@@ -999,7 +992,7 @@ namespace VideoConVerterApp
             // The press position is scaled to the track length without the thumb, for example x =
             // 100, width 220, thumb 20, duration 600 gives 100 * 600 / 200 = 300. Integer division
             // truncates.
-            NowTime = ((int)e.X * play_Bar.VideoDuration) / (play_Bar.Width - play_Bar.PlanBtnNol.Width);
+            NowTime = (e.X * play_Bar.VideoDuration) / (play_Bar.Width - play_Bar.PlanBtnNol.Width);
         }
 
         private void play_Bar_MouseUp(object sender, MouseEventArgs e)

@@ -23,7 +23,7 @@ namespace VideoConVerterApp
         private XuImageButton NoBtn;
         private Timer StartTimer;
         private PictureBox HintImageC;
-        private bool InitFrist = true;
+        private bool InitFirst = true;
 
         protected override void Dispose(bool disposing)
         {
@@ -427,9 +427,9 @@ namespace VideoConVerterApp
             if (Opacity == 1)
             {
                 (sender as Timer).Enabled = false;
-                if (InitFrist)
+                if (InitFirst)
                 {
-                    InitFrist = false;
+                    InitFirst = false;
                 }
 
 
