@@ -60,23 +60,23 @@ namespace VideoConVerterApp
             TotalTim_Lab.Parent = MainImage;
             LeftLab.Parent = TabCropPanel;
 
-            // Main and cds must be set before any crop field changes. The ValueChanged handlers
-            // fired by the assignments below call SetVideoEditInfo, which reads both.
+            // Main and InputInfo must be set before any crop field changes. The ValueChanged
+            // handlers fired by the assignments below call SetVideoEditInfo, which reads both.
             Main = (VideoConVerterApp.MainForm)Mainform;
-            cds=(InputFileInfo)Marshal.PtrToStructure(Main.playListView.SelItem.FileInforP,typeof(InputFileInfo));
-            TempWidth = cds.frameWidth;
-            TempHeight = cds.frameHeight;
+            InputInfo=(InputFileInfo)Marshal.PtrToStructure(Main.playListView.SelItem.FileInforP,typeof(InputFileInfo));
+            TempWidth = InputInfo.frameWidth;
+            TempHeight = InputInfo.frameHeight;
             // Follows the CropRect layout written by OkBtn_Click. Each maximum leaves at least 5
             // pixels beside the opposite crop. For a 640-wide frame with a saved right crop of
             // 100, LeftNum tops out at 535.
             LeftNum.Value = SelectItem.EditInfo.CropRect.Left;
-            LeftNum.Maximum = cds.frameWidth - SelectItem.EditInfo.CropRect.Top - 5;
+            LeftNum.Maximum = InputInfo.frameWidth - SelectItem.EditInfo.CropRect.Top - 5;
             RightNum.Value = SelectItem.EditInfo.CropRect.Top;
-            RightNum.Maximum = cds.frameWidth - SelectItem.EditInfo.CropRect.Left - 5;
+            RightNum.Maximum = InputInfo.frameWidth - SelectItem.EditInfo.CropRect.Left - 5;
             TopNum.Value = SelectItem.EditInfo.CropRect.Width;
-            TopNum.Maximum = cds.frameHeight - SelectItem.EditInfo.CropRect.Height - 5;
+            TopNum.Maximum = InputInfo.frameHeight - SelectItem.EditInfo.CropRect.Height - 5;
             BottomNum.Value = SelectItem.EditInfo.CropRect.Height;
-            BottomNum.Maximum = cds.frameHeight - SelectItem.EditInfo.CropRect.Width - 5;
+            BottomNum.Maximum = InputInfo.frameHeight - SelectItem.EditInfo.CropRect.Width - 5;
             // A ratio missing from the list gives -1, which leaves no selection until SetEditData
             // falls back to "Original".
             ZoomBox.SelectedIndex = ZoomBox.Items.IndexOf(SelectItem.EditInfo.FrameAspectRatio);
@@ -498,8 +498,8 @@ namespace VideoConVerterApp
         {
             try
             {
-                TempWidth = cds.frameWidth;
-                TempHeight = cds.frameHeight;
+                TempWidth = InputInfo.frameWidth;
+                TempHeight = InputInfo.frameHeight;
                 // When left plus right exceeds the frame width, or top plus bottom the height,
                 // only the field holding focus is pulled back. Setting its Value raises its
                 // ValueChanged again, which re-enters this method with the new value.
@@ -529,15 +529,15 @@ namespace VideoConVerterApp
         /// <summary>
         /// 获取暂时的剪切默认值
         /// </summary>
-        /// <param name="TatolW"></param>
+        /// <param name="TotalW"></param>
         /// <param name="ElWidth"></param>
         /// <returns></returns>
-        private decimal GetDefaultValue(int TatolW, decimal ElWidth)
+        private decimal GetDefaultValue(int TotalW, decimal ElWidth)
         {
             // Leaves a 10-pixel margin. With a 640-wide frame and 600 on the other side the result
             // is 30; when 10 or fewer pixels remain it falls back to 5.
-            if (TatolW - ElWidth > 10)
-                return TatolW - ElWidth - 10;
+            if (TotalW - ElWidth > 10)
+                return TotalW - ElWidth - 10;
             else
                 return 5;
         }

@@ -132,13 +132,12 @@ namespace VideoConVerterApp
 
             for (int i = 0; i < ComBoBoxList.Count; i++)
             {
-                TagConfigItem TestItem = new TagConfigItem();
-                TestItem = CusSetConfig[i];
+                TagConfigItem item = CusSetConfig[i];
                 // The selection is stored as an index string, and -1 when nothing is picked. The
                 // list is the caller's own list, so the caller sees these values after the dialog
                 // closes.
-                TestItem.defaultValue = ComBoBoxList[i].SelectedIndex.ToString();
-                CusSetConfig[i] = TestItem;
+                item.defaultValue = ComBoBoxList[i].SelectedIndex.ToString();
+                CusSetConfig[i] = item;
             }
             SysUserSetInfo.SetApplyToAll = ApptyToA_Check.Checked;
             Close();

@@ -1591,17 +1591,17 @@ namespace VideoConVerterApp.CustContrls
                 // Every child of the root must be an element; a comment or text node fails this
                 // cast.
                 XmlElement xn = (XmlElement)Items.Item(i);
-                int m, n; string StrLeft, StrTop, StrWidth, StrHeight;
+                int n;
                 string s1 = xn.LocalName;
                 if (s1 == "Item")
                 {
                     // Each of these attributes must be present and valid, numeric or
                     // "true"/"false" for ShowArrow. An absent or malformed one makes Convert throw
                     // FormatException.
-                    this.Height = Convert.ToInt32(xn.GetAttribute("Height").ToString());
-                    BetweenHeight = Convert.ToInt32(xn.GetAttribute("BetweenHeight").ToString());
-                    BackSideWidth = Convert.ToInt32(xn.GetAttribute("BackSideWidth").ToString());
-                    ShowArrow = Convert.ToBoolean(xn.GetAttribute("ShowArrow").ToString());
+                    this.Height = Convert.ToInt32(xn.GetAttribute("Height"));
+                    BetweenHeight = Convert.ToInt32(xn.GetAttribute("BetweenHeight"));
+                    BackSideWidth = Convert.ToInt32(xn.GetAttribute("BackSideWidth"));
+                    ShowArrow = Convert.ToBoolean(xn.GetAttribute("ShowArrow"));
                     XmlNodeList ItemRect = Items.Item(i).ChildNodes;
                     for (n = 0; n < ItemRect.Count; n++)
                     {
@@ -1609,16 +1609,9 @@ namespace VideoConVerterApp.CustContrls
                         // Each child gives an Id plus Left, Top, Width and Height. An unknown Id
                         // is ignored, and a rectangle missing from the file keeps its built-in
                         // default.
-                        s1 = xn.GetAttribute("Id").ToString();
-                        m = Convert.ToInt32(xn.GetAttribute("Left").ToString());
-                        StrLeft = Convert.ToString(m);
-                        m = Convert.ToInt32(xn.GetAttribute("Top").ToString());
-                        StrTop = Convert.ToString(m);
-                        m = Convert.ToInt32(xn.GetAttribute("Width").ToString());
-                        StrWidth = Convert.ToString(m);
-                        m = Convert.ToInt32(xn.GetAttribute("Height").ToString());
-                        StrHeight = Convert.ToString(m);
-                        Rectangle rect = new Rectangle(Convert.ToInt32(StrLeft), Convert.ToInt32(StrTop), Convert.ToInt32(StrWidth), Convert.ToInt32(StrHeight));
+                        s1 = xn.GetAttribute("Id");
+                        Rectangle rect = new Rectangle(Convert.ToInt32(xn.GetAttribute("Left")), Convert.ToInt32(xn.GetAttribute("Top")),
+                            Convert.ToInt32(xn.GetAttribute("Width")), Convert.ToInt32(xn.GetAttribute("Height")));
                         switch (s1)
                         {
                             case "RectOpen":

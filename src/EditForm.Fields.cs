@@ -11,7 +11,7 @@ namespace VideoConVerterApp
         /// Copy of the selected file's info read from unmanaged memory in the constructor. Its
         /// frame size bounds every crop field.
         /// </summary>
-        InputFileInfo cds;
+        InputFileInfo InputInfo;
       MainForm Main;
 
 
