@@ -233,9 +233,7 @@ namespace VideoConVerterApp
                         // text shown. The item is still marked finished afterwards.
                         if (((int)m.WParam) != 0)
                         {
-                            string mess = string.Empty;
-
-                            mess = VideoConVerterApp.UFun_Dll.getErrorInfo((int)m.WParam, mess, 1);
+                            string mess = VideoConVerterApp.UFun_Dll.getErrorInfo((int)m.WParam, string.Empty, 1);
 
                             ShowMessage.MsgBox.Show("Error", mess, ShowMessage.PicType.right, MessageBoxButtons.OK);
 

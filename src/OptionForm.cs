@@ -195,9 +195,7 @@ namespace VideoConVerterApp
             //默认选择
             Skin_Com.SelectedIndex = Skin_Com.Items.IndexOf(Public.SysSetInfo.SysUserSetInfo.Options.SkinStr);
 
-            int index = Array.IndexOf(Public.SysSetInfo.SysUserSetInfo.LangArr, Public.SysSetInfo.SysUserSetInfo.Options.LangStr);
-
-            Lang_Com.SelectedIndex = index;
+            Lang_Com.SelectedIndex = Array.IndexOf(Public.SysSetInfo.SysUserSetInfo.LangArr, Public.SysSetInfo.SysUserSetInfo.Options.LangStr);
             //==========
             PicPathTextBox.Text = Public.SysSetInfo.SysUserSetInfo.Options.SnapShotDir;
             // If the stored format is not Jpg, Bmp or Png, IndexOf returns -1 and nothing is
