@@ -16,7 +16,7 @@
 
 typedef void *(*fn_p)();
 static fn_p m_image_loaded, m_class_from_name, m_method, m_invoke, m_unbox, m_attach, m_detach, m_root,
-    m_corlib, m_class_type, m_type_object, m_gc_new, m_gc_get;
+    m_current, m_thread_detach, m_info_detach, m_corlib, m_class_type, m_type_object, m_gc_new, m_gc_get;
 static void *sendmsg, *fromhandle, *invokereq, *invoke;
 static uint32_t send_handle; /* GC handle of the MethodInvoker that sends on the window's thread */
 
@@ -42,6 +42,9 @@ static void find_mono(void)
     m_attach = dlsym(a, "mono_threads_attach_coop");
     m_detach = dlsym(a, "mono_threads_detach_coop");
     m_root = dlsym(a, "mono_get_root_domain");
+    m_current = dlsym(a, "mono_thread_current");
+    m_thread_detach = dlsym(a, "mono_thread_detach");
+    m_info_detach = dlsym(a, "mono_thread_info_detach");
     m_corlib = dlsym(a, "mono_get_corlib");
     m_class_type = dlsym(a, "mono_class_get_type");
     m_type_object = dlsym(a, "mono_type_get_object");
@@ -71,12 +74,13 @@ static void find_forms(void)
 intptr_t SendMessage(intptr_t hWnd, int Msg, intptr_t wParam, intptr_t lParam)
 {
     static pthread_once_t once1 = PTHREAD_ONCE_INIT, once2 = PTHREAD_ONCE_INIT;
-    void *args[4] = { &hWnd, &Msg, &wParam, &lParam }, *exc = NULL, *r, *ctl, *dom, *cookie;
+    void *args[4] = { &hWnd, &Msg, &wParam, &lParam }, *exc = NULL, *r, *ctl, *dom, *cookie, *thread;
     intptr_t res = 0;
     pthread_once(&once1, find_mono);
     if (!m_attach)
         return 0;
-    /* Attaches a native thread; a managed one comes from a P/Invoke and is switched back into managed mode. */
+    /* Attaches a native thread (no domain before it: dom is NULL); a managed one comes from a P/Invoke
+     * and is switched back into managed mode. */
     dom = m_attach(m_root(), &cookie);
     pthread_once(&once2, find_forms);
     if (sendmsg) {
@@ -91,7 +95,13 @@ intptr_t SendMessage(intptr_t hWnd, int Msg, intptr_t wParam, intptr_t lParam)
         } else if ((exc = NULL, r = m_invoke(sendmsg, NULL, args, &exc)) && !exc)
             res = *(intptr_t *)m_unbox(r);
     }
+    /* A native thread leaves the runtime again after its send, so that the program's exit does not wait for it. */
+    thread = dom ? NULL : m_current();
     m_detach(dom, &cookie);
+    if (thread) {
+        m_thread_detach(thread);
+        m_info_detach();
+    }
     return res;
 }
 
